@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.IO;
 using TubeInterop;
-using TubeUtilities;
 
 namespace TubeRecorder.DefectFile.Index
 {
@@ -529,6 +528,7 @@ namespace TubeRecorder.DefectFile.Index
             public UInt64 NumberOfReferenceEntriesAvailable { get { return this._availableNumberOfReferenceEntries; } }
             public UInt64 NumberOfDefectEntriesAvailable { get { return this._availableNumberOfDefectEntries; } }
             public UInt32 CurrentEntryIndex { get { return this._currentEntryIndex; } }
+            protected internal bool CurrentSlotInBuffer { get { return this._currentEntryIndex < this.maxNumberOfEntries; } }
 
             public IntPtr DataPtr { get { return this._dataPtr; } }
 
@@ -758,6 +758,9 @@ namespace TubeRecorder.DefectFile.Index
 
             unsafe protected internal void SetData(nqDefectFileEntryType aCurrentEntryType, UInt64 aCurrentProcessedLine, UInt64 aCurrentRepeatNumber, UInt64 aDefectFilmIndex, UInt32 aDefectiveLanes, UInt32 aReferenceEntryNumber)
             {
+                // The slot must lie inside the allocated buffer before anything is written to it.
+                if (!this.dataEntries.CurrentSlotInBuffer)
+                    throw new Exception("Max number of entries for index file reached.");
                 this.currentEntryNumber = this.dataEntries.CurrentEntryIndex;
 				
 				this.currentEntryType = aCurrentEntryType;
