@@ -6,6 +6,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 
 [assembly: TubeScanVersion(TubeScanVersionStruct.TubeScanVersion + TubeScanVersionStruct.TubeScanVersionExtension)]
+[assembly: InternalsVisibleTo("TubeScan.Tests")]
 
 /// <summary>
 /// Feeds the assembly-level version attribute above; the extension string is appended directly to
@@ -23,7 +24,8 @@ namespace TubeWpfControls
 
     public enum CloseAction
     {
-        ReallyClose, DrawIconized, OnlyHide
+        ReallyClose, DrawIconized, OnlyHide,
+        Close = ReallyClose, Minimize = DrawIconized, Collapse = OnlyHide
     }
 
     /// <summary>

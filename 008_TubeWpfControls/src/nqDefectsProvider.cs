@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;
-using TubeBase;
 using TubeWpfControls.RollMap;
 
 namespace TubeWpfControls
