@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+
+namespace TubeBase
+{
+    public static partial class GD
+    {
+        /// <summary>
+        /// Run-time production state; not stored.
+        /// </summary>
+        public static partial class Production
+        {
+            public enum StrobeModes { Normal, Internal }
+            public enum RenlatixShutterModeType : uint { Normal, Internal }
+
+            public static event Action CurrentlyLoadedJobNameChangedEvent, ReplaceLiveViewByReferenceImageChanged;
+            public static event Action<bool> ReferenceImagePresentChanged, LiveViewLayoutChanged;
+            public static event Action<bool, ulong> InspectionHasRunOnLastRepeatChanged;
+            public static event Action<bool, ulong, double> ReferenceImageChanged;
+            public static event Action<double, double> EvtAverageValue;
+            public static event Action<int> EvtSetSkipStripe;
+            public static event tsProductionData.NewMasterCameraStripeEventHandler NewMasterCameraStripeEvent;
+
+            public static void RaiseSetSkipStripe(int numberOfStripes) => EvtSetSkipStripe?.Invoke(numberOfStripes);
+
+            private static string currentlyLoadedJobName;
+            public static string CurrentlyLoadedJobName { get => currentlyLoadedJobName; set { currentlyLoadedJobName = value; CurrentlyLoadedJobNameChangedEvent?.Invoke(); } }
+            public static string CurrentlyLoadedJobNameOrNoName => string.IsNullOrWhiteSpace(CurrentlyLoadedJobName) ? UserMessages.NO_JOB : CurrentlyLoadedJobName;
+            private static bool referenceImagePresent;
+            public static bool ReferenceImagePresent { get => referenceImagePresent; set { bool changed = referenceImagePresent != value; referenceImagePresent = value; if (changed) ReferenceImagePresentChanged?.Invoke(value); } }
+            private static bool replaceLiveViewByReferenceImage;
+            public static bool ReplaceLiveViewByReferenceImage { get => replaceLiveViewByReferenceImage; set { bool changed = replaceLiveViewByReferenceImage != value; replaceLiveViewByReferenceImage = value; if (changed) ReplaceLiveViewByReferenceImageChanged?.Invoke(); } }
+            private static bool inspectionHasRunOnLastRepeat;
+            public static bool InspectionHasRunOnLastRepeat { get => inspectionHasRunOnLastRepeat; set { inspectionHasRunOnLastRepeat = value; InspectionHasRunOnLastRepeatChanged?.Invoke(value, (ulong)NumberOfRepeatsSinceLastProgramReset); } }
+
+            // Command line and simulation
+            public static bool UseSimulation, UseSimulationMenu, TcGuiSimulation, ForceUseRealTraversingCameraDuringSimulation, UseLocalXML, CaptureOnly, LogTrace, DeveloperMode, GotoOSOnExit;
+            public static bool CreateSimulationStream;
+            public static FileStream[] SimulationOutputStreams;
+            public static IntPtr[] FileHandlesOfOutputStreams;
+            public static readonly object SimulationStreamLockObject = new object();
+            public static string InputSimulationStreamFileNamePattern = nqFile.InputSimulationStreamFileNamePattern;
+            public static int InputSimulationDelayMS;
+
+            // Cameras and geometry
+            public static bool CameraInitializedOK, LEDSet, SoftwareTriggerForStripeCamerasEnabled, RaiseNewTraversingCameraImageEvent;
+            public static int NumberOfStripeCamerasExpected = 1, SoftwareTriggerMaxFPS = 10, StripeWidthPerCamera = 1024, StripeWidthTotal = 1024, StripeWidthTotalNumberOfUsedPixels = 1024;
+            public static int CameraStripeHeight_lines = 100, MasterCameraStripeOffset, MaxCameraRepeatHeight_lines = 20000;
+            public static double CameraPhysicalStripeHeight_mm, EncoderStripeHeightCorrected_mm, EncoderStripeHeightCorrected_pulses;
+            public static int CameraRepeatHeightCorrected_lines, CameraRepeatY;
+            public static int SystemParametersDpiX = 96, SystemParametersDpiY = 96;
+            public static int MaxLiveImageScreenWidth, MaxLiveImageScreenHeight;
+            public static float UserControlWindowScaleWidth = 1, UserControlWindowScaleHeight = 1;
+            public static int NumberOfInvisibleExtraLinesBeforeAndAfterRepeat, NumberOfVisibleExtraLinesBeforeAndAfterRepeat;
+            public static double LeftOffsetInReferenceImage, ReferenceImageWidth_mm;
+            public static int[] ActiveLanes = new int[0];
+            public static long TriggersSinceLastMachineStopCounter, RollCounter;
+
+            // Live view
+            public static double LiveViewZoom = 1, LiveViewZoomCenterX = 0.5, LiveViewZoomCenterY = 0.5;
+            public static int NumberOfRepeatsToShowInLiveView = 1;
+            public static bool DisableLiveImageLayout, ShowDebugButtons, ShowDefectImages = true, ShowLiveImages = true, ShowInspectionForegroundMapInsteadOfDefectImageInLiveView;
+            public static bool ShowLiveImagesInFullHeightDuringProcessStripedImage, ShowLiveImagesInFullHeightDuringSpecialProcessBuffer;
+            public static bool ReplaceLiveViewByRollMapDefectImage, WaitForManualDefectConfirmation;
+
+            // Inspection
+            public static bool InspectionEnabled, RunCoarseInspection, RunFineInspection, RunDynamicRollMap, RunSnapshotRecording;
+            public static bool MachineStopped = true, SyncCorrectionEnabled, AllBuffersLocked, ReferenceImageSequencePresent;
+            public static bool PauseNormalDataProcessing, NormalDataProcessingPaused, UseShadowBufferInspectionZones, UseShadowBufferMinMax, UseRollDefectHistoryShadow;
+            public static bool RepeatCounterForDefectAlreadyTrigged, RepeatCounterForFinalStopAlreadyTrigged;
+            public static int NumberOfRepeatsSinceLastMachineStart, NumberOfRepeatsSinceLastProgramReset, DefectRepeatAccumulated;
+            public static int? RepeatNumberOfReferenceImageSinceLastProgramReset;
+            public static int RepeatNumberOfReferenceImage;
+            public static ulong LineNumberOfReferenceImage;
+            public static sRegistration RegistrationXY = sRegistration.Zero;
+            public static int LastGoodRegistrationX;
+            public static double CurrentFineRegistrationPrecision, CurrentFineRegistrationPrecisionReference, LastFineRegistrationPrecision;
+        }
+    }
+}

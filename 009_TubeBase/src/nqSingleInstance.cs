@@ -1,0 +1,66 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+
+namespace TubeBase
+{
+    /// <summary>
+    /// Ends a second start of the same program while the first one runs.
+    /// </summary>
+    public static class nqSingleInstance
+    {
+        private static Mutex mutex;
+
+        public static void EnsureSingleInstance()
+        {
+            mutex = new Mutex(true, @"Global\TubeScan_" + Process.GetCurrentProcess().ProcessName, out bool createdNew);
+            if (!createdNew)
+            {
+                nqLog.LogWarning("{0} is already running; this start ends.", Process.GetCurrentProcess().ProcessName);
+                Environment.Exit(0);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Finds referenced assemblies that are not beside the program in its sub-folders.
+    /// </summary>
+    public class nqAssemblyResolver
+    {
+        public Assembly CurrentDomainAssemblyResolve(object sender, ResolveEventArgs args)
+        {
+            string fileName = new AssemblyName(args.Name).Name + ".dll";
+            string path = Directory.EnumerateFiles(AppDomain.CurrentDomain.BaseDirectory, fileName, SearchOption.AllDirectories).FirstOrDefault();
+            return path == null ? null : Assembly.LoadFrom(path);
+        }
+    }
+
+    public enum nqLanguage { German, English, French, Italian, Spanish }
+
+    public static class ThreadExtension
+    {
+        private static readonly string[] cultures = { "de-DE", "en-US", "fr-FR", "it-IT", "es-ES" };
+
+        /// <summary>
+        /// Sets the UI culture of thread to language.
+        /// </summary>
+        public static void SetThreadLanguage(this Thread thread, nqLanguage language)
+        {
+            thread.CurrentUICulture = new System.Globalization.CultureInfo(cultures[(int)language]);
+        }
+    }
+
+    public static class nqUtilities
+    {
+        /// <summary>
+        /// Saves the current settings into the folder of the current job.
+        /// </summary>
+        public static void SaveJob()
+        {
+            GD.SaveAllSettings(Path.Combine(nqDirectory.pathJobs, GD.Production.CurrentlyLoadedJobName), false);
+        }
+    }
+}

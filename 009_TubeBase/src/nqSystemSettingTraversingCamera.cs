@@ -1,0 +1,93 @@
+using System;
+
+namespace TubeBase
+{
+    /// <summary>
+    /// Configuration of the traversing camera: image, position, stepper motor, sync LEDs and
+    /// view window.
+    /// </summary>
+    public partial class nqSystemSettingTraversingCamera
+    {
+        public partial class nqStabilization
+        {
+            public double FirstColumn { get; set; }
+            public double NumberOfColumns { get; set; } = 100;
+        }
+
+        public partial class nqCameraImage
+        {
+            public string BayerFilter { get; set; } = "";
+            public string EdgeEnhancement { get; set; } = "";
+            public int ColorSaturationU { get; set; } = 100;
+            public int ColorSaturationV { get; set; } = 100;
+            public int FieldOfViewWidth_mm { get; set; } = 40;
+            public int FieldOfViewHeight_mm { get; set; } = 30;
+            public double Resolution_mm { get; set; } = 0.02;
+            public nqStabilization Stabilization { get; set; } = new nqStabilization();
+        }
+
+        public partial class nqCameraPosition
+        {
+            public double OffsetX_mm { get; set; }
+            public double OffsetY_mm { get; set; }
+            public bool OppositeXOrientations { get; set; }
+            public bool OppositeYOrientations { get; set; }
+        }
+
+        public partial class nqStepperMotor
+        {
+            public double LengthOfTraverse_mm { get; set; } = 330;
+            public int MaxPositionX { get; set; }
+            public double TraverseResolution_mm { get; set; } = 0.01;
+        }
+
+        public partial class nqViewWindow
+        {
+            public bool ViewEnabled { get; set; }
+            public int ViewLocationX { get; set; }
+            public int ViewLocationY { get; set; }
+            public int ViewZoom { get; set; } = 1;
+            public double AoiZoom { get; set; } = 1;
+            public int ViewVsAoiZoom { get; set; } = 1;
+            public double ZoomCenterX { get; set; }
+            public double ZoomCenterY { get; set; }
+            public int MaxFps { get; set; } = 10;
+        }
+
+        public partial class nqSyncLed
+        {
+            public int X { get; set; }
+            public int Y { get; set; }
+            public double X_mm { get; set; }
+            public byte MinOnBrightness { get; set; } = 255;
+            public byte MaxOffBrightness { get; set; }
+            public byte BrightnessThreshold => (byte)((MinOnBrightness + MaxOffBrightness) / 2);
+        }
+
+        public partial class nqSyncLeds
+        {
+            public event Action<nqSyncLeds> LedsLocationsChanged, BrightnessThresholdChanged;
+            public event Action SearchStart_mm_Changed, SearchWidth_mm_Changed;
+
+            public nqSyncLed Led0 { get; set; } = new nqSyncLed();
+            public nqSyncLed Led1 { get; set; } = new nqSyncLed();
+            public nqSyncLed Led2 { get; set; } = new nqSyncLed();
+            public nqSyncLed Led3 { get; set; } = new nqSyncLed();
+            public double LedAverageWidth_mm { get; set; } = 1;
+            public byte LedsSearchBrightnessThreshold { get; set; } = 128;
+            public double MaxOffVsMinOnBrightnessWeight { get; set; } = 0.5;
+            public bool PositionsValid { get; set; }
+            public int SearchStart { get; set; }
+            public int SearchEnd { get; set; }
+            private double searchStart_mm, searchWidth_mm = 10;
+            public double SearchStart_mm { get => searchStart_mm; set { searchStart_mm = value; SearchStart_mm_Changed?.Invoke(); } }
+            public double SearchWidth_mm { get => searchWidth_mm; set { searchWidth_mm = value; SearchWidth_mm_Changed?.Invoke(); } }
+        }
+
+        public nqCameraImage CameraImage { get; set; } = new nqCameraImage();
+        public nqCameraPosition CameraPosition { get; set; } = new nqCameraPosition();
+        public nqStepperMotor StepperMotor { get; set; } = new nqStepperMotor();
+        public nqSyncLeds SyncLeds { get; set; } = new nqSyncLeds();
+        public nqViewWindow ViewWindow { get; set; } = new nqViewWindow();
+    }
+}
