@@ -7,7 +7,6 @@ using System.Threading;    // for TASK
 using System.Threading.Tasks;  // for Task Factory
 
 using TubeBase;
-using TubeBase.ControlParameters;
 using static TubeBase.GD;
 
 namespace TubeControls

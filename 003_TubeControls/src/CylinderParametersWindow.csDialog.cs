@@ -6,7 +6,6 @@ using System.Timers;
 using System.Threading.Tasks;  // for Task Factory
 
 using TubeBase;
-using TubeBase.ControlParameters;
 using AuxiliaryFunctions;
 using static TubeBase.GD;
 

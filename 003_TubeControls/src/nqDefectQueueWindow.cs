@@ -97,9 +97,9 @@ namespace TubeControls
                 var dist_m = currentDistance_lines * GD.Settings.CameraResolution_mm / 1000.0;
 
                 // strict comparison: with equal distances the earlier entry stays selected.
-                if (minDist > Math.Abs(dist_m))
+                if (minDist > System.Math.Abs(dist_m))
                 {
-                    minDist = Math.Abs(dist_m);
+                    minDist = System.Math.Abs(dist_m);
                     selectIndex = current;
                 }
 
@@ -124,7 +124,7 @@ namespace TubeControls
             {
                 this.listBox_DefectQueue.SelectedIndices.Add(selectIndex);
                 this.listBox_DefectQueue.Select();
-                this.listBox_DefectQueue.TopIndex = Math.Max(0, (this.listBox_DefectQueue.SelectedIndex - this.listBox_DefectQueue_VisibleItems / 2));
+                this.listBox_DefectQueue.TopIndex = System.Math.Max(0, (this.listBox_DefectQueue.SelectedIndex - this.listBox_DefectQueue_VisibleItems / 2));
             }
 
             this.button_NumberOfDefects.Text = errorQueue.Count().ToString();
@@ -154,7 +154,7 @@ namespace TubeControls
         {
             double distFt = AuxiliaryFunctions.Convert.Length.From_m_To_ft(length_m);
 
-            double absDistFt = Math.Abs(distFt);
+            double absDistFt = System.Math.Abs(distFt);
             int distFt_Int = (int)absDistFt;
             double distInch = AuxiliaryFunctions.Convert.Length.From_ft_To_inch(absDistFt - distFt_Int);
             int distInchInt = (int)distInch;

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using AuxiliaryFunctions;
 using TubeBase;
-using TubeInterop;
 using TubeWpfControls;
 
 #endregion Using Directives

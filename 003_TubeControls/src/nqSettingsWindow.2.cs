@@ -6,7 +6,6 @@ using System.Text;
 using System.Diagnostics;
 using System.Collections.Generic;
 
-using TubeUtilities;
 using TubeBase;
 
 namespace TubeControls
@@ -197,48 +196,48 @@ namespace TubeControls
             // The add and remove accessors retry a compare-exchange until no other thread has
             // changed the delegate in between. This keeps subscriptions from different threads
             // from being lost.
-            add { SenderHandler n, c = bx; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref bx, n + value, n); } while (c != n); }
-            remove { SenderHandler n, c = bx; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref bx, n - value, n); } while (c != n); }
+            add { SenderHandler n, c = firstNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref firstNotificationHandler, n + value, n); } while (c != n); }
+            remove { SenderHandler n, c = firstNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref firstNotificationHandler, n - value, n); } while (c != n); }
         }
         #endregion
 
         #region EventLiveAverageImage
         public event SenderHandler EventLiveAverageImage
         {
-            add { SenderHandler n, c = bz; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref bz, n + value, n); } while (c != n); }
-            remove { SenderHandler n, c = bz; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref bz, n - value, n); } while (c != n); }
+            add { SenderHandler n, c = secondNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref secondNotificationHandler, n + value, n); } while (c != n); }
+            remove { SenderHandler n, c = secondNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref secondNotificationHandler, n - value, n); } while (c != n); }
         }
         #endregion
 
         #region EventChangeLeftRightMirrorMode
         public event SenderHandler EventChangeLeftRightMirrorMode
         {
-            add { SenderHandler n, c = ca; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref ca, n + value, n); } while (c != n); }
-            remove { SenderHandler n, c = ca; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref ca, n - value, n); } while (c != n); }
+            add { SenderHandler n, c = thirdNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref thirdNotificationHandler, n + value, n); } while (c != n); }
+            remove { SenderHandler n, c = thirdNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref thirdNotificationHandler, n - value, n); } while (c != n); }
         }
         #endregion
 
         #region EventChangeUpDownMirrorMode
         public event SenderHandler EventChangeUpDownMirrorMode
         {
-            add { SenderHandler n, c = cb; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref cb, n + value, n); } while (c != n); }
-            remove { SenderHandler n, c = cb; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref cb, n - value, n); } while (c != n); }
+            add { SenderHandler n, c = fourthNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref fourthNotificationHandler, n + value, n); } while (c != n); }
+            remove { SenderHandler n, c = fourthNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref fourthNotificationHandler, n - value, n); } while (c != n); }
         }
         #endregion
 
         #region EventChangeLiveRotationMode
         public event SenderHandler EventChangeLiveRotationMode
         {
-            add { SenderHandler n, c = cc; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref cc, n + value, n); } while (c != n); }
-            remove { SenderHandler n, c = cc; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref cc, n - value, n); } while (c != n); }
+            add { SenderHandler n, c = fifthNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref fifthNotificationHandler, n + value, n); } while (c != n); }
+            remove { SenderHandler n, c = fifthNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref fifthNotificationHandler, n - value, n); } while (c != n); }
         }
         #endregion
 
         #region EventTerminateSystemThreads
         public event SenderHandler EventTerminateSystemThreads
         {
-            add { SenderHandler n, c = cd; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref cd, n + value, n); } while (c != n); }
-            remove { SenderHandler n, c = cd; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref cd, n - value, n); } while (c != n); }
+            add { SenderHandler n, c = sixthNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref sixthNotificationHandler, n + value, n); } while (c != n); }
+            remove { SenderHandler n, c = sixthNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref sixthNotificationHandler, n - value, n); } while (c != n); }
         }
         #endregion
 
@@ -373,7 +372,7 @@ namespace TubeControls
                     // thread reads a configuration file halfway through its replacement. With no
                     // subscriber, the null-conditional call skips this step and the copy goes
                     // ahead anyway.
-                    cd?.Invoke();
+                    sixthNotificationHandler?.Invoke();
 
                     #region Replace
                     string archiveDir = Path.Combine(nqDirectory.pathConfigArchive, archive);

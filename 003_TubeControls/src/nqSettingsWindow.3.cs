@@ -7,8 +7,6 @@ using System.IO;
 using System.Drawing.Imaging;
 using System.Windows.Interop;
 using System.Windows.Media;
-using TubeControls.OperatorConsole;
-using TubeUtilities;
 using TubeWpfControls;
 using TubeInterop;
 using TubeScanProtection;
@@ -66,8 +64,8 @@ namespace TubeControls
 		/// </summary>
 		private event Action TraversingCameraSyncLEDsCalibrationModeChanged
 		{
-			add { ce += value; }
-			remove { ce -= value; }
+			add { pendingCalibrationActions += value; }
+			remove { pendingCalibrationActions -= value; }
 		}
 
 		private bool TraversingCameraSyncLedsCalibrationMode
@@ -80,9 +78,9 @@ namespace TubeControls
 				if (traversingCameraSyncLEDsCalibrationMode != value)
 				{
 					traversingCameraSyncLEDsCalibrationMode = value;
-					if (ce != null)
+					if (pendingCalibrationActions != null)
 					{
-						ce();
+						pendingCalibrationActions();
 					}
 				}
 			}
@@ -527,7 +525,7 @@ namespace TubeControls
 		private void butCatchLiveAverageImage_Click(object sender, EventArgs e)
 		{
 			butCatchLiveAverageImage.BackColor = Color.Red;
-			bx();
+			firstNotificationHandler();
 		}
 
 		private void butSetTraversingCameraTriggerOffset_Click(object sender, EventArgs e)
@@ -547,7 +545,7 @@ namespace TubeControls
 
 		private void butLiveAverageImage_Click(object sender, EventArgs e)
 		{
-			bz();
+			secondNotificationHandler();
 		}
 
 		private void textBox_TraversingCameraTriggerOffset_Click(object sender, EventArgs e)

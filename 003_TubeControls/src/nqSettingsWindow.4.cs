@@ -1,5 +1,4 @@
 using AuxiliaryFunctions;
-using Ghostscript.NET;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -7,7 +6,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using TubeBase;
-using TubeUtilities;
 using TubeWpfControls;
 using uEye;
 using System.Xml.Serialization;
@@ -16,9 +14,6 @@ namespace TubeControls
 {
    public partial class nqSettingsWindow : System.Windows.Forms.Form
    {
-      private Action mLeftRightMirrorChanged;
-      private Action mUpDownMirrorChanged;
-      private Action mRotateLiveImageChanged;
 
       // Settings window, TAB system settings, Image and Camera settings
       private void textBox_MasterGain_Click(object sender, EventArgs e)
@@ -402,8 +397,8 @@ namespace TubeControls
          uEyeCalculateColorCorr();
          // Listeners are notified while the system is still paused, so they see the new mirror
          // state before image acquisition resumes.
-         if (mLeftRightMirrorChanged != null)
-            mLeftRightMirrorChanged();
+         if (thirdNotificationHandler != null)
+            thirdNotificationHandler();
          ResumeSystem(ResumeAfterEyeConfiguration);
       }
 
@@ -417,8 +412,8 @@ namespace TubeControls
          uEyeInitStripeAOI();
          uEyeSetUpDownMirrorForStripeCameras();
          uEyeCalculateColorCorr();
-         if (mUpDownMirrorChanged != null)
-            mUpDownMirrorChanged();
+         if (fourthNotificationHandler != null)
+            fourthNotificationHandler();
          ResumeSystem(ResumeAfterEyeConfiguration);
       }
 
@@ -433,8 +428,8 @@ namespace TubeControls
          GD.SystemProvider.RaiseDeactivateInspectionEvent(false);
          GD.Settings.bRotateLiveImage = ckbxRotateLiveImage.Checked;
 
-         if (mRotateLiveImageChanged != null)
-            mRotateLiveImageChanged();
+         if (fifthNotificationHandler != null)
+            fifthNotificationHandler();
       }
 
       private void ckbxHRCoupledFilter_CheckedChanged(object sender, EventArgs e)

@@ -9,11 +9,8 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 using AuxiliaryFunctions;
-using Ghostscript.NET;
 using TubeBase;
-using TubeBase.TubeDetailsWindowsData;
 using TubeWpfControls;
-using TubeInterop;
 
 using Color = System.Windows.Media.Color;
 using SysMath = System.Math;

@@ -7,55 +7,6 @@ namespace TubeControls
 {
     public partial class nqSettingsWindow : Form
     {
-        private bool softwareTriggerForStripeCamerasWasEnabled;
-        private int oldLeftPadding;
-        private int oldStripeWidthNumberOfUsedPixels;
-        private bool setTraversingCameraSyncLedsPositionsManually;
-        private bool traversingCameraSyncLedsAreBeingCalibratedCurrently;
-        private IContainer components;
-        private TextBox textBox_SnapshotRecording_Destination;
-        private FolderBrowserDialog folderBrowserDialog_RecordingDestination;
-        public TextBox textBox_TraversingCameraSyncLed0Y;
-        public TextBox textBox_TraversingCameraSyncLed0X;
-        public TextBox textBox_TraversingCameraSyncLed1Y;
-        public TextBox textBox_TraversingCameraSyncLed1X;
-        public TextBox textBox_TraversingCameraSyncLed2Y;
-        public TextBox textBox_TraversingCameraSyncLed2X;
-        public TextBox textBox_TraversingCameraSyncLed3Y;
-        public TextBox textBox_TraversingCameraSyncLed3X;
-        private TextBox textBox_TraversingCameraSyncLedsSearchWidth_mm;
-        private TextBox textBox_TraversingCameraSyncLedsMaxOffVsMinOnBrightnessWeightPercent;
-        public TextBox textBox_TraversingCameraSyncLed0CurrentStateDetectionBrightnessThreshold;
-        public TextBox textBox_TraversingCameraSyncLed1CurrentStateDetectionBrightnessThreshold;
-        public TextBox textBox_TraversingCameraSyncLed2CurrentStateDetectionBrightnessThreshold;
-        public TextBox textBox_TraversingCameraSyncLed3CurrentStateDetectionBrightnessThreshold;
-        private TextBox textBox_TraversingCameraSyncLed0MinOnBrightness;
-        private TextBox textBox_TraversingCameraSyncLed1MinOnBrightness;
-        private TextBox textBox_TraversingCameraSyncLed2MinOnBrightness;
-        private TextBox textBox_TraversingCameraSyncLed3MinOnBrightness;
-        private TextBox textBox_TraversingCameraSyncLed0MaxOffBrightness;
-        private TextBox textBox_TraversingCameraSyncLed1MaxOffBrightness;
-        private TextBox textBox_TraversingCameraSyncLed2MaxOffBrightness;
-        private TextBox textBox_TraversingCameraSyncLed3MaxOffBrightness;
-        private TextBox textBox_TraversingCameraSyncLedsSearchStart_mm;
-        private nqCheckBox nqCheckBox_TraversingCameraSyncLedsRefreshThresholdsOnly;
-        private PictureBox pictureBox_TraversingCameraSearchSyncLeds;
-        private Panel panel_TraversingCameraSearchSyncLeds;
-        private TextBox textbox_LastTraversingCameraSyncLedsStateNot0;
-        private Button button_TraversingCameraSyncLedsSearchStart;
-        private Button button_TraversingCameraSyncLedsSearchEnd;
-        private Panel panel_TraversingCameraSyncLedsSearchStartAndEnd;
-        private nqCheckBox nqCheckBox_TraversingCameraSyncLedsCalibrationMode;
-        private nqCheckBox nqCheckBox_TraversingCameraSyncLedsSetPositionsManually;
-        private nqTextButton nqTextButton_TraversingCameraSyncLedsCalibrate;
-        private Label label_TraversingCameraSyncLedsCalibrating;
-        private Label label_TraversingCameraSyncLed0Position;
-        private Label label_TraversingCameraSyncLed1Position;
-        private Label label_TraversingCameraSyncLed2Position;
-        private Label label_TraversingCameraSyncLed3Position;
-
-        private bool TraversingCameraSyncLedsCalibrationMode { get; set; }
-
         private void textBox_TraversingCameraSyncLed0X_Click(object sender, EventArgs e)
         {
             // When the keyboard returns no value, the stored setting is left unchanged. The text
@@ -437,7 +388,7 @@ namespace TubeControls
             if (cmb == null) return;
 
             RollDirection d = (RollDirection)cmb.SelectedKey;
-            TubeBase.GD.SystemSettings.RollmapConfiguration.RollmapDirection = d;
+            TubeBase.GD.SystemSettings.RollmapConfiguration.RollmapDirection = (string)d;
         }
 
         private void cmbxRollMapLaneArrangement_SelectedIndexChanged(object sender, EventArgs e)
@@ -446,7 +397,7 @@ namespace TubeControls
             if (cmb == null) return;
 
             LaneArrangement la = (LaneArrangement)cmb.SelectedKey;
-            TubeBase.GD.SystemSettings.RollmapConfiguration.LaneArrangement = la;
+            TubeBase.GD.SystemSettings.RollmapConfiguration.LaneArrangement = (string)la;
         }
 
         private void nqCheckBox_BookmarksInLiveView_CheckedChanged(object sender, EventArgs e)

@@ -40,8 +40,7 @@ namespace TubeControls
       private System.Windows.Forms.TabPage selectedTabPage;
 
       /// <summary>
-      /// Six separate handler slots rather than one multicast event. Each slot holds at most one
-      /// SenderHandler, and assigning to a slot replaces the previous handler.
+      /// Backing fields of the six public events of nqSettingsWindow.2.cs, in their order.
       /// </summary>
       private SenderHandler firstNotificationHandler;
       private SenderHandler secondNotificationHandler;

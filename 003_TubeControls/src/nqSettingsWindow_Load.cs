@@ -10,7 +10,6 @@ using AuxiliaryFunctions.Convert;
 using TubeBase;
 using TubeScanProtection;
 using TubeWpfControls.RollMap;
-using TubeBase.ImageCoordinates;
 using Color = System.Drawing.Color;
 using Keys = System.Windows.Forms.Keys;
 using Math = System.Math;

@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 
 using System.ComponentModel;
-using TubeUtilities;
 
 namespace TubeControls
 {

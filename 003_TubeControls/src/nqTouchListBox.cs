@@ -2,6 +2,7 @@
 
 using System;
 using System.Windows.Forms;
+using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using TubeBase;

@@ -51,6 +51,7 @@ namespace TubePDFHistory
             LaneDisabled = 1,
             InvalidLabelLineRequested = 2,            
             NoDefect = 3,
+            Good = NoDefect, Ignored = LaneDisabled, NotPossible = InspectionDisabled, // the names 007 uses
             Defect = 4
         }
 

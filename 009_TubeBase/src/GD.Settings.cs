@@ -134,7 +134,7 @@ namespace TubeBase
         public int[] LeftPaddings { get; set; } = new int[8];
         public int[] StripeOffsets { get; set; } = new int[8];
         public int[] StripeWidthNumberOfUsedPixelsArray { get; set; } = new int[8];
-        public string[] CameraSerialNumberOfCameraIDMinus1 { get; set; } = new string[8];
+        public string[] CameraSerialNumberOfCameraIDMinus1 { get; set; } = Enumerable.Repeat("", 8).ToArray();
         public string CameraSerialNumberOfTraversingCamera { get; set; } = "";
         public bool bDeSkew { get; set; }
         public int leftSkewPercentage { get; set; }

@@ -27,7 +27,7 @@ namespace TubeBase
         public static readonly sRegistration Zero = new sRegistration();
     }
 
-    public class tsProductionData
+    public partial class tsProductionData
     {
         public delegate void NewMasterCameraStripeEventHandler(IntPtr stripe);
     }

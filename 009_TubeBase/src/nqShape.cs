@@ -3,7 +3,7 @@ using System.Drawing;
 
 namespace TubeBase
 {
-    public enum nqShapeType { Rectangle, Ellipse, Circle, Polygon, PolygonDraw }
+    public enum nqShapeType { Rectangle, Circle, Polygon, Ellipse = Circle, PolygonDraw = Polygon }
 
     /// <summary>
     /// An exclusion region in reference-image coordinates.

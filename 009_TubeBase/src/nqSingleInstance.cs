@@ -53,7 +53,7 @@ namespace TubeBase
         }
     }
 
-    public static class nqUtilities
+    public static partial class nqUtilities
     {
         /// <summary>
         /// Saves the current settings into the folder of the current job.

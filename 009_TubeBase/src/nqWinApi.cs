@@ -6,7 +6,7 @@ namespace TubeBase
     /// <summary>
     /// Win32 scroll bar and touch gesture calls.
     /// </summary>
-    public static class nqWinApi
+    public static partial class nqWinApi
     {
         public const int WM_MOUSEMOVE = 0x0200, WM_VSCROLL = 0x0115, WM_GESTURE = 0x0119;
         public const int GID_BEGIN = 1, GID_END = 2, GID_PAN = 4;
@@ -58,17 +58,17 @@ namespace TubeBase
             public int cbExtraArgs;
         }
 
-        [DllImport("user32.dll")]
-        public static extern bool GetScrollInfo(IntPtr hWnd, SBOrientation bar, ref SCROLLINFO si);
+        [DllImport("user32.dll", EntryPoint = "GetScrollInfo")]
+        private static extern bool GetScrollInfoWin32(IntPtr hWnd, SBOrientation bar, ref SCROLLINFO si);
 
-        [DllImport("user32.dll")]
-        public static extern int SetScrollInfo(IntPtr hWnd, SBOrientation bar, ref SCROLLINFO si, bool redraw);
+        [DllImport("user32.dll", EntryPoint = "SetScrollInfo")]
+        private static extern int SetScrollInfoWin32(IntPtr hWnd, SBOrientation bar, ref SCROLLINFO si, bool redraw);
 
-        [DllImport("user32.dll")]
-        public static extern bool SetGestureConfig(IntPtr hWnd, int dwReserved, int cIDs, ref GESTURECONFIG config, int cbSize);
+        [DllImport("user32.dll", EntryPoint = "SetGestureConfig")]
+        private static extern bool SetGestureConfigWin32(IntPtr hWnd, int dwReserved, int cIDs, ref GESTURECONFIG config, int cbSize);
 
-        [DllImport("user32.dll")]
-        public static extern bool GetGestureInfo(IntPtr hGestureInfo, ref GESTUREINFO info);
+        [DllImport("user32.dll", EntryPoint = "GetGestureInfo")]
+        private static extern bool GetGestureInfoWin32(IntPtr hGestureInfo, ref GESTUREINFO info);
 
         public static int SignedLOWORD(IntPtr value) => (short)(value.ToInt64() & 0xFFFF);
         public static int SignedHIWORD(IntPtr value) => (short)((value.ToInt64() >> 16) & 0xFFFF);

@@ -2,6 +2,8 @@ using System.Diagnostics;
 using AuxiliaryFunctions.Convert;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TubeScan.Tests
 {
     public class AuxiliaryFunctionsTests

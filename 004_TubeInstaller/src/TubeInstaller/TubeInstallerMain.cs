@@ -252,7 +252,7 @@ namespace TubeInstaller
 			TransferDirectory(homeDirectory, text2, true, (string path) => Path.GetFileNameWithoutExtension(path).StartsWith("TubeInstaller") ? FileTransferMethod.Skip : FileTransferMethod.Copy, false);
 			// The config source folders sit next to the installer folder, one level above
 			// homeDirectory.
-			string text5 = Path.Combine(homeDirectory.Substring(0, homeDirectory.LastIndexOf('\\')), "RENLATIXConfig Folders");
+			string text5 = Path.Combine(Path.GetDirectoryName(homeDirectory), "RENLATIXConfig Folders");
 			string text6 = Path.Combine(text5, "RENLATIXConfig 330 Low Resolution");
 			// The 330 Low Resolution folder is always copied first without overwriting; for any
 			// other system the chosen folder is then copied over it with overwrite on, so files it

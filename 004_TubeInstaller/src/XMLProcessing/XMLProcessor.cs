@@ -146,7 +146,8 @@ namespace XMLProcessing
             foreach (XMLRule r in mRules)
             {
                 XElement element = docCopy.XPathSelectElement(r.EntryPath);
-                if (element != null)
+                // A rule that learned nothing from the old file keeps the new element as it is.
+                if (element != null && (r.Value != null || r.SubRules != null))
                 {
                     XAttribute value = element.Attributes().Where(a => a.Name.LocalName == "value").FirstOrDefault();
 

@@ -1,6 +1,8 @@
 // Stand-in for the Brilato.Pdf library (not available here): a document of pages, written by PDFsharp.
 using System.Collections.Generic;
 using System.IO;
+using PdfSharp.Fonts;
+using PdfSharp.Snippets.Font;
 
 namespace Brilato.Pdf
 {
@@ -8,6 +10,12 @@ namespace Brilato.Pdf
     {
         private readonly PdfSharp.Pdf.PdfDocument document = new PdfSharp.Pdf.PdfDocument();
         private readonly List<PdfPage> pages = new List<PdfPage>();
+
+        static PdfDocument()
+        {
+            // Where the platform has no fonts for PDFsharp (Linux), text is set in the Segoe WP fonts PDFsharp carries.
+            GlobalFontSettings.FallbackFontResolver = new FailsafeFontResolver();
+        }
 
         public PdfDocument()
         {
@@ -35,6 +43,14 @@ namespace Brilato.Pdf
                 page.Close();
             }
             document.Save(stream, false);
+        }
+
+        public void Save(string fileName)
+        {
+            using (FileStream stream = File.Create(fileName))
+            {
+                SaveToStream(stream);
+            }
         }
     }
 }

@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Native;
+using TubeBase;
+using Xunit;
+
+namespace TubeScan.Tests
+{
+    /// <summary>
+    /// The licence stand-in refuses, so TubeScan itself starts no camera thread; these tests start
+    /// the acquisition classes as TubeScanMain would.
+    /// </summary>
+    public class AcquisitionTests
+    {
+        private const int Width = 8, Lines = 4, StripeBytes = Width * Lines * 4;
+
+        private static uEyeThreadClass InitCameras(bool useSimulation)
+        {
+            GD.Production.NumberOfStripeCamerasExpected = 1;
+            GD.Production.StripeWidthPerCamera = Width;
+            GD.Production.CameraStripeHeight_lines = Lines;
+            GD.Production.MasterCameraStripeOffset = 0;
+            GD.Production.UseSimulation = useSimulation;
+            GD.Production.CreateSimulationStream = false;
+            while (nqTask.ConcurrentTasks.TryTake(out _)) { }
+            var eye = new uEyeThreadClass();
+            eye.InitCameras(0xFFFFFFFF, out uint _);
+            return eye;
+        }
+
+        private static nqThread Start(uEyeThreadClass eye)
+        {
+            nqThread thread = nqStripeCameraThreadFactory.Instance.CreateThread(null, eye.ThreadSignalFunction);
+            thread.Start();
+            return thread;
+        }
+
+        private static void Stop(uEyeThreadClass eye, ref nqThread thread)
+        {
+            eye.ChangeStateSync(uEyeThreadClass.State.eStopRequest);
+            Assert.False(nqThread.TerminateThread(ref thread, 5000));
+            eye.ExitCameras();
+        }
+
+        /// <summary>
+        /// Requests live and collects the first count master camera stripes.
+        /// </summary>
+        private static List<byte[]> TakeStripes(uEyeThreadClass eye, int count)
+        {
+            var stripes = new List<byte[]>();
+            tsProductionData.NewMasterCameraStripeEventHandler handler = stripe =>
+            {
+                byte[] bytes = new byte[StripeBytes];
+                Marshal.Copy(stripe, bytes, 0, StripeBytes);
+                lock (stripes) stripes.Add(bytes);
+            };
+            GD.Production.NewMasterCameraStripeEvent += handler;
+            eye.ChangeStateSync(uEyeThreadClass.State.eLive);
+            SpinWait.SpinUntil(() => { lock (stripes) return stripes.Count >= count; }, 10000);
+            GD.Production.NewMasterCameraStripeEvent -= handler;
+            lock (stripes) return stripes.Take(count).ToList();
+        }
+
+        [Fact]
+        public void RecordedStripesReplayInOrderUnchangedAtTheDelay()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "AcquisitionTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string pattern = Path.Combine(dir, nqFile.OutputSimulationStreamFileNamePattern);
+
+            uEyeThreadClass eye = InitCameras(false);
+            nqThread thread = Start(eye);
+            GD.Production.SimulationOutputStreams = new[] { new FileStream(string.Format(pattern, 0), FileMode.Create) };
+            GD.Production.CreateSimulationStream = true;
+            TakeStripes(eye, 6);
+            eye.ChangeStateSync(uEyeThreadClass.State.eFreeze);
+            lock (GD.Production.SimulationStreamLockObject)
+            {
+                GD.Production.CreateSimulationStream = false;
+                GD.Production.SimulationOutputStreams[0].Dispose();
+            }
+            Stop(eye, ref thread);
+            byte[] recorded = File.ReadAllBytes(string.Format(pattern, 0));
+            Assert.True(recorded.Length >= 6 * StripeBytes);
+
+            eye = InitCameras(true);
+            GD.Production.InputSimulationStreamFileNamePattern = pattern;
+            GD.Production.InputSimulationDelayMS = 40;
+            thread = Start(eye);
+            var watch = Stopwatch.StartNew();
+            List<byte[]> replayed = TakeStripes(eye, 5);
+            watch.Stop();
+            Stop(eye, ref thread);
+
+            for (int i = 0; i < 5; i++)
+                Assert.Equal(recorded.Skip(i * StripeBytes).Take(StripeBytes), replayed[i]);
+            Assert.True(watch.ElapsedMilliseconds >= 4 * 40);
+            Assert.Equal(new[] { 0, Lines, 2 * Lines }, nqTask.ConcurrentTasks.Take(3).Select(t => t.StripeAddr));
+        }
+
+        [Fact]
+        public void ThreadFollowsLiveFreezeAndStopRequests()
+        {
+            uEyeThreadClass eye = InitCameras(false);
+            nqThread thread = Start(eye);
+            TakeStripes(eye, 2);
+            Assert.True(eye.IsSCRunning);
+
+            eye.ChangeStateSync(uEyeThreadClass.State.eFreeze);
+            Assert.False(eye.IsSCRunning);
+            long acquired = GD.Statistic.AcquiredLines;
+            Thread.Sleep(100);
+            Assert.Equal(acquired, GD.Statistic.AcquiredLines);
+
+            Stop(eye, ref thread);
+        }
+
+        [Fact]
+        public void InitialI2CInstructionsWriteTheSettingsBytes()
+        {
+            uEyeThreadClass eye = InitCameras(false);
+            GD.Settings.FlashDurationIndex = 2;
+            GD.Settings.bInvertEncoderDirection = true;
+            GD.Production.EncoderStripeHeightCorrected_pulses = 50;
+            I2C.uEyeThreadClassObject = eye;
+            eye.SendInitialI2CInstructions();
+            Assert.Equal(new byte[] { 50, 0x80 | 0x08 }, uEye.Camera.Connected[0].ReadI2C(0x40));
+
+            I2C.SetDefectIO(true);
+            Assert.Equal(new byte[] { 50, 0x80 | 0x08 | 0x01 }, uEye.Camera.Connected[0].ReadI2C(0x40));
+            I2C.uEyeThreadClassObject = null;
+            I2C.ResetDefectIO(false);
+            eye.ExitCameras();
+        }
+
+        [Fact]
+        public void RingBufferFilledByTheCameraThreadReadsBackItsPixels()
+        {
+            uEyeThreadClass eye = InitCameras(false);
+            nqThread thread = Start(eye);
+            List<byte[]> stripes = TakeStripes(eye, 3);
+            eye.ChangeStateSync(uEyeThreadClass.State.eFreeze);
+            Stop(eye, ref thread);
+
+            int first = nqTask.ConcurrentTasks.Take().StripeAddr;
+            ExclusiveNativeSnapshootBuffer snapshot = GD.Memory.StripedBitmapRingBuffer.CreateCircularSnapShot(first, Lines);
+            byte[] pixels = new byte[StripeBytes];
+            snapshot.Lock();
+            Marshal.Copy(snapshot.MemoryPtr, pixels, 0, StripeBytes);
+            snapshot.Unlock();
+            Assert.Equal(stripes[0], pixels);
+        }
+    }
+}

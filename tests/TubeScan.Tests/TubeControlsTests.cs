@@ -1,0 +1,219 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using TubeBase;
+using TubeControls;
+using Xunit;
+
+namespace TubeScan.Tests
+{
+    [Collection("GD")]
+    public class TubeControlsTests
+    {
+        /// <summary>
+        /// GD from a fresh temporary folder, then body on an STA thread with a message loop.
+        /// </summary>
+        private static void RunWithGD(Action body)
+        {
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    nqDirectory.nqBasePath_initial = Path.Combine(Path.GetTempPath(), "TubeControlsTests_" + Guid.NewGuid().ToString("N"));
+                    GD.ReInitFromDirectory(nqDirectory.pathRenlatixConfig, true);
+                    body();
+                }
+                catch (Exception ex) { error = ex; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000));
+            if (error != null)
+                throw new Exception(error.ToString());
+        }
+
+        /// <summary>
+        /// Answers the next modal window of type T once it is shown.
+        /// </summary>
+        private static void Answer<T>(Action<T> answer) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null) { timer.Stop(); timer.Dispose(); answer(form); }
+            };
+            timer.Start();
+        }
+
+        private static void AnswerMessageBox(DialogResult result)
+        {
+            Answer<nqMessageBox>(box => box.DialogResult = result);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        private static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        private static void Mouse(Control control, string method, int x, int y)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        [Fact]
+        public void SettingsWindowShowsGDAndSavesAChangedField()
+        {
+            RunWithGD(() =>
+            {
+                GD.Production.RunFineInspection = true;
+                GD.Settings.CameraSerialNumberOfCameraIDMinus1 = new[] { "4102905411" };
+                GD.Settings.HRDefectInspectionSetting.MinWidth = 5;
+                GD.Settings.CameraToDefect_mm = 1234;
+                using (var window = new nqSettingsWindow { SaveSettingsOnClose = true })
+                {
+                    window.Show();
+                    Application.DoEvents();
+                    var tabs = Field<TabControl>(window, "tabSettings").TabPages.Cast<TabPage>().Select(t => t.Text).ToList();
+                    Assert.Contains("Fine Inspection", tabs);
+                    Assert.DoesNotContain("Coarse Inspection", tabs);
+                    Assert.Equal("1234", Field<TextBox>(window, "tbxCameraToDefect").Text);
+                    var minWidth = Field<nqNumericTextBox>(window, "tbxHRDefectMinWidth");
+                    Assert.Equal("5", minWidth.Text);
+
+                    Field<TabControl>(window, "tabSettings").SelectedTab = Field<TabPage>(window, "tabHRInspection");
+                    Answer<nqNumKeyboard>(k => { k.txbTextDisplay.Text = "9"; k.DialogResult = DialogResult.OK; });
+                    Click(minWidth);
+                    Assert.Equal(9, GD.Settings.HRDefectInspectionSetting.MinWidth);
+                    Field<Button>(window, "butRetMain").PerformClick();
+                }
+                GD.ReInitFromDirectory(nqDirectory.pathRenlatixConfig, true);
+                Assert.Equal(9, GD.Settings.HRDefectInspectionSetting.MinWidth);
+            });
+        }
+
+        [Fact]
+        public void JobManagementWindowSavesListsRenamesAndDeletesJobs()
+        {
+            RunWithGD(() =>
+            {
+                Directory.CreateDirectory(Path.Combine(nqDirectory.pathJobs, "DEFAULT"));
+                GD.Production.ReferenceImagePresent = true;
+                using (var window = new nqJobManagementWindow())
+                {
+                    window.Show();
+                    var list = Field<nqCustomListBox>(window, "touchScrollListBox_Jobs");
+                    Func<string[]> jobs = () => list.Items.Cast<string>().ToArray();
+
+                    Answer<nqTextKeyboard>(k => { k.Text = "Job1"; k.DialogResult = DialogResult.OK; });
+                    Field<Button>(window, "button_Save").PerformClick();
+                    Assert.True(File.Exists(Path.Combine(nqDirectory.pathJobs, "Job1", nqFile.UserSettingsFileName)));
+                    Assert.Equal(new[] { "DEFAULT", "Job1" }, jobs().OrderBy(j => j));
+                    Assert.Equal("Job1", list.SelectedItem);
+
+                    Answer<nqTextKeyboard>(k => { k.Text = "Job2"; k.DialogResult = DialogResult.OK; });
+                    Field<Button>(window, "button_Rename").PerformClick();
+                    Assert.Equal(new[] { "DEFAULT", "Job2" }, jobs().OrderBy(j => j));
+
+                    list.SelectedItem = "Job2";
+                    AnswerMessageBox(DialogResult.Yes);
+                    Field<Button>(window, "button_Delete").PerformClick();
+                    Assert.Equal(new[] { "DEFAULT" }, jobs());
+                    Assert.False(Directory.Exists(Path.Combine(nqDirectory.pathJobs, "Job2")));
+                    Assert.False(Field<Button>(window, "button_Delete").Enabled);
+                }
+            });
+        }
+
+        [Fact]
+        public void MaskEditorTurnsADrawnRectangleIntoAnExclusionRegion()
+        {
+            RunWithGD(() =>
+            {
+                GD.Memory.mReference.FromBitmap(new Bitmap(400, 300));
+                using (var window = new nqMaskEditorWindow())
+                {
+                    window.Show();
+                    var picture = Field<PictureBox>(window, "pictureBox_ReferenceImage");
+                    Field<Button>(window, "button_AddRectangle").PerformClick();
+                    Mouse(picture, "OnMouseDown", 10, 20);
+                    Mouse(picture, "OnMouseMove", 110, 70);
+                    Mouse(picture, "OnMouseUp", 110, 70);
+                    Field<Button>(window, "button_Close").PerformClick();
+                }
+                nqShape shape = GD.Settings.ExclusionRegions.Single();
+                Assert.Equal(new Point(10, 20), shape.Location);
+                Assert.Equal(new Size(100, 50), shape.Size);
+                Assert.Equal(nqShapeType.Rectangle, shape.ShapeType);
+            });
+        }
+
+        [Fact]
+        public void DefectQueueWindowListsQueuedDefectsAndClearsThem()
+        {
+            RunWithGD(() =>
+            {
+                GD.Statistic.AcquiredLines = 1000;
+                using (var window = new nqDefectQueueWindow())
+                {
+                    bool cleared = false;
+                    window.ClearDefectAndRewinderControlQueuesEvent += (s, e) => cleared = true;
+                    window.ReachedSignal(1000, 2000, 5, 1, 2, 0.9);
+                    window.ReachedSignal(1000, 1100, 6, 1, 2, 0.9);
+                    window.ShowQueue(1000);
+                    var list = Field<nqCustomListBox>(window, "listBox_DefectQueue");
+                    var counter = Field<Button>(window, "button_NumberOfDefects");
+                    Assert.Equal(2, list.Items.Count);
+                    Assert.Equal(0, list.SelectedIndex);
+                    Assert.Equal("2", counter.Text);
+
+                    counter.PerformClick();
+                    Assert.True(cleared);
+                    Assert.Empty(list.Items);
+                    window.ClearErrorQueue();
+                    window.ShowQueue(1000);
+                    Assert.False(window.Visible);
+                }
+            });
+        }
+
+        [Fact]
+        public void ErrorQueueKeepsPositionOrderAndDropsEntriesPastTheMaximumDistance()
+        {
+            var queue = new nqErrorQueue(100);
+            queue.InsertSignal(0, 50, 1, 0, 0, 1);
+            queue.InsertSignal(0, 10, 2, 0, 0, 1);
+            queue.InsertSignal(0, 30, 3, 0, 0, 1);
+            Assert.Equal(new long[] { 10, 30, 50 }, queue.Select(e => e.value));
+
+            queue.EnsureMaxDistance(130);
+            Assert.Equal(new long[] { 30, 50 }, queue.Select(e => e.value));
+        }
+
+        [Fact]
+        public void NumericTextBoxClampsAValueOutOfRange()
+        {
+            RunWithGD(() =>
+            {
+                var box = new nqNumericTextBox { MinimumValue = "0", MaximumValue = "100", Text = "5" };
+                object changed = null;
+                box.ValueChanged += (s, v) => changed = v;
+                Answer<nqNumKeyboard>(k => { k.txbTextDisplay.Text = "150"; k.DialogResult = DialogResult.OK; });
+                Click(box);
+                Assert.Equal("100", box.Text);
+                Assert.Equal(100, changed);
+            });
+        }
+    }
+}
