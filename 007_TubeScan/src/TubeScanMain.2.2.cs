@@ -8,18 +8,13 @@ using TubeBase;
 using TubeControls;
 using AuxiliaryFunctions;
 using TubeAlgorithms;
-using TubeAlgorithms.Utilities;
 using Ghostscript.NET.Rasterizer;
 using Ghostscript.NET;
 using TubeRecorder;
 using System.Windows;
 using System.Linq;
 using TubePDFHistory;
-using TubeCommonDataTypes;
-using TubePDF;
 using AuxiliaryFunctions.Convert;
-using TubeAlgorithms.Optimizer;
-using MarkerType;
 using System.Windows.Threading;
 
 namespace TubeScan

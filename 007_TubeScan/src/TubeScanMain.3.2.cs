@@ -6,22 +6,15 @@ using System.Windows.Interop;
 using System.Windows.Threading;
 
 using TubeAlgorithms;
-using TubeAlgorithms.Optimizer;
 using TubeBase;
 using TubeControls;
 
 using TubeWpfControls.StaticExtensions;
 
-using TubeSpeedAdvancedAlgorithms.PDF;
 using Ghostscript.NET.Rasterizer;
 using TubePDFHistory;
 using AuxiliaryFunctions;
 using TubeRecorder.DefectFile;
-using TubeCommonDataTypes;
-using MarkerType;
-using TubeAlgorithms.Utilities;
-using TubeAlgorithms.Undersurface_Analysis;
-using TubeAlgorithms.Classification;
 using System.Drawing.Imaging;
 using TubeRecorder;
 using System.Windows.Media.Effects;

@@ -26,8 +26,6 @@ using ManualInspectionData = TubeBase.GD.ManualInspection;
 using ManualLineScanData = TubeBase.GD.ManualLineScan;
 using AutoBrightnessData = TubeBase.GD.AutoBrightness;
 
-using Control = AuxiliaryFunctions.Control;
-using Function = AuxiliaryFunctions.Function;
 
 namespace TubeScan
 {

@@ -13,8 +13,6 @@ using System.Windows.Threading;
 using TubeBase;
 using TubeControls;
 using TubeAlgorithms;
-using TubeSpeedBaseAlgorithms;
-using TubeAlgorithms.Utilities;
 using AuxiliaryFunctions.Convert;
 
 namespace TubeScan

@@ -12,8 +12,6 @@ namespace TubeScan
     using Ghostscript.NET;
     using TubeBase;
     using TubeControls;
-    using TubeDetector;
-    using TubeImageAnalysis;
     using TubePDFHistory;
     using TubeWpfControls;
     using TubeWpfControls.RollMap;

@@ -10,10 +10,7 @@ using TubeBase;
 using TubeUtilities;
 using TubeControls;
 using AuxiliaryFunctions;
-using TubePDF;
 using TubeWpfControls;
-using TubeSpeedBaseAlgorithms;
-using TubeSpeedAdvancedAlgorithms;
 
 namespace TubeScan
 {

@@ -12,7 +12,7 @@ namespace TubeBase
     public static class nqDirectory
     {
         public const string RegistryKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\RENLATIX\TubeScan";
-        public static string nqBasePath_initial = Environment.OSVersion.Platform == PlatformID.Win32NT ? @"C:\" : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "TubeScan");
+        public static string nqBasePath_initial = Environment.OSVersion.Platform == PlatformID.Win32NT ? @"C:\" : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "TubeScan") + Path.DirectorySeparatorChar;
         public static bool ReadBasePathFromRegistry;
 
         private static string BasePath => ReadBasePathFromRegistry ? Registry.GetValue(RegistryKey, "BasePath", null) as string ?? nqBasePath_initial : nqBasePath_initial;

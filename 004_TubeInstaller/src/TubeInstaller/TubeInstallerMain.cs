@@ -23,7 +23,8 @@ namespace TubeInstaller
 		}
 
 
-		private const string installationArchiveRootDirectory = @"C:\RENLATIXInstallationArchive";
+		// C:\RENLATIXInstallationArchive on Windows, where the base path is C:\; below the base path elsewhere.
+		private static string installationArchiveRootDirectory => Path.Combine(nqDirectory.nqBasePath_initial, "RENLATIXInstallationArchive");
 		private const string tubeScanSubfolder = "TubeScan";
 		private const string configRootSubdirectory = "RENLATIXConfig Folders";
 		private const string defaultConfigSubfolder = "RENLATIXConfig 330 Low Resolution";

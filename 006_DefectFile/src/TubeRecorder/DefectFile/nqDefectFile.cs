@@ -173,7 +173,8 @@ namespace TubeRecorder.DefectFile
                 read.ReadUInt16();
                 read.ReadUInt64();
                 aRegX = read.ReadInt32(); aRegY = read.ReadInt32(); aRegQuality = read.ReadDouble(); read.ReadDouble();
-                data.Position += 4 * read.ReadInt32();
+                int laneAreas = read.ReadInt32();
+                data.Position += 4 * laneAreas;
                 for (int blobs = read.ReadInt32(); blobs > 0; blobs--)
                 {
                     read.ReadUInt16();
