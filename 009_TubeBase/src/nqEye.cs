@@ -41,7 +41,7 @@ namespace TubeBase
         }
 
         public string GetWhiteBalanceFilename(int strobeModeIndex, bool forWriting)
-            => Path.Combine(nqDirectory.pathRenlatixConfig, string.Format("{0}{1}_{2}.ini", nqFile.DefaultWhiteBalanceFilenamePrefix, Device.SerialNumber, strobeModeIndex));
+            => string.Format("{0}{1}_{2}.bmp", nqFile.DefaultWhiteBalanceFilenamePrefix, Device.SerialNumber, strobeModeIndex);
 
         public void SetTriggerTimeout(uint timeout) => Device.Set("TriggerTimeout", timeout);
         public void SetAoi(int x, int y, int width, int height) => Device.SetAoi(x, y, width, height);
