@@ -13,6 +13,7 @@ using Native;
 using TubeBase;
 using TubeControls;
 using HLSLShader;
+using nqSharpenShaderEffect = TubeControls.nqSharpenByLumaShaderEffect;
 using TubeWpfControls;
 using Ghostscript.NET.Viewer;
 

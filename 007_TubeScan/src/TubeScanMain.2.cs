@@ -222,7 +222,7 @@ namespace TubeScan {
             if (GD.Production.RunCoarseInspection) {
                 cannotReferenceDefect = CoarseInspection(processedLines, ringBufferSnapshot, indexOfCurrentRepeatInLiveView,
                                                                         GD.Production.RegistrationXY.RegX, GD.Production.RegistrationXY.RegY,
-                                                                        GD.Production.CurrentFineRegistrationPrecision, isMaskControllerCalled: false, isMaskControllerUsingShadows: false);
+                                                                        GD.Production.CurrentFineRegistrationPrecision, aSuppressCheck: false, aSpecialFromGUI: false);
             } else if (GD.Production.RunFineInspection) {
                 // The profilers are reset before every fine inspection, so the registered ticks
                 // belong to this repeat only.
@@ -231,7 +231,7 @@ namespace TubeScan {
                 cannotReferenceDefect = FineInspection(processedLines, ringBufferSnapshot,
                                             GD.Production.RegistrationXY.RegX, GD.Production.RegistrationXY.RegY,
                                             GD.Production.CurrentFineRegistrationPrecision, blobFilter,
-                                            isMaskControllerCalled: false, isMaskControllerUsingShadows: false, profileMM, profileDD);
+                                            aSuppressCheck: false, aSpecialFromGUI: false, profileMM, profileDD);
                 if (settingsWindow.FITimingUpdateable) {
                     GD.StatisticFI.RegisterTimeTicks(TubeBase.fiStatisticEntry.STAT_MM_SUM, profileMM.TicksSum);
                     GD.StatisticFI.RegisterTimeTicks(TubeBase.fiStatisticEntry.STAT_MM_SPLIT, profileMM.TicksSplit);
@@ -284,14 +284,14 @@ namespace TubeScan {
                 GD.Memory.mDefectResultZoom.ColumnsInUse = GD.Memory.mDefectResult.R.ColumnsInUse;
                 if (GD.Production.ShowInspectionForegroundMapInsteadOfDefectImageInLiveView) {
                     _inv_WPFShowLiveImage(ringBufferSnapshot, GD.Production.UseShadowBufferMinMax ? GD.Memory.mFeatureMapByteShadow : GD.Memory.mFeatureMapByte,
-                        true, GD.Production.RegistrationXY.RegX, 0, 0, (int)GD.Production.StripeWidthTotalNumberOfUsedPixels, sourceStartY, GD.Production.NumberOfVisibleExtraLinesBeforeAndAfterRepeat, cropHeight, imageBufferPixFormat: System.Windows.Media.PixelFormats.Bgr32);
+                        true, GD.Production.RegistrationXY.RegX, 0, 0, (int)GD.Production.StripeWidthTotalNumberOfUsedPixels, sourceStartY, GD.Production.NumberOfVisibleExtraLinesBeforeAndAfterRepeat, cropHeight, aPF: System.Windows.Media.PixelFormats.Bgr32);
                 } else {
                     if (GD.Settings.ManualDefectConfirmation && showDefectBuffer) {
                         GD.Production.WaitForManualDefectConfirmation = true;
                         _inv_butLiveViewWaitForManualDefectConfirmation();
                     }
                     _inv_WPFShowLiveImage(ringBufferSnapshot, GD.Memory.mDefectResultZoom, showDefectBuffer, GD.Production.RegistrationXY.RegX, 0,
-                        0, (int)GD.Production.StripeWidthTotalNumberOfUsedPixels, sourceStartY, GD.Production.NumberOfVisibleExtraLinesBeforeAndAfterRepeat, cropHeight, imageBufferPixFormat: System.Windows.Media.PixelFormats.Bgr32);
+                        0, (int)GD.Production.StripeWidthTotalNumberOfUsedPixels, sourceStartY, GD.Production.NumberOfVisibleExtraLinesBeforeAndAfterRepeat, cropHeight, aPF: System.Windows.Media.PixelFormats.Bgr32);
                 }
                 // Only the used lines are cleared here, so the next batch starts from an empty
                 // zoom area.

@@ -9,9 +9,7 @@ using TubeAlgorithms;
 using TubeBase;
 using TubeControls;
 
-using TubeWpfControls.StaticExtensions;
 
-using Ghostscript.NET.Rasterizer;
 using TubePDFHistory;
 using AuxiliaryFunctions;
 using TubeRecorder.DefectFile;

@@ -14,72 +14,14 @@ using TubeAlgorithms;
 using AuxiliaryFunctions;
 using Native;
 
-using Settings = TubeBase.GD.Settings;
-using Statistic = TubeBase.GD.Statistic;
-using MachineData = TubeBase.GD.Machine;
+using static TubeBase.GD;
 using ProductionData = TubeBase.GD.Production;
-using StatisticData = TubeBase.GD.Statistic;
-using CalibrationData = TubeBase.GD.Calibration;
-using CameraData = TubeBase.GD.Camera;
-using DebugData = TubeBase.GD.Debug;
-using ManualInspectionData = TubeBase.GD.ManualInspection;
-using ManualLineScanData = TubeBase.GD.ManualLineScan;
-using AutoBrightnessData = TubeBase.GD.AutoBrightness;
 
 
 namespace TubeScan
 {
     public partial class TubeScanMain : Form
     {
-
-        private bool applyBlur3x3 = false;
-
-        private volatile nqWPFRollMapWindow dynamicRollMap = null;
-
-        private nqSettingsWindow settingsWindow;
-        private StrobeWindowWPF strobeWindowWPF;
-        private nqDefectQueueWindow defectQueueWindow;
-
-        private nqSnapshotRecordingClass snapshotRecordingClassObject = null;
-
-        private bool minMaxAndInspectionZonesBuffersReady = false;
-
-        private int indexOfCurrentRepeatInLiveView = 0;
-
-        private bool bCatchNextLiveAverageImage = false;
-
-        private System.Drawing.Bitmap referenceBitmap;
-        public PictureBox pictureBox_ReferenceImage;
-        private System.Windows.Forms.Panel panel_RepeatZone;
-        private System.Windows.Forms.Panel panel_RegistrationSampleZone;
-        private System.Windows.Forms.Panel panel_HistogramZone;
-        internal System.Windows.Forms.Button button_MaskEditor;
-        private nqShapeManager nqShapeManager1;
-        private PictureBox pictureBox_ReferenceImageOverlay;
-        private System.Windows.Forms.Button button_Inspection;
-        private int[,] mInspectionResults;
-
-        private nqFastNcc64x64 fastNcc64x64;
-        
-        private bool compareMinMaxLiveToRef = true;
-        private bool compareMinMaxRefToLive = false;
-
-        private bool combinedAnalyze = false;
-
-        private bool ShowLiveAverageImage = false;
-
-        private nqFineInspection fineInspection;
-
-        private object wpfShowLockObject = new object();
-
-        private LiveAverageWindowWPF liveAverageWindowWPF;
-
-        private DefectWindowWPF defectWindowWPF;
-
-        private bool mUpdateDefectImage = false;
-
-        
-
         /// <summary>
         /// Coarse grid inspection of one registered repeat. Returns true when any grid cell was
         /// flagged; mInspectionResults is filled per image and lane for OutputInspectionResults.

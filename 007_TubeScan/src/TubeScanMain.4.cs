@@ -428,7 +428,7 @@ namespace TubeScan
                 // The processing threads start before the camera thread, so the consumers exist
                 // before any frames are delivered.
                 CreateAndStartDataProcessingThread();
-                CreateAndStartDynamicRollMapProcessingThread();
+                CreateAndStartDynamicRollMapProcessingThread(GD.Production.CreateDefectStorageFileWrite());
                 CreateAndStartSnapshotRecordingThread();
                 uEyeThreadClass cameraThreadClass = CreateCameraThreadClassObject();
                 StartCameraThread(cameraThreadClass);
@@ -588,8 +588,8 @@ namespace TubeScan
         PerformanceCounter performanceCounterCpuUsage = new PerformanceCounter("Processor", "% Processor Time", "_Total");    // win 2003 / vista / seven
 
 
-        Color frmBackColor = Color.FromArgb(172, 177, 181);
-        Color lanePenColor = Color.Red;
+        System.Drawing.Color frmBackColor = System.Drawing.Color.FromArgb(172, 177, 181);
+        System.Drawing.Color lanePenColor = System.Drawing.Color.Red;
 
         int DefectCounters_Location_Y = 20;         // y-Coordinate top of DefectCousterButtons
 

@@ -15,7 +15,6 @@ using TubeRecorder;
 using TubeRecorder.DefectFile;
 using TubeScan;
 using TubeSpeedAlgorithms;
-using TubeUtilities;
 using TubeWpfControls;
 using Application = System.Windows.Forms.Application;
 using Cursor = System.Windows.Forms.Cursor;

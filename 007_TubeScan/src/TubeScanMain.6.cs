@@ -6,12 +6,10 @@ using System.Threading;
 using System.Windows.Forms;
 using AuxiliaryFunctions;
 using TubeBase;
-using TubeBase.FileIO;
 using TubeRecorder.DefectFile;
 using TubeSpeedAlgorithms;
 using Convert = AuxiliaryFunctions.Convert;
 using TubeScan.Properties;
-using TubeUtilities;
 
 namespace TubeScan
 {
@@ -478,7 +476,7 @@ namespace TubeScan
 
             // The bar is 240 pixels high when full. Line lag is scaled against 65536 and capped at
             // 1, so 32768 lines of lag give 120 pixels.
-            panel_StripedBitmapRingBufferFillLevel.Height = (int)(240.0 * Math.Min(1, TubeBase.GD.Statistic.LineLag / 65536.0));
+            panel_StripedBitmapRingBufferFillLevel.Height = (int)(240.0 * System.Math.Min(1, TubeBase.GD.Statistic.LineLag / 65536.0));
             // The bar grows upward from a fixed bottom edge, so its top moves as the height
             // changes.
             panel_StripedBitmapRingBufferFillLevel.Top = BarBottom - panel_StripedBitmapRingBufferFillLevel.Height;
@@ -690,6 +688,7 @@ namespace TubeScan
         private void StartCameraThread(uEyeThreadClass aEyeThreadClassObject)
         {
             SynchronizationContext cameraThreadContext = SynchronizationContext.Current;
+            aEyeThreadClassObject.ActivateP1NotificationLogging = GD.Settings.ActivateP1NotificationLogging;
 
             if (mEyeThread == null)
             {

@@ -7,7 +7,6 @@ using System.Security.Cryptography;
 using System.Security.Principal;
 
 using TubeBase;
-using TubeUtilities;
 using TubeControls;
 using AuxiliaryFunctions;
 using TubeWpfControls;

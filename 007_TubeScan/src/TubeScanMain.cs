@@ -7,8 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using TubeBase;
-using TubeUtilities;
-using TubeUtilities.TubeUEyeCamUtilities;
 using System.Diagnostics.Eventing.Reader;
 using Microsoft.Win32;
 using System.Runtime.InteropServices.ComTypes;

@@ -69,9 +69,9 @@ namespace TubeBase
             public static bool PauseNormalDataProcessing, NormalDataProcessingPaused, UseShadowBufferInspectionZones, UseShadowBufferMinMax, UseRollDefectHistoryShadow;
             public static bool RepeatCounterForDefectAlreadyTrigged, RepeatCounterForFinalStopAlreadyTrigged;
             public static int NumberOfRepeatsSinceLastMachineStart, NumberOfRepeatsSinceLastProgramReset, DefectRepeatAccumulated;
-            public static int? RepeatNumberOfReferenceImageSinceLastProgramReset;
+            public static int RepeatNumberOfReferenceImageSinceLastProgramReset;
             public static int RepeatNumberOfReferenceImage;
-            public static ulong LineNumberOfReferenceImage;
+            public static long LineNumberOfReferenceImage;
             public static sRegistration RegistrationXY = sRegistration.Zero;
             public static int LastGoodRegistrationX;
             public static double CurrentFineRegistrationPrecision, CurrentFineRegistrationPrecisionReference, LastFineRegistrationPrecision;

@@ -25,7 +25,7 @@ namespace TubeBase
             public static int GlobalRox2Start, GlobalRox2End, Position2CounterUpDown, TraversingCameraSyncLedsState;
             public static double IpS, NumberOfImagesSinceLastReference, TraversingCameraImageStabilizationRegistrationQuality, TraversingCameraImageStabilizationRegistrationY;
             public static int TraversingCameraImageWidth, TraversingCameraImageHeight, TraversingCameraNumberOfLabelsOnDrum = 1, TraversingCameraNumberOfReferenceImagesTakenSinceLastProgramReset, TraversingCameraSelectedIndexInReferenceImageSequence;
-            public static int TraversingCameraDistanceBetweenImages_EncoderImpulses, TraversingCameraMaxDistanceBetweenImages_EncoderImpulses;
+            public static int TraversingCameraDistanceBetweenImages_EncoderImpulses, TraversingCameraMaxDistanceBetweenImages_EncoderImpulses, TraversingCameraTriggerOffset_EncoderImpulses;
             public static double TraversingCameraDistanceBetweenImages_mm, TraversingCameraMaxDistanceBetweenImages_mm, TraversingCameraDifferenceBetweenRealAndDesiredTriggerPosition_mm, TraversingCameraLabelRepeatHeight_mm, TraversingCameraTriggerOffset_mm;
         }
     }

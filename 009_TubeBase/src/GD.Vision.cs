@@ -108,11 +108,9 @@ namespace TubeBase
         public static partial class TCProduction
         {
             /// <summary>
-            /// Asks the camera thread to send the sync-LED modes to the traversing camera.
+            /// Sends the sync-LED modes to the controller board (I2C.OutputBytes).
             /// </summary>
-            public static event Action SendSpecialModesRequested;
-
-            public static void TraversingCameraSendSpecialModes() { SendSpecialModesRequested?.Invoke(); }
+            public static void TraversingCameraSendSpecialModes() { I2C.RefreshIO(true); }
 
             /// <summary>
             /// The trigger offset set on the debug tab; the camera thread sends it in place of the

@@ -127,14 +127,19 @@ namespace TubeScan.Tests
             GD.Settings.FlashDurationIndex = 2;
             GD.Settings.bInvertEncoderDirection = true;
             GD.Production.EncoderStripeHeightCorrected_pulses = 50;
+            GD.TCProduction.TraversingCameraDistanceBetweenImages_EncoderImpulses = 300;
+            GD.TCProduction.TraversingCameraTriggerOffset_EncoderImpulses = 25;
+            GD.TCProduction.TraversingCameraSyncLedsLive = true;
+            GD.TCProduction.TraversingCameraSyncLedsOnInTestMode = false;
             I2C.uEyeThreadClassObject = eye;
             eye.SendInitialI2CInstructions();
-            Assert.Equal(new byte[] { 50, 0x80 | 0x08 }, uEye.Camera.Connected[0].ReadI2C(0x40));
+            Assert.Equal(new byte[] { 50, 0x80 | 0x08, 2, 44, 1, 25, 0 }, uEye.Camera.Connected[0].ReadI2C(0x40));
 
             I2C.SetDefectIO(true);
-            Assert.Equal(new byte[] { 50, 0x80 | 0x08 | 0x01 }, uEye.Camera.Connected[0].ReadI2C(0x40));
+            Assert.Equal(0x80 | 0x08 | 0x01, uEye.Camera.Connected[0].ReadI2C(0x40)[1]);
             I2C.uEyeThreadClassObject = null;
             I2C.ResetDefectIO(false);
+            GD.TCProduction.TraversingCameraDistanceBetweenImages_EncoderImpulses = 0;
             eye.ExitCameras();
         }
 
