@@ -7,7 +7,7 @@ namespace TubeBase
     /// <summary>
     /// The program's folders, all below the base path. The base path is set with /path, or read
     /// from the registry with /ReadBasePathFromRegistry; by default it is C:\ on Windows and
-    /// ~/TubeScan elsewhere. The folders follow a change of the base path.
+    /// ~/TubeScan elsewhere. The folders follow a change of the base path and are created when asked for.
     /// </summary>
     public static class nqDirectory
     {
@@ -17,17 +17,26 @@ namespace TubeBase
 
         private static string BasePath => ReadBasePathFromRegistry ? Registry.GetValue(RegistryKey, "BasePath", null) as string ?? nqBasePath_initial : nqBasePath_initial;
 
-        public static string pathProg => Path.Combine(BasePath, "Program");
-        public static string pathRenlatixConfig => Path.Combine(BasePath, "RENLATIXConfig");
-        public static string pathNycamConfig => Path.Combine(BasePath, "NycamConfig");
-        public static string pathConfigArchive => Path.Combine(BasePath, "RENLATIXData", "ConfigArchive");
-        public static string pathJobs => Path.Combine(BasePath, "RENLATIXData", "Jobs");
-        public static string pathLog => Path.Combine(BasePath, "RENLATIXData", "Log");
-        public static string pathDebug => Path.Combine(BasePath, "RENLATIXData", "Debug");
-        public static string pathReports => Path.Combine(BasePath, "RENLATIXData", "Reports");
-        public static string pathSnapshot => Path.Combine(BasePath, "RENLATIXData", "Snapshots");
-        public static string pathInputSim => Path.Combine(BasePath, "RENLATIXData", "Simulation", "Input");
-        public static string pathOutputSim => Path.Combine(BasePath, "RENLATIXData", "Simulation", "Output");
+        public static string pathProg => Existing(Path.Combine(BasePath, "Program"));
+        public static string pathRenlatixConfig => Existing(Path.Combine(BasePath, "RENLATIXConfig"));
+        public static string pathNycamConfig => Existing(Path.Combine(BasePath, "NycamConfig"));
+        public static string pathConfigArchive => Existing(Path.Combine(BasePath, "RENLATIXData", "ConfigArchive"));
+        public static string pathJobs => Existing(Path.Combine(BasePath, "RENLATIXData", "Jobs"));
+        public static string pathLog => Existing(Path.Combine(BasePath, "RENLATIXData", "Log"));
+        public static string pathDebug => Existing(Path.Combine(BasePath, "RENLATIXData", "Debug"));
+        public static string pathReports => Existing(Path.Combine(BasePath, "RENLATIXData", "Reports"));
+        public static string pathSnapshot => Existing(Path.Combine(BasePath, "RENLATIXData", "Snapshots"));
+        public static string pathInputSim => Existing(Path.Combine(BasePath, "RENLATIXData", "Simulation", "Input"));
+        public static string pathOutputSim => Existing(Path.Combine(BasePath, "RENLATIXData", "Simulation", "Output"));
+
+        /// <summary>
+        /// The folder, created if it does not exist yet, so that a fresh base path works.
+        /// </summary>
+        private static string Existing(string path)
+        {
+            Directory.CreateDirectory(path);
+            return path;
+        }
 
         /// <summary>
         /// Creates parentDir/yyyy-MM-dd_HH-mm-ss[_suffix] and returns its path; on failure logs

@@ -143,6 +143,21 @@ namespace TubeBase
         public void SetSkipStripes(int numberOfStripes) => skipStripes = numberOfStripes;
 
         /// <summary>
+        /// Takes the failed captures that the cameras report, by status, into the error counters.
+        /// </summary>
+        private static void CountCaptureErrors(nqCameraErrorCounters counters, IEnumerable<nqEye> cameras)
+        {
+            int[] status = new int[4];
+            foreach (nqEye camera in cameras)
+                for (int i = 0; i < status.Length; i++)
+                    status[i] += camera.Device.CaptureStatus[i];
+            counters.IS_CAP_STATUS_USB_TRANSFER_FAILED_Errors = status[0];
+            counters.IS_CAP_STATUS_DEV_TIMEOUT_Errors = status[1];
+            counters.IS_CAP_STATUS_API_NO_DEST_MEM_Errors = status[2];
+            counters.OtherErrors = status[3];
+        }
+
+        /// <summary>
         /// Asks the stripe camera thread for state and waits until it has taken it. Paused stops
         /// the acquisition, Active goes back to the state before the pause.
         /// </summary>
@@ -223,6 +238,8 @@ namespace TubeBase
                         else
                         {
                             acquired = stripeCameras[n].FreezeVideo(100) == Camera.IS_SUCCESS;
+                            if (!acquired)
+                                CountCaptureErrors(GD.Production.CameraErrors.StripeCameras, stripeCameras);
                             Marshal.Copy(stripeMemories[n], stripe, 0, stripeBytes);
                         }
                         if (acquired && GD.Production.CreateSimulationStream)
@@ -309,6 +326,8 @@ namespace TubeBase
                 {
                     if (currentTCState != State.Running || !synthetic && TraversingCamera.FreezeVideo(100) != Camera.IS_SUCCESS)
                     {
+                        if (currentTCState == State.Running)
+                            CountCaptureErrors(GD.Production.CameraErrors.TraversingCamera, new[] { TraversingCamera });
                         Thread.Sleep(10);
                         continue;
                     }

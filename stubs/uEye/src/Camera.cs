@@ -22,6 +22,8 @@ namespace uEye
         public bool IsOpen { get; private set; }
         public int AoiX, AoiY, AoiWidth, AoiHeight;
         public long FramesDelivered;
+        /// <summary>Failed captures by status: USB transfer failed, device timeout, no destination memory, other.</summary>
+        public readonly int[] CaptureStatus = new int[4];
         /// <summary>The settings given by name (gain, gamma, trigger, mirror, ...).</summary>
         public readonly Dictionary<string, object> Parameters = new Dictionary<string, object>();
         /// <summary>The I2C writes: device address, register and bytes.</summary>
@@ -95,7 +97,10 @@ namespace uEye
         public int FreezeVideo(int wait10ms)
         {
             if (!IsOpen || !memories.TryGetValue(activeMemoryId, out var memory))
+            {
+                CaptureStatus[IsOpen ? 2 : 3]++;
                 return IS_NO_SUCCESS;
+            }
             int length = Math.Min(AoiWidth, memory.Item2) * Math.Min(AoiHeight, memory.Item3) * memory.Item4 / 8;
             byte[] frame = new byte[length];
             for (int i = 0; i < length; i++)
