@@ -33,5 +33,20 @@ namespace TubeBase
 
         public void RegisterStoreStripeTime(long ticks) => Register(storeStripe, ticks, NewStoreStripeStatisticEvent);
         public void RegisterLineLag() => Register(lineLag, LineLag, NewLineLagStatisticEvent);
+
+        /// <summary>
+        /// Reports the backlog of acquired but unprocessed lines against the ring buffer of
+        /// ringLines lines while it is negative or at least half of the ring (the warning level;
+        /// critical and logged from three quarters on), and while the status LED is not green
+        /// (GD.Production.LEDSet). A backlog back below the warning level resets that LED.
+        /// </summary>
+        private void CheckDataOverrun(long ringLines)
+        {
+            long lag = LineLag, warn = ringLines / 2, critical = ringLines * 3 / 4;
+            if (lag < 0 || lag >= warn || GD.Production.LEDSet)
+                NewDataOverrunEvent?.Invoke(AcquiredLines, ProcessedLines, warn, critical, critical);
+            if (GD.Production.LEDSet && lag >= 0 && lag < warn)
+                ResetStatusLedEvent?.Invoke();
+        }
     }
 }

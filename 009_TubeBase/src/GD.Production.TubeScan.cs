@@ -25,8 +25,9 @@ namespace TubeBase
     /// The repeat height measured from one registered repeat to the next, in lines. A measure
     /// counts when it lies within 10 % of the nominal height (GD.Production.
     /// CameraRepeatHeightCorrected_lines; a slipping web gives others) and moves the average by
-    /// (1 - uncertainty) / 8 of its difference. Both values start at the nominal height and start
-    /// again there when it changes or on Restart.
+    /// (1 - uncertainty) / 8 of its difference; a moved average is reported through
+    /// GD.Production.EvtAverageValue. Both values start at the nominal height and start again
+    /// there when it changes or on Restart.
     /// </summary>
     public class nqDynamicRepeatHeight
     {
@@ -42,7 +43,10 @@ namespace TubeBase
             if (System.Math.Abs(lines - nominal) > 0.1 * nominal)
                 return;
             lastAccepted = lines;
+            double old = average;
             average += (lines - average) * (1 - uncertainty) / 8;
+            if (average != old)
+                GD.Production.RaiseAverageValue(old, average);
         }
 
         public void Restart() => nominal = -1;

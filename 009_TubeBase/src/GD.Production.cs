@@ -22,12 +22,14 @@ namespace TubeBase
             public static event tsProductionData.NewMasterCameraStripeEventHandler NewMasterCameraStripeEvent;
 
             public static void RaiseSetSkipStripe(int numberOfStripes) => EvtSetSkipStripe?.Invoke(numberOfStripes);
+            internal static void RaiseAverageValue(double oldValue, double newValue) => EvtAverageValue?.Invoke(oldValue, newValue);
 
             private static string currentlyLoadedJobName;
             public static string CurrentlyLoadedJobName { get => currentlyLoadedJobName; set { currentlyLoadedJobName = value; CurrentlyLoadedJobNameChangedEvent?.Invoke(); } }
             public static string CurrentlyLoadedJobNameOrNoName => string.IsNullOrWhiteSpace(CurrentlyLoadedJobName) ? UserMessages.NO_JOB : CurrentlyLoadedJobName;
             private static bool referenceImagePresent;
-            public static bool ReferenceImagePresent { get => referenceImagePresent; set { bool changed = referenceImagePresent != value; referenceImagePresent = value; if (changed) ReferenceImagePresentChanged?.Invoke(value); } }
+            /// <summary>Every set reports the reference (with the repeat and registration quality it was taken at); a change also reports the presence.</summary>
+            public static bool ReferenceImagePresent { get => referenceImagePresent; set { bool changed = referenceImagePresent != value; referenceImagePresent = value; if (changed) ReferenceImagePresentChanged?.Invoke(value); ReferenceImageChanged?.Invoke(value, (ulong)NumberOfRepeatsSinceLastProgramReset, CurrentFineRegistrationPrecision); } }
             private static bool replaceLiveViewByReferenceImage;
             public static bool ReplaceLiveViewByReferenceImage { get => replaceLiveViewByReferenceImage; set { bool changed = replaceLiveViewByReferenceImage != value; replaceLiveViewByReferenceImage = value; if (changed) ReplaceLiveViewByReferenceImageChanged?.Invoke(); } }
             private static bool inspectionHasRunOnLastRepeat;
@@ -43,7 +45,9 @@ namespace TubeBase
             public static int InputSimulationDelayMS;
 
             // Cameras and geometry
-            public static bool CameraInitializedOK, LEDSet, SoftwareTriggerForStripeCamerasEnabled, RaiseNewTraversingCameraImageEvent;
+            private static bool cameraInitializedOK;
+            public static bool CameraInitializedOK { get => cameraInitializedOK; set { if (cameraInitializedOK != value) { cameraInitializedOK = value; GD.SystemProvider.RaiseUpdateInfosEvent(); } } }
+            public static bool LEDSet, SoftwareTriggerForStripeCamerasEnabled, RaiseNewTraversingCameraImageEvent;
             public static int NumberOfStripeCamerasExpected = 1, SoftwareTriggerMaxFPS = 10, StripeWidthPerCamera = 1024, StripeWidthTotal = 1024, StripeWidthTotalNumberOfUsedPixels = 1024;
             public static int CameraStripeHeight_lines = 100, MasterCameraStripeOffset, MaxCameraRepeatHeight_lines = 20000;
             public static double CameraPhysicalStripeHeight_mm, EncoderStripeHeightCorrected_mm, EncoderStripeHeightCorrected_pulses;
@@ -57,9 +61,14 @@ namespace TubeBase
             public static long TriggersSinceLastMachineStopCounter, RollCounter;
 
             // Live view
-            public static double LiveViewZoom = 1, LiveViewZoomCenterX = 0.5, LiveViewZoomCenterY = 0.5;
+            private static double liveViewZoom = 1, liveViewZoomCenterX = 0.5, liveViewZoomCenterY = 0.5;
+            public static double LiveViewZoom { get => liveViewZoom; set { if (liveViewZoom != value) { liveViewZoom = value; LiveViewLayoutChanged?.Invoke(true); } } }
+            public static double LiveViewZoomCenterX { get => liveViewZoomCenterX; set { if (liveViewZoomCenterX != value) { liveViewZoomCenterX = value; LiveViewLayoutChanged?.Invoke(true); } } }
+            public static double LiveViewZoomCenterY { get => liveViewZoomCenterY; set { if (liveViewZoomCenterY != value) { liveViewZoomCenterY = value; LiveViewLayoutChanged?.Invoke(true); } } }
             public static int NumberOfRepeatsToShowInLiveView = 1;
-            public static bool DisableLiveImageLayout, ShowDebugButtons, ShowDefectImages = true, ShowLiveImages = true, ShowInspectionForegroundMapInsteadOfDefectImageInLiveView;
+            private static bool showDebugButtons;
+            public static bool ShowDebugButtons { get => showDebugButtons; set { if (showDebugButtons != value) { showDebugButtons = value; GD.SystemProvider.RaiseToggleDebugButtons(value); } } }
+            public static bool DisableLiveImageLayout, ShowDefectImages = true, ShowLiveImages = true, ShowInspectionForegroundMapInsteadOfDefectImageInLiveView;
             public static bool ShowLiveImagesInFullHeightDuringProcessStripedImage, ShowLiveImagesInFullHeightDuringSpecialProcessBuffer;
             public static bool ReplaceLiveViewByRollMapDefectImage, WaitForManualDefectConfirmation;
 

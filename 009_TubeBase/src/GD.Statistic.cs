@@ -60,7 +60,8 @@ namespace TubeBase
         }
 
         /// <summary>
-        /// Counts the lines of a processed repeat and updates the average machine speed.
+        /// Counts the lines of a processed repeat, updates the average machine speed and checks
+        /// the backlog (CheckDataOverrun).
         /// </summary>
         public void RepeatProcessed(int lines)
         {
@@ -73,6 +74,7 @@ namespace TubeBase
             }
             else
                 speedWatch.Start();
+            CheckDataOverrun(GD.Memory.StripedBitmapRingBuffer.Height);
         }
 
         public void ResetAverageMachineSpeedStatistic()

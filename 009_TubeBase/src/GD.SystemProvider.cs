@@ -31,6 +31,10 @@ namespace TubeBase
             public event Action SyncLedsCalibrationCompleteEvent, SyncLedsRefreshThresholdsOnlyChanged, SyncLedsStateChanged;
             public event Action<double> DifferenceBetweenRealAndDesiredTriggerPositionChanged;
             public event Action<bool, int> SendTriggerOffset;
+
+            internal void RaiseNumberOfReferenceImagesTakenSinceLastProgramResetChanged() => NumberOfReferenceImagesTakenSinceLastProgramResetChanged?.Invoke();
+            internal void RaiseImageStabilizationEnabledChanged() => ImageStabilizationEnabledChanged?.Invoke();
+            internal void RaiseSyncLedsRefreshThresholdsOnlyChanged() => SyncLedsRefreshThresholdsOnlyChanged?.Invoke();
         }
 
         public event Action ChangeRollMapAppearanceEvent, DeactivateInspectionAndDisableInspectionButtonEvent, DeactivateInspectionEvent, DiscardReferenceImageEvent,
@@ -44,6 +48,9 @@ namespace TubeBase
         public void RaiseDiscardReferenceImageEvent() => DiscardReferenceImageEvent?.Invoke();
         public void RaiseInspectionMethodChangedEvent() => InspectionMethodChangedEvent?.Invoke();
         public void RaiseSystemEvents(SystemEvents systemEvents) => SystemEventsRaised?.Invoke(systemEvents);
+        internal void RaiseChangeRollMapAppearanceEvent() => ChangeRollMapAppearanceEvent?.Invoke();
+        internal void RaiseUpdateInfosEvent() => UpdateInfosEvent?.Invoke();
+        internal void RaiseToggleDebugButtons(bool showButtons) => ToggleDebugButtons?.Invoke(showButtons);
 
         /// <summary>
         /// Stops the inspection; with disableButton the inspection button is disabled too.

@@ -22,15 +22,22 @@ namespace TubeBase
         public IEnumerable<nqCylinderSetting> CylinderList => this;
     }
 
+    /// <summary>
+    /// The roll map's appearance; a change of a value that the roll map or the live view shows
+    /// raises GD.SystemProvider.ChangeRollMapAppearanceEvent.
+    /// </summary>
     public partial class nqRollmapConfiguration
     {
-        public bool HideWebDisplacementIndicator { get; set; }
-        public string LaneArrangement { get; set; } = "";
-        public string RollmapDirection { get; set; } = "";
+        private bool hideWebDisplacementIndicator, showBookmarksOnLiveViewScreen, showBookmarksOnRollMapScrollbar;
+        private string laneArrangement = "", rollmapDirection = "";
+        private int minimumVisualDefectSize = 1;
+        public bool HideWebDisplacementIndicator { get => hideWebDisplacementIndicator; set { if (hideWebDisplacementIndicator != value) { hideWebDisplacementIndicator = value; GD.SystemProvider.RaiseChangeRollMapAppearanceEvent(); } } }
+        public string LaneArrangement { get => laneArrangement; set { if (laneArrangement != value) { laneArrangement = value; GD.SystemProvider.RaiseChangeRollMapAppearanceEvent(); } } }
+        public string RollmapDirection { get => rollmapDirection; set { if (rollmapDirection != value) { rollmapDirection = value; GD.SystemProvider.RaiseChangeRollMapAppearanceEvent(); } } }
         public int MinimumRegistrationQualityForLivePixelsShow { get; set; } = 50;
-        public int MinimumVisualDefectSize { get; set; } = 1;
-        public bool ShowBookmarksOnLiveViewScreen { get; set; }
-        public bool ShowBookmarksOnRollMapScrollbar { get; set; }
+        public int MinimumVisualDefectSize { get => minimumVisualDefectSize; set { if (minimumVisualDefectSize != value) { minimumVisualDefectSize = value; GD.SystemProvider.RaiseChangeRollMapAppearanceEvent(); } } }
+        public bool ShowBookmarksOnLiveViewScreen { get => showBookmarksOnLiveViewScreen; set { if (showBookmarksOnLiveViewScreen != value) { showBookmarksOnLiveViewScreen = value; GD.SystemProvider.RaiseChangeRollMapAppearanceEvent(); } } }
+        public bool ShowBookmarksOnRollMapScrollbar { get => showBookmarksOnRollMapScrollbar; set { if (showBookmarksOnRollMapScrollbar != value) { showBookmarksOnRollMapScrollbar = value; GD.SystemProvider.RaiseChangeRollMapAppearanceEvent(); } } }
     }
 
     public partial class nqSnapshotRecordingConfiguration

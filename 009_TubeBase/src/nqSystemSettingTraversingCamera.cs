@@ -54,13 +54,20 @@ namespace TubeBase
             public int MaxFps { get; set; } = 10;
         }
 
+        /// <summary>
+        /// One sync LED; a new position or brightness is reported through the events of the
+        /// nqSyncLeds that holds it.
+        /// </summary>
         public partial class nqSyncLed
         {
-            public int X { get; set; }
-            public int Y { get; set; }
+            internal nqSyncLeds Owner;
+            private int x, y;
+            private byte minOnBrightness = 255, maxOffBrightness;
+            public int X { get => x; set { if (x != value) { x = value; Owner?.RaiseLedsLocationsChanged(); } } }
+            public int Y { get => y; set { if (y != value) { y = value; Owner?.RaiseLedsLocationsChanged(); } } }
             public double X_mm { get; set; }
-            public byte MinOnBrightness { get; set; } = 255;
-            public byte MaxOffBrightness { get; set; }
+            public byte MinOnBrightness { get => minOnBrightness; set { if (minOnBrightness != value) { minOnBrightness = value; Owner?.RaiseBrightnessThresholdChanged(); } } }
+            public byte MaxOffBrightness { get => maxOffBrightness; set { if (maxOffBrightness != value) { maxOffBrightness = value; Owner?.RaiseBrightnessThresholdChanged(); } } }
             public byte BrightnessThreshold => (byte)((MinOnBrightness + MaxOffBrightness) / 2);
         }
 
@@ -69,19 +76,27 @@ namespace TubeBase
             public event Action<nqSyncLeds> LedsLocationsChanged, BrightnessThresholdChanged;
             public event Action SearchStart_mm_Changed, SearchWidth_mm_Changed;
 
-            public nqSyncLed Led0 { get; set; } = new nqSyncLed();
-            public nqSyncLed Led1 { get; set; } = new nqSyncLed();
-            public nqSyncLed Led2 { get; set; } = new nqSyncLed();
-            public nqSyncLed Led3 { get; set; } = new nqSyncLed();
+            private nqSyncLed led0, led1, led2, led3;
+            private double maxOffVsMinOnBrightnessWeight = 0.5;
+
+            public nqSyncLeds() { Led0 = new nqSyncLed(); Led1 = new nqSyncLed(); Led2 = new nqSyncLed(); Led3 = new nqSyncLed(); }
+
+            public nqSyncLed Led0 { get => led0; set { led0 = value; value.Owner = this; } }
+            public nqSyncLed Led1 { get => led1; set { led1 = value; value.Owner = this; } }
+            public nqSyncLed Led2 { get => led2; set { led2 = value; value.Owner = this; } }
+            public nqSyncLed Led3 { get => led3; set { led3 = value; value.Owner = this; } }
             public double LedAverageWidth_mm { get; set; } = 1;
             public byte LedsSearchBrightnessThreshold { get; set; } = 128;
-            public double MaxOffVsMinOnBrightnessWeight { get; set; } = 0.5;
+            public double MaxOffVsMinOnBrightnessWeight { get => maxOffVsMinOnBrightnessWeight; set { if (maxOffVsMinOnBrightnessWeight != value) { maxOffVsMinOnBrightnessWeight = value; RaiseBrightnessThresholdChanged(); } } }
             public bool PositionsValid { get; set; }
             public int SearchStart { get; set; }
             public int SearchEnd { get; set; }
             private double searchStart_mm, searchWidth_mm = 10;
             public double SearchStart_mm { get => searchStart_mm; set { searchStart_mm = value; SearchStart_mm_Changed?.Invoke(); } }
             public double SearchWidth_mm { get => searchWidth_mm; set { searchWidth_mm = value; SearchWidth_mm_Changed?.Invoke(); } }
+
+            internal void RaiseLedsLocationsChanged() => LedsLocationsChanged?.Invoke(this);
+            internal void RaiseBrightnessThresholdChanged() => BrightnessThresholdChanged?.Invoke(this);
         }
 
         public nqCameraImage CameraImage { get; set; } = new nqCameraImage();

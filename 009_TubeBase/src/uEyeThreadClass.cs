@@ -15,7 +15,8 @@ namespace TubeBase
     /// from the simulation files with GD.Production.UseSimulation), records it to the simulation
     /// output streams while GD.Production.CreateSimulationStream is set, writes it to
     /// GD.Memory.StripedBitmapRingBuffer and queues it for the data processing thread. The
-    /// traversing camera thread fills GD.Memory.TraversingCameraImages. Both follow the state
+    /// traversing camera thread fills GD.Memory.TraversingCameraImages (and, when asked, the
+    /// reference image). Both follow the state
     /// requested with ChangeStateSync / ChangeTraversingCameraStateSync.
     /// </summary>
     public partial class uEyeThreadClass : nqIVision
@@ -341,6 +342,8 @@ namespace TubeBase
                         CopyMemory(memory, image.MemoryPtr, width * height * 4);
                     image.Unlock();
                     GD.Memory.TraversingCameraImageReaderWriterLockSlims[index].ExitWriteLock();
+                    if (GD.TCProduction.TakeTraversingCameraReferenceImage)
+                        TakeTraversingCameraReferenceImage(image);
                     TraversingCameraNewImageEvent?.Invoke(index, 0);
                     if (synthetic)
                         Thread.Sleep(40);
@@ -356,6 +359,19 @@ namespace TubeBase
                     Monitor.PulseAll(stateLock);
                 }
             }
+        }
+
+        /// <summary>
+        /// The requested reference: a copy of image (only this thread writes the images). Tracking
+        /// (image stabilization) runs on it.
+        /// </summary>
+        private static void TakeTraversingCameraReferenceImage(ExclusiveNativeBuffer image)
+        {
+            lock (GD.Memory.TraversingCameraReferenceImageLock)
+                CopyMemory(image.MemoryPtr, GD.Memory.TraversingCameraReferenceImage.MemoryPtr, image.Width * image.Height * 4);
+            GD.TCProduction.TakeTraversingCameraReferenceImage = false;
+            GD.TCProduction.TraversingCameraNumberOfReferenceImagesTakenSinceLastProgramReset++;
+            GD.TCProduction.TraversingCameraImageStabilizationEnabled = true;
         }
 
         private static unsafe void CopyMemory(IntPtr source, IntPtr target, int bytes) => Buffer.MemoryCopy((void*)source, (void*)target, bytes, bytes);

@@ -21,6 +21,7 @@ namespace TubeScan.Tests
 
         private static uEyeThreadClass InitCameras(bool useSimulation)
         {
+            nqDirectory.nqBasePath_initial = Path.Combine(Path.GetTempPath(), "AcquisitionTests") + Path.DirectorySeparatorChar;
             GD.Production.NumberOfStripeCamerasExpected = 1;
             GD.Production.StripeWidthPerCamera = Width;
             GD.Production.CameraStripeHeight_lines = Lines;
@@ -159,6 +160,34 @@ namespace TubeScan.Tests
             Marshal.Copy(snapshot.MemoryPtr, pixels, 0, StripeBytes);
             snapshot.Unlock();
             Assert.Equal(stripes[0], pixels);
+        }
+
+        [Fact]
+        public void BacklogOfAProcessedRepeatReportsOverrunUntilTheStatusLedIsReset()
+        {
+            GD.Memory.StripedBitmapRingBuffer = new StripedBitmapRingBuffer(Width, 1000);
+            var overruns = new List<long[]>();
+            int resets = 0;
+            Action<long, long, long, long, long> overrun = (a, p, warn, critical, message) => { overruns.Add(new[] { a - p, warn, critical, message }); GD.Production.LEDSet = true; };
+            Action reset = () => { resets++; GD.Production.LEDSet = false; };
+            GD.Statistic.NewDataOverrunEvent += overrun;
+            GD.Statistic.ResetStatusLedEvent += reset;
+            try
+            {
+                GD.Statistic.ProcessedLines = 0;
+                GD.Statistic.AcquiredLines = 900;
+                GD.Statistic.RepeatProcessed(100);
+                GD.Statistic.RepeatProcessed(500);
+                GD.Statistic.RepeatProcessed(100);
+                Assert.Equal(new[] { new long[] { 800, 500, 750, 750 }, new long[] { 300, 500, 750, 750 } }, overruns);
+                Assert.Equal(1, resets);
+            }
+            finally
+            {
+                GD.Statistic.NewDataOverrunEvent -= overrun;
+                GD.Statistic.ResetStatusLedEvent -= reset;
+                GD.Production.LEDSet = false;
+            }
         }
     }
 }

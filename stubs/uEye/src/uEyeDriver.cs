@@ -1,5 +1,5 @@
-// Stand-in for the IDS uEye driver's static queries (a device, not available here): no driver
-// and no camera are present.
+// Stand-in for the IDS uEye driver's static queries (a device, not available here): no driver is
+// installed; the cameras counted are the stand-in's connected cameras.
 namespace uEye
 {
     public static class uEyeDriver
