@@ -323,6 +323,7 @@ namespace TubeBase
                 tcThreadRunning = true;
             try
             {
+                Stopwatch frameWatch = Stopwatch.StartNew();
                 for (long frame = 0; TakeState(ref currentTCState, requestedTCState) != State.eStopRequest; frame++)
                 {
                     if (currentTCState != State.Running || !synthetic && TraversingCamera.FreezeVideo(100) != Camera.IS_SUCCESS)
@@ -342,6 +343,9 @@ namespace TubeBase
                         CopyMemory(memory, image.MemoryPtr, width * height * 4);
                     image.Unlock();
                     GD.Memory.TraversingCameraImageReaderWriterLockSlims[index].ExitWriteLock();
+                    GD.TCProduction.NumberOfImagesSinceLastReference++;
+                    GD.TCProduction.IpS = 1000.0 / Math.Max(1, frameWatch.ElapsedMilliseconds);
+                    frameWatch.Restart();
                     if (GD.TCProduction.TakeTraversingCameraReferenceImage)
                         TakeTraversingCameraReferenceImage(image);
                     TraversingCameraNewImageEvent?.Invoke(index, 0);
@@ -370,6 +374,7 @@ namespace TubeBase
             lock (GD.Memory.TraversingCameraReferenceImageLock)
                 CopyMemory(image.MemoryPtr, GD.Memory.TraversingCameraReferenceImage.MemoryPtr, image.Width * image.Height * 4);
             GD.TCProduction.TakeTraversingCameraReferenceImage = false;
+            GD.TCProduction.NumberOfImagesSinceLastReference = 0;
             GD.TCProduction.TraversingCameraNumberOfReferenceImagesTakenSinceLastProgramReset++;
             GD.TCProduction.TraversingCameraImageStabilizationEnabled = true;
         }
