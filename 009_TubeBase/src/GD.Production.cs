@@ -36,7 +36,9 @@ namespace TubeBase
             public static bool InspectionHasRunOnLastRepeat { get => inspectionHasRunOnLastRepeat; set { inspectionHasRunOnLastRepeat = value; InspectionHasRunOnLastRepeatChanged?.Invoke(value, (ulong)NumberOfRepeatsSinceLastProgramReset); } }
 
             // Command line and simulation
-            public static bool UseSimulation, UseSimulationMenu, TcGuiSimulation, ForceUseRealTraversingCameraDuringSimulation, UseLocalXML, CaptureOnly, LogTrace, DeveloperMode, GotoOSOnExit;
+            public static bool UseSimulation, UseSimulationMenu, TcGuiSimulation, ForceUseRealTraversingCameraDuringSimulation, UseLocalXML, CaptureOnly, DeveloperMode, GotoOSOnExit;
+            /// <summary>Trace logging is asked for by the system settings.</summary>
+            public static bool LogTrace => SystemSettings.LogTraceWarnings || SystemSettings.LogTraceInfos || SystemSettings.LogTraceDebugs || SystemSettings.LogTraceTimings;
             public static bool CreateSimulationStream;
             public static FileStream[] SimulationOutputStreams;
             public static IntPtr[] FileHandlesOfOutputStreams;

@@ -30,7 +30,7 @@ namespace TubeBase
         public event Action<long, double, long> NewStoreStripeStatisticEvent, NewGuiFrameTimeStatisticEvent, NewRegistrationHistogramMethodStatisticEvent,
             NewRegistrationNCCMethodStatisticEvent, NewInspectionStatisticEvent, NewProcessNewStripesStatisticEvent, NewLineLagStatisticEvent;
         public event Action<long, long, long, long, long> NewDataOverrunEvent;
-        public event Action ResetStatusLedEvent, ResetStatusLED;
+        public event Action ResetStatusLedEvent;
 
         public long AcquiredLines, ProcessedLines, CurrentLastProcessedLines;
         public long LineLag => AcquiredLines - ProcessedLines;

@@ -78,12 +78,20 @@ namespace TubeBase
         }
 
         /// <summary>
-        /// Sets each stripe camera's AOI to a stripe and gives it a memory of that size; the ring
-        /// buffer is made anew for the stripe width and height.
+        /// Sets each stripe camera's AOI to a stripe (at the scan mode's global offset plus the
+        /// camera's own) and gives it a memory of that size; the ring buffer is made anew for the
+        /// stripe width and height. The stripe height in mm, its encoder equivalent (times the
+        /// height compensation factor) and the repeat height in lines follow from it.
         /// </summary>
         public void InitStripeAOIs()
         {
             int width = GD.Production.StripeWidthPerCamera, lines = GD.Production.CameraStripeHeight_lines;
+            ScanModeInspectionSetting scanMode = GD.Settings.ScanModeInspectionSetting;
+            GD.Production.MasterCameraStripeOffset = scanMode.GlobalStripeOffset;
+            GD.Production.CameraPhysicalStripeHeight_mm = lines * GD.Settings.CameraResolution_mm;
+            GD.Production.EncoderStripeHeightCorrected_mm = GD.Production.CameraPhysicalStripeHeight_mm * scanMode.HeightCompensationFactor;
+            GD.Production.EncoderStripeHeightCorrected_pulses = GD.Production.EncoderStripeHeightCorrected_mm / GD.SystemSettings.EncoderResolution_mm;
+            GD.Production.CameraRepeatHeightCorrected_lines = (int)Math.Round(GD.Settings.PhysicalRepeatHeight_mm * lines / GD.Production.EncoderStripeHeightCorrected_mm);
             FreeStripeMemories();
             stripeMemories = new IntPtr[GD.Production.NumberOfStripeCamerasExpected];
             stripeMemoryIds = new int[stripeMemories.Length];
@@ -91,7 +99,7 @@ namespace TubeBase
             {
                 if (n < stripeCameras.Count)
                 {
-                    stripeCameras[n].SetAoi(0, GD.Production.MasterCameraStripeOffset, width, lines);
+                    stripeCameras[n].SetAoi(0, GD.Production.MasterCameraStripeOffset + GD.Settings.StripeOffsets[n], width, lines);
                     stripeCameras[n].Device.AllocImageMem(width, lines, 32, out stripeMemories[n], out stripeMemoryIds[n]);
                     stripeCameras[n].SetImageMem(stripeMemories[n], stripeMemoryIds[n]);
                 }
@@ -253,6 +261,7 @@ namespace TubeBase
                     {
                         if (!GD.Production.MachineStopped)
                             EventMachineZeroSpeed?.Invoke();
+                        GD.Production.TriggersSinceLastMachineStopCounter = 0;
                         Thread.Sleep(10);
                         continue;
                     }
@@ -286,6 +295,7 @@ namespace TubeBase
                 GD.Memory.StripedBitmapRingBuffer.WriteStripe(stripeAddr, n * width, stripeMemories[n], width, lines);
             GD.Production.RaiseNewMasterCameraStripe(stripeMemories[0]);
             Interlocked.Add(ref GD.Statistic.AcquiredLines, lines);
+            GD.Production.TriggersSinceLastMachineStopCounter++;
             GD.Statistic.RegisterLineLag();
         }
 
@@ -423,12 +433,12 @@ namespace TubeBase
         }
 
         /// <summary>
-        /// The stripe height in lines from the physical stripe height, then the AOIs for it.
+        /// The stripe height in lines from the scan mode's physical stripe height, then the AOIs for it.
         /// </summary>
         public void SetPhysicalStripeHeight()
         {
-            if (GD.Production.CameraPhysicalStripeHeight_mm > 0)
-                GD.Production.CameraStripeHeight_lines = (int)Math.Round(GD.Production.CameraPhysicalStripeHeight_mm / GD.Settings.CameraResolution_mm);
+            if (GD.Settings.ScanModeInspectionSetting.PhysicalStripeHeight_mm > 0)
+                GD.Production.CameraStripeHeight_lines = (int)Math.Round(GD.Settings.ScanModeInspectionSetting.PhysicalStripeHeight_mm / GD.Settings.CameraResolution_mm);
             InitStripeAOIs();
         }
 
