@@ -3,56 +3,6 @@ using uEye;
 
 namespace TubeBase
 {
-    /// <summary>
-    /// The camera thread's operations that the settings window calls. The camera thread
-    /// (uEyeThreadClass, written with the acquisition) provides them; GD.Vision stays null while
-    /// no camera thread runs.
-    /// </summary>
-    public interface nqIVision
-    {
-        bool IsSCRunning { get; }
-        bool IsTCRunning { get; }
-        nqITraversingCamera TraversingCamera { get; }
-        nqITraversingCameraStepperMotor TraversingCameraStepperMotor { get; }
-        bool IsOpen(int cameraId);
-        SENSORINFO GetSensorInfo(int cameraId);
-        CAMINFO GetCameraInfo(int cameraId);
-        void ChangeStateSync(uEyeThreadClass.State state);
-        void ChangeTraversingCameraStateSync(uEyeThreadClass.State state);
-        void FactoryDefaultConfiguration();
-        void InitStripeAOIs();
-        void SetPhysicalStripeHeight();
-        void SetGamma(int cameraId, int value);
-        void SetMasterGain(int cameraId, int gain);
-        void SetGainBoost(int cameraId, bool on);
-        void SetColorSaturation(int cameraId, int u, int v);
-        void SetTriggerDelayForStripeCameras(int us);
-        void SetTriggerForStripeCameras();
-        void SetTriggerForTraversingCameras();
-        void SetLeftRightMirrorForStripeCameras(bool on);
-        void SetLeftRightMirrorForTraversingCameras(bool on);
-        void SetUpDownMirrorForStripeCameras(bool on);
-        void SetUpDownMirrorForTraversingCameras(bool on);
-        void CalculateSkewCorr();
-        void CalculateColorCorr();
-        void SetCurrentColorConverterForStripeCameras(nqBayerFilter bayerFilter);
-        void SetCurrentColorConverterForTraversingCamera(nqBayerFilter bayerFilter);
-        void SetCurrentEdgeEnhancementForTraversingCamera(nqEdgeEnhancement edgeEnhancement);
-        void SetShutterModeForStripeCameras(nqStrobeMode strobeMode);
-    }
-
-    public interface nqITraversingCamera
-    {
-        void SetSaturation(int u, int v);
-    }
-
-    public interface nqITraversingCameraStepperMotor
-    {
-        double ResolutionInMM { get; set; }
-        int FullDistanceInSteps { get; }
-        void Calibrate();
-    }
-
     public partial class uEyeThreadClass
     {
         public enum State { Active, Paused, Running, eLive, eFreeze, eStopRequest }
@@ -62,7 +12,7 @@ namespace TubeBase
         /// </summary>
         public static void FactoryDefaultConfiguration()
         {
-            ((nqIVision)GD.Vision).FactoryDefaultConfiguration();
+            GD.Vision.ClearCameraParameters();
         }
     }
 

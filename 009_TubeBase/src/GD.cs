@@ -64,7 +64,6 @@ namespace TubeBase
         /// </summary>
         public static void SaveSettings()
         {
-            Directory.CreateDirectory(nqDirectory.pathRenlatixConfig);
             nqSettingsFile.Save(Settings, "UserSettings", Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.UserSettingsFileName));
         }
 

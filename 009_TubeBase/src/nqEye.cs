@@ -8,7 +8,7 @@ namespace TubeBase
     /// One uEye camera, opened by id (1-based). The driver's return codes are handed on where
     /// the callers read them.
     /// </summary>
-    public partial class nqEye : nqITraversingCamera
+    public partial class nqEye
     {
         public struct Resolution { public int X, Y; }
 

@@ -19,7 +19,6 @@ namespace TubeBase
             string message = args == null || args.Length == 0 ? format : string.Format(format, args);
             lock (fileLock)
             {
-                Directory.CreateDirectory(nqDirectory.pathLog);
                 File.AppendAllText(Path.Combine(nqDirectory.pathLog, nqFile.ActivityLogFileName), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + level + " " + message + Environment.NewLine);
             }
         }

@@ -58,7 +58,6 @@ namespace TubeBase
             chartPage.AddText("Roll map: " + jobName + ", roll " + rollNumber, 40, 40, 12, true);
             new PdfRollDefectHistoryChart(chartPage, 40, 70, 515, 730, GD.Settings.NumberOfLanes, history).Draw();
 
-            Directory.CreateDirectory(nqDirectory.pathReports);
             string path = Path.Combine(nqDirectory.pathReports, now.ToString("yyyy-MM-dd_HH-mm-ss") + "_" + jobName + "_" + rollNumber + ".pdf");
             document.Save(path);
             return path;

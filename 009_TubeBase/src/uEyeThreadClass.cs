@@ -19,7 +19,7 @@ namespace TubeBase
     /// reference image). Both follow the state
     /// requested with ChangeStateSync / ChangeTraversingCameraStateSync.
     /// </summary>
-    public partial class uEyeThreadClass : nqIVision
+    public partial class uEyeThreadClass
     {
         public delegate void NewTraversingCameraImageEventHandler(int index, int registrationY);
 
@@ -30,8 +30,6 @@ namespace TubeBase
         public bool ActivateP1NotificationLogging;
         public nqEye TraversingCamera { get; private set; }
         public nqStepperMotor TraversingCameraStepperMotor { get; private set; } = new nqStepperMotor(StepperMotor.Connected);
-        nqITraversingCamera nqIVision.TraversingCamera => TraversingCamera;
-        nqITraversingCameraStepperMotor nqIVision.TraversingCameraStepperMotor => TraversingCameraStepperMotor;
 
         private const int RingBufferLines = 65536, NumberOfTraversingCameraImages = 3;
         private readonly List<nqEye> stripeCameras = new List<nqEye>();
@@ -426,7 +424,7 @@ namespace TubeBase
         /// <summary>
         /// The factory defaults: every parameter given to the cameras is dropped.
         /// </summary>
-        void nqIVision.FactoryDefaultConfiguration()
+        private void ClearCameraParameters()
         {
             stripeCameras.ForEach(c => c.Device.Parameters.Clear());
             TraversingCamera?.Device.Parameters.Clear();
@@ -470,7 +468,7 @@ namespace TubeBase
     /// The traversing camera's stepper motor; without a device (simulation) it keeps the
     /// position itself.
     /// </summary>
-    public class nqStepperMotor : nqITraversingCameraStepperMotor
+    public class nqStepperMotor
     {
         private readonly StepperMotor device;
         public double ResolutionInMM { get; set; } = 0.01;

@@ -68,7 +68,6 @@ namespace TubeScan.Tests
         public void ReportManagementWindowListsReportsNewestFirstAndDeletesSelected()
         {
             nqDirectory.nqBasePath_initial = Path.Combine(Path.GetTempPath(), "TubeScanWindowsTests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(nqDirectory.pathReports);
             File.WriteAllText(Path.Combine(nqDirectory.pathReports, "roll1.pdf"), "%PDF-1.4");
             File.WriteAllText(Path.Combine(nqDirectory.pathReports, "roll2.pdf"), "%PDF-1.4");
             File.WriteAllText(Path.Combine(nqDirectory.pathReports, "notes.txt"), "");
