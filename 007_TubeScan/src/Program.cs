@@ -254,6 +254,7 @@ Please consult a service for further explanation.");
                         else language = nqLanguage.English;
                     }
                 }
+                GD.LoadSettings();
                 // Without a language option the stored default is used.
                 if (language == null)
                     language = GD.Settings.CurrentLanguage; // Setting > Options / Default language

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 
 namespace TubeBase
 {
@@ -59,7 +60,8 @@ namespace TubeBase
             public static float UserControlWindowScaleWidth = 1, UserControlWindowScaleHeight = 1;
             public static int NumberOfInvisibleExtraLinesBeforeAndAfterRepeat, NumberOfVisibleExtraLinesBeforeAndAfterRepeat;
             public static double LeftOffsetInReferenceImage, ReferenceImageWidth_mm;
-            public static int[] ActiveLanes = new int[0];
+            /// <summary>The indices of the enabled lanes.</summary>
+            public static int[] ActiveLanes => Enumerable.Range(0, Settings.Lanes.Length).Where(lane => Settings.Lanes[lane].enabled).ToArray();
             public static long TriggersSinceLastMachineStopCounter, RollCounter;
 
             // Live view
@@ -86,6 +88,21 @@ namespace TubeBase
             public static sRegistration RegistrationXY = sRegistration.Zero;
             public static int LastGoodRegistrationX;
             public static double CurrentFineRegistrationPrecision, CurrentFineRegistrationPrecisionReference, LastFineRegistrationPrecision;
+
+            /// <summary>
+            /// Sets what follows from the settings whenever they are loaded or changed: each Run
+            /// flag is its setting where the licence has the feature, and the repeat height in
+            /// camera lines follows the repeat length, the camera resolution and the scan mode's
+            /// height compensation.
+            /// </summary>
+            public static void UpdateFromSettings()
+            {
+                RunCoarseInspection = Settings.UseCoarseInspection && tsProductionLicense.LicenseFeatureCoarseInspection;
+                RunFineInspection = Settings.UseFineInspection && tsProductionLicense.LicenseFeatureFineInspectionAndMaskEditor;
+                RunDynamicRollMap = Settings.UseDynamicRollMap && tsProductionLicense.LicenseFeatureDynamicRollMap;
+                RunSnapshotRecording = SystemSettings.SnapshotRecordingConfiguration.SnapshotRecordingActivated && tsProductionLicense.LicenseFeatureSnapshotRecording;
+                CameraRepeatHeightCorrected_lines = (int)Math.Round(Settings.PhysicalRepeatHeight_mm / (Settings.CameraResolution_mm * Settings.ScanModeInspectionSetting.HeightCompensationFactor));
+            }
         }
     }
 }

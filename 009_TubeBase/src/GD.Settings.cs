@@ -115,20 +115,28 @@ namespace TubeBase
         public bool UseLabelCountInsteadOfRepeatCount { get => useLabelCountInsteadOfRepeatCount; set { bool changed = useLabelCountInsteadOfRepeatCount != value; useLabelCountInsteadOfRepeatCount = value; if (changed) CountModeChanged?.Invoke(); } }
         private List<nqShape> exclusionRegions;
         public List<nqShape> ExclusionRegions { get => exclusionRegions; set { exclusionRegions = value; ExclusionRegionsChanged?.Invoke(); } }
+        private bool showGoodCounterInsteadOfDefectiveCounter;
+        public bool ShowGoodCounterInsteadOfDefectiveCounter { get => showGoodCounterInsteadOfDefectiveCounter; set { bool changed = showGoodCounterInsteadOfDefectiveCounter != value; showGoodCounterInsteadOfDefectiveCounter = value; if (changed) CountModeChanged?.Invoke(); } }
+        // Settings that GD.Production.UpdateFromSettings follows.
+        private bool useCoarseInspection = true, useFineInspection, useDynamicRollMap;
+        private double physicalRepeatHeight_mm = 61.5;
+        public bool UseCoarseInspection { get => useCoarseInspection; set { useCoarseInspection = value; GD.Production.UpdateFromSettings(); } }
+        public bool UseFineInspection { get => useFineInspection; set { useFineInspection = value; GD.Production.UpdateFromSettings(); } }
+        public bool UseDynamicRollMap { get => useDynamicRollMap; set { useDynamicRollMap = value; GD.Production.UpdateFromSettings(); } }
+        public double PhysicalRepeatHeight_mm { get => physicalRepeatHeight_mm; set { physicalRepeatHeight_mm = value; GD.Production.UpdateFromSettings(); } }
 
         // Derived values, not stored.
         public long CameraToDefect_lines => (long)(CameraToDefect_mm / CameraResolution_mm);
         public long CameraToTarget_lines => (long)(CameraToTarget_mm / CameraResolution_mm);
         public int ResumeAfterStart_repeats => (int)Math.Ceiling(ResumeAfterStart_mm / PhysicalRepeatHeight_mm);
         public long AlarmSignalDuration_ms => int_AlarmSignalDuration_s * 1000L;
-        public double DefectsAfterGlowTimeInS => DefectsAfterGlowTime / 1000.0;
+        public double DefectsAfterGlowTimeInS { get => DefectsAfterGlowTime / 1000.0; set => DefectsAfterGlowTime = (long)Math.Round(value * 1000); }
 
         public nqLanguage CurrentLanguage { get; set; } = nqLanguage.English;
         public bool bMetric { get; set; } = true;
         public double CameraResolution_mm { get; set; } = 0.315;
-        public double PhysicalRepeatHeight_mm { get; set; } = 61.5;
         public int ImagesPerLane { get; set; } = 1;
-        public LANEstruc[] Lanes { get; set; } = new LANEstruc[32];
+        public LANEstruc[] Lanes { get; set; } = Enumerable.Range(0, 32).Select(lane => new LANEstruc { enabled = lane == 0 }).ToArray();
         public int LeftLaneBoundary { get; set; } = 20;
         public int RightLaneBoundary { get; set; } = 1004;
         public int[] LeftPaddings { get; set; } = new int[8];
@@ -164,9 +172,6 @@ namespace TubeBase
         public bool DisableYSynchronisation { get; set; }
         public bool EnableRegistrationFineTuning { get; set; }
         public bool EdgeTolerantMode { get; set; }
-        public bool UseCoarseInspection { get; set; } = true;
-        public bool UseFineInspection { get; set; }
-        public bool UseDynamicRollMap { get; set; }
         public bool GenerateDebugImages { get; set; }
         public bool ActivateP1NotificationLogging { get; set; }
 
@@ -195,7 +200,6 @@ namespace TubeBase
         public bool TotalRepeatCountStopEnabled { get; set; }
         public long TotalRepeatCountStop { get; set; }
         public bool CountLabelsAsBadWhenInspectionIsOff { get; set; }
-        public bool ShowGoodCounterInsteadOfDefectiveCounter { get; set; }
         public bool ManualDefectConfirmation { get; set; }
         public bool AskToCreateAndShowPdfReport { get; set; }
         public long CameraToDefect_mm { get; set; } = 1000;

@@ -29,7 +29,7 @@ namespace TubeBase
     public partial class nqRollmapConfiguration
     {
         private bool hideWebDisplacementIndicator, showBookmarksOnLiveViewScreen, showBookmarksOnRollMapScrollbar;
-        private string laneArrangement = "", rollmapDirection = "";
+        private string laneArrangement = "UpToDown", rollmapDirection = "LeftToRight";
         private int minimumVisualDefectSize = 1;
         public bool HideWebDisplacementIndicator { get => hideWebDisplacementIndicator; set { if (hideWebDisplacementIndicator != value) { hideWebDisplacementIndicator = value; GD.SystemProvider.RaiseChangeRollMapAppearanceEvent(); } } }
         public string LaneArrangement { get => laneArrangement; set { if (laneArrangement != value) { laneArrangement = value; GD.SystemProvider.RaiseChangeRollMapAppearanceEvent(); } } }
@@ -42,9 +42,12 @@ namespace TubeBase
 
     public partial class nqSnapshotRecordingConfiguration
     {
-        public bool SnapshotRecordingActivated { get; set; }
-        public string SnapshotDestination { get; set; } = "";
-        public string SnapshotImageFileFormat { get; set; } = "";
+        private bool snapshotRecordingActivated;
+        private string snapshotDestination;
+        public bool SnapshotRecordingActivated { get => snapshotRecordingActivated; set { snapshotRecordingActivated = value; GD.Production.UpdateFromSettings(); } }
+        /// <summary>The snapshot folder of nqDirectory until another one is chosen.</summary>
+        public string SnapshotDestination { get => snapshotDestination ?? nqDirectory.pathSnapshot; set => snapshotDestination = value; }
+        public string SnapshotImageFileFormat { get; set; } = "Png";
         public double SnapshotMinimumDistance { get; set; } = 1000;
     }
 

@@ -60,11 +60,21 @@ namespace TubeBase
         }
 
         /// <summary>
-        /// Saves the user settings into the configuration folder.
+        /// Reads the settings at start, once the base path is known: from the configuration
+        /// folder, or with /localxml from the program's own folder.
+        /// </summary>
+        public static void LoadSettings()
+        {
+            ReInitFromDirectory(Production.UseLocalXML ? AppDomain.CurrentDomain.BaseDirectory : nqDirectory.pathRenlatixConfig, true);
+        }
+
+        /// <summary>
+        /// Saves the user and system settings into the configuration folder.
         /// </summary>
         public static void SaveSettings()
         {
             nqSettingsFile.Save(Settings, "UserSettings", Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.UserSettingsFileName));
+            nqSettingsFile.Save(SystemSettings, "SystemSettings", Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.SystemSettingsFileName));
         }
 
         /// <summary>
@@ -103,6 +113,7 @@ namespace TubeBase
             HRColorSettings = nqSettingsFile.Load<nqSettingsCollection<ColorInspectionSetting>>(Path.Combine(directory, nqFile.DefinitionHRColorInspectionFileName));
             HRLightSettings = nqSettingsFile.Load<nqSettingsCollection<LightInspectionSetting>>(Path.Combine(directory, nqFile.DefinitionHRLightInspectionFileName));
             ScanModeSettings = nqSettingsFile.Load<nqSettingsCollection<ScanModeInspectionSetting>>(Path.Combine(directory, nqFile.DefinitionScanModeInspectionFileName));
+            Production.UpdateFromSettings();
         }
     }
 }

@@ -89,7 +89,7 @@ namespace TubeBase
             GD.Production.CameraPhysicalStripeHeight_mm = lines * GD.Settings.CameraResolution_mm;
             GD.Production.EncoderStripeHeightCorrected_mm = GD.Production.CameraPhysicalStripeHeight_mm * scanMode.HeightCompensationFactor;
             GD.Production.EncoderStripeHeightCorrected_pulses = GD.Production.EncoderStripeHeightCorrected_mm / GD.SystemSettings.EncoderResolution_mm;
-            GD.Production.CameraRepeatHeightCorrected_lines = (int)Math.Round(GD.Settings.PhysicalRepeatHeight_mm * lines / GD.Production.EncoderStripeHeightCorrected_mm);
+            GD.Production.UpdateFromSettings();
             FreeStripeMemories();
             stripeMemories = new IntPtr[GD.Production.NumberOfStripeCamerasExpected];
             stripeMemoryIds = new int[stripeMemories.Length];

@@ -102,5 +102,66 @@ namespace TubeScan.Tests
             Assert.True(thread.Join(30000));
             Assert.Equal(DialogResult.Yes, result);
         }
+
+        [Fact]
+        public void StartReadsInstalledSettingsBelowBasePathAndSaveWritesUserAndMachineSettings()
+        {
+            NewBasePath();
+            GD.ReInitFromDirectory(nqDirectory.pathRenlatixConfig, true);
+            GD.Settings.NumberOfLanes = 5;
+            GD.Settings.UseDynamicRollMap = true;
+            GD.SaveAllSettings(nqDirectory.pathRenlatixConfig, false);
+            GD.ReInitFromDirectory(Path.Combine(nqDirectory.pathRenlatixConfig, "none"), true);
+
+            GD.LoadSettings();
+            Assert.Equal(5, GD.Settings.NumberOfLanes);
+            Assert.True(GD.Settings.UseDynamicRollMap);
+
+            GD.SystemSettings.MachineNumber = "M7";
+            GD.SaveSettings();
+            GD.LoadSettings();
+            Assert.Equal("M7", GD.SystemSettings.MachineNumber);
+            Assert.Equal(5, GD.Settings.NumberOfLanes);
+        }
+
+        [Fact]
+        public void RunFlagsStayOffWithTheRefusedLicenceWhateverTheSettingsSay()
+        {
+            GD.Production.RunCoarseInspection = GD.Production.RunFineInspection = GD.Production.RunDynamicRollMap = GD.Production.RunSnapshotRecording = true;
+            GD.Settings.UseCoarseInspection = true;
+            GD.Settings.UseFineInspection = true;
+            GD.Settings.UseDynamicRollMap = true;
+            GD.SystemSettings.SnapshotRecordingConfiguration.SnapshotRecordingActivated = true;
+            Assert.False(GD.Production.RunCoarseInspection || GD.Production.RunFineInspection || GD.Production.RunDynamicRollMap || GD.Production.RunSnapshotRecording);
+        }
+
+        [Fact]
+        public void RollHistoryCountsLabelsOfTheEnabledLanes()
+        {
+            GD.ReInitFromDirectory(Path.Combine(NewBasePath(), "none"), true);
+            GD.Settings.Lanes[3].enabled = true;
+            var history = new TubePDFHistory.PdfRollDefectHistory(100, 32);
+            history.IncrementRepeatAndLabelCounters(GD.Settings.ImagesPerLane, GD.Production.ActiveLanes, false);
+            Assert.Equal(2, history.LabelCounterTotal);
+            Assert.Equal(1, history.GetLabelCounterOfLane(3));
+        }
+
+        [Fact]
+        public void ChangedRepeatLengthGivesTheNewLineCount()
+        {
+            GD.Settings.CameraResolution_mm = 0.25;
+            GD.Settings.PhysicalRepeatHeight_mm = 100;
+            Assert.Equal(400, GD.Production.CameraRepeatHeightCorrected_lines);
+        }
+
+        [Fact]
+        public void DefaultRollMapAndSnapshotSettingsAreValuesTheirReadersAccept()
+        {
+            GD.ReInitFromDirectory(Path.Combine(NewBasePath(), "none"), true);
+            Assert.Same(TubeWpfControls.RollMap.RollDirection.Default, (TubeWpfControls.RollMap.RollDirection)GD.SystemSettings.RollmapConfiguration.RollmapDirection);
+            Assert.Same(TubeWpfControls.RollMap.LaneArrangement.Default, (TubeWpfControls.RollMap.LaneArrangement)GD.SystemSettings.RollmapConfiguration.LaneArrangement);
+            Assert.Same(ImageFileFormat.Default, (ImageFileFormat)GD.SystemSettings.SnapshotRecordingConfiguration.SnapshotImageFileFormat);
+            Assert.Equal(nqDirectory.pathSnapshot, GD.SystemSettings.SnapshotRecordingConfiguration.SnapshotDestination);
+        }
     }
 }
