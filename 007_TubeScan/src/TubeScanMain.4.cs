@@ -431,7 +431,8 @@ namespace TubeScan
                 CreateAndStartDynamicRollMapProcessingThread(GD.Production.CreateDefectStorageFileWrite());
                 CreateAndStartSnapshotRecordingThread();
                 uEyeThreadClass cameraThreadClass = CreateCameraThreadClassObject();
-                StartCameraThread(cameraThreadClass);
+                cameraThreadClass.InitCameras(0xFFFFffff, out uint _);
+                StartCameraThreadClassObject(cameraThreadClass);
                 return true;
             }
             else

@@ -218,7 +218,7 @@ namespace TubeScan
 
         private void mDefectQueueWindow_EvtPositionSelected(long aValue, long aDataline, int aRegX, int aRegY, double aRegQuality)
         {
-            var task = new nqTask(nqTaskType.Signal)
+            var task = new nqTask(nqTaskType.DefectQueueBuffer)
             {
                 RegX = aRegX,
                 RegY = aRegY,
@@ -572,6 +572,7 @@ namespace TubeScan
                 SynchronizationContext dataProcessingThreadContext = SynchronizationContext.Current;
                 dataProcessingThread = nqDataProcessingThreadFactory.Instance.CreateThread(dataProcessingThreadContext, dataProcessingClassObject.DataProcessingThread);
                 nqLog.LogInfo("New data processing thread with sequency ID {0} is created.", dataProcessingThread.uniqueSequencyID);
+                nqTask.ConcurrentTasks.Add(new nqTask(nqTaskType.CreateBlobFilter));
                 dataProcessingThread.Start();
                 // Waits a fixed second after start before the caller continues.
                 Thread.Sleep(1000);
@@ -677,6 +678,7 @@ namespace TubeScan
                 // thread starts, so early events are not missed.
                 aEyeThreadClassObject.EventMachineZeroSpeed += threadMachineZeroSpeed;
                 GD.SetThreadClassObject(aEyeThreadClassObject);
+                mEyeThreadClassObject = aEyeThreadClassObject;
                 StartCameraThread(aEyeThreadClassObject);
             }
             else
@@ -717,6 +719,7 @@ namespace TubeScan
         {
             StopCameraThread();
             uEyeThreadClass eyeThreadClassObject = CreateCameraThreadClassObject();
+            eyeThreadClassObject.InitCameras(0xFFFFffff, out uint _);
             StartCameraThreadClassObject(eyeThreadClassObject);
         }
 

@@ -627,6 +627,7 @@ namespace TubeScan
         private void dynamicRollMap_EvtRelease()
         {
             nqTask.ConcurrentTasks.Add(new nqTask(nqTaskType.SingleRollMapUpdate));
+            nqTask.ConcurrentTasks.Add(new nqTask(nqTaskType.ContinueTask));
         }
 
         /// <summary>

@@ -133,6 +133,8 @@ namespace TubeScan
                                     throw new InvalidOperationException("Task type can't be default.");
                                 else if (task.TaskType == nqTaskType.Terminate)  // Terminate task.
                                     break;
+                                else if (task.TaskType == nqTaskType.SaveSettings)   // Leaves the loop, so the pause requested with it is seen.
+                                    break;
                                 else if (task.TaskType == nqTaskType.CreateBlobFilter)   // Create a new BlobFilter instance.
                                 {
                                     // Only one filter may exist per thread; a second

@@ -65,7 +65,7 @@ namespace TubeBase
         }
     }
 
-    public enum nqTaskType { Default, Terminate, Thread, DefectQueue, DefectQueueBuffer, FreezeTask, ContinueTask, CreateBlobFilter, Signal, SaveSettings, SingleRollMapUpdate, PowerOffAdjustmentDevice }
+    public enum nqTaskType { Default, Terminate, Thread, DefectQueue, DefectQueueBuffer, FreezeTask, ContinueTask, CreateBlobFilter, SaveSettings, SingleRollMapUpdate, PowerOffAdjustmentDevice }
 
     /// <summary>
     /// A work item for the data processing thread, queued in ConcurrentTasks.

@@ -56,11 +56,15 @@ namespace TubeBase
     public static partial class nqUtilities
     {
         /// <summary>
-        /// Saves the current settings into the folder of the current job.
+        /// Saves the current settings and the reference image (its repeat four times with the
+        /// invisible extra lines before and after, as LoadJob reads it) into the folder of the
+        /// current job.
         /// </summary>
         public static void SaveJob()
         {
-            GD.SaveAllSettings(Path.Combine(nqDirectory.pathJobs, GD.Production.CurrentlyLoadedJobName), false);
+            string directory = Path.Combine(nqDirectory.pathJobs, GD.Production.CurrentlyLoadedJobName);
+            GD.SaveAllSettings(directory, false);
+            SaveBuffer(GD.Memory.mReference, directory, nqFile.ReferenceFileName, 0, 4 * GD.Memory.mReference.RowsInUse + 2 * GD.Production.NumberOfInvisibleExtraLinesBeforeAndAfterRepeat);
         }
     }
 }

@@ -76,7 +76,7 @@ namespace TubeAlgorithms
                 using (Bitmap excluded = new Bitmap(Math.Max(1, w), Math.Max(1, h), PixelFormat.Format32bppArgb))
                 {
                     using (Graphics g = Graphics.FromImage(excluded))
-                        foreach (nqShape shape in exclusionRegions)
+                        foreach (nqShape shape in exclusionRegions ?? new List<nqShape>())
                         {
                             // Shapes are in reference-image coordinates, which start LeftOffsetInReferenceImage to the left.
                             int dx = -(int)GD.Production.LeftOffsetInReferenceImage;

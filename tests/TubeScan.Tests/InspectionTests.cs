@@ -146,6 +146,13 @@ namespace TubeScan.Tests
         }
 
         [Fact]
+        public void FineInspectionWithoutExclusionRegionsInspectsTheWholeLanes()
+        {
+            GD.Settings.ExclusionRegions = null;
+            Assert.Equal(new[] { 0, 1, 0 }, Fine(new Rectangle(20, 30, 6, 6), GD.Settings.ExclusionRegions).Cast<int>());
+        }
+
+        [Fact]
         public void SplashesOfSmallBlobsCountTogether()
         {
             var mask = new ExclusiveNativeBuffer(40, 20, 1);

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using TubeBase;
@@ -42,6 +43,29 @@ namespace TubeScan.Tests
             Assert.Equal("Acme", GD.SystemSettings.CompanyName);
             Assert.Equal(8, GD.LRDefectSettings["FINE"].GridX);
             Assert.NotNull(System.Xml.Linq.XDocument.Load(Path.Combine(dir, nqFile.UserSettingsFileName)).Root.Element("TypeCache"));
+        }
+
+        [Fact]
+        public void SavedJobGivesBackItsReferenceImageAsLoadJobReadsIt()
+        {
+            NewBasePath();
+            GD.Production.CurrentlyLoadedJobName = "Job";
+            int extra = GD.Production.NumberOfInvisibleExtraLinesBeforeAndAfterRepeat;
+            int[] pixels = Enumerable.Range(0, 6 * 8).Select(i => unchecked((int)0xFF000000) | i * 0x050301).ToArray();
+            GD.Memory.mReference = new Native.ExclusiveNativeBuffer(6, 8, 4) { RowsInUse = 2 };
+            Marshal.Copy(pixels, 0, GD.Memory.mReference.MemoryPtr, pixels.Length);
+            nqUtilities.SaveJob();
+
+            GD.Memory.mReference = new Native.ExclusiveNativeBuffer();
+            using (var bmp = new System.Drawing.Bitmap(Path.Combine(nqDirectory.pathJobs, "Job", nqFile.ReferenceFileName)))
+            {
+                GD.Memory.mReference.FromBitmap(bmp, -extra);     // as TubeScanMain.LoadJob
+                GD.Memory.mReference.RowsInUse = (bmp.Height - 2 * extra) / 4;
+            }
+            int[] loaded = new int[pixels.Length];
+            Marshal.Copy(GD.Memory.mReference.MemoryPtr, loaded, 0, loaded.Length);
+            Assert.Equal(pixels, loaded);
+            Assert.Equal(2, GD.Memory.mReference.RowsInUse);
         }
 
         [Fact]
