@@ -374,8 +374,8 @@ namespace TubeScan
 
         /// <summary>
         /// Points the camera thread at recorded stream files for aJobName and restarts the
-        /// processing threads. It returns false if the directory or any per-camera stream file is
-        /// missing. System threads are already stopped and live view is disabled even when it
+        /// processing threads. It returns false without a licence installed at start, or if the directory or any
+        /// per-camera stream file is missing. System threads are already stopped and live view is disabled even when it
         /// returns false.
         /// </summary>
         private bool LoadSimulationJob(string aJobName)
@@ -388,7 +388,8 @@ namespace TubeScan
             butLiveView.Enabled = false;
             TerminateSystemThreads();
 
-            if (Directory.Exists(simDir))
+            // Acquisition restarts only where the licence check at start let it run.
+            if (acquisitionLicensed && Directory.Exists(simDir))
             {
                 // Settings are reloaded only when the simulation folder has its own user settings
                 // file; otherwise the current GD settings stay in effect.

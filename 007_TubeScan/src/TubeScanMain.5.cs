@@ -133,7 +133,8 @@ namespace TubeScan
             // Camera, roll map, snapshot and processing threads are started only when a main or
             // backup licence was installed. Any other result leaves the window up without
             // acquisition.
-            if (lic == TubeScanProtection.LicenseInstallationCode.MainLicenseInstalled || lic == TubeScanProtection.LicenseInstallationCode.BackupLicenseInstalled)
+            acquisitionLicensed = lic == TubeScanProtection.LicenseInstallationCode.MainLicenseInstalled || lic == TubeScanProtection.LicenseInstallationCode.BackupLicenseInstalled;
+            if (acquisitionLicensed)
             {
                 // For faster cameras, SpeedStrobeOption is always provided, except if it is already licensed.
                 if (maxFrequency > 75)

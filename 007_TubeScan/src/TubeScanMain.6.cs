@@ -718,6 +718,8 @@ namespace TubeScan
         private void ResetCameraThread()
         {
             StopCameraThread();
+            if (!acquisitionLicensed)
+                return;
             uEyeThreadClass eyeThreadClassObject = CreateCameraThreadClassObject();
             eyeThreadClassObject.InitCameras(0xFFFFffff, out uint _);
             StartCameraThreadClassObject(eyeThreadClassObject);

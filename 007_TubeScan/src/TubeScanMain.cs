@@ -144,6 +144,7 @@ namespace TubeScan
 
         // speed logging
         private bool monitorSpeedStrobeOption;       // Has the user enabled speed monitoring;
+        private bool acquisitionLicensed;            // A main or backup licence was installed at start
         private long accumulatedSpeedMesurementIntervalInTicks; // time of each speed measurement added to item;
         private long lastLongSpeedMesurementSnapshotTicks;      // Time of snapshot in ticks when speed measurement check was performed last time;
         private long measurementsBelowSpeedStrobeThreshold;   // Number of measurements below speed strobe threshold in the time interval;
