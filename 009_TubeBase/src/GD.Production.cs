@@ -28,12 +28,13 @@ namespace TubeBase
             public static string CurrentlyLoadedJobName { get => currentlyLoadedJobName; set { currentlyLoadedJobName = value; CurrentlyLoadedJobNameChangedEvent?.Invoke(); } }
             public static string CurrentlyLoadedJobNameOrNoName => string.IsNullOrWhiteSpace(CurrentlyLoadedJobName) ? UserMessages.NO_JOB : CurrentlyLoadedJobName;
             private static bool referenceImagePresent;
-            /// <summary>Every set reports the reference (with the repeat and registration quality it was taken at); a change also reports the presence.</summary>
-            public static bool ReferenceImagePresent { get => referenceImagePresent; set { bool changed = referenceImagePresent != value; referenceImagePresent = value; if (changed) ReferenceImagePresentChanged?.Invoke(value); ReferenceImageChanged?.Invoke(value, (ulong)NumberOfRepeatsSinceLastProgramReset, CurrentFineRegistrationPrecision); } }
+            /// <summary>Every set reports the reference (with the repeat of the roll and registration quality it was taken at); a change also reports the presence.</summary>
+            public static bool ReferenceImagePresent { get => referenceImagePresent; set { bool changed = referenceImagePresent != value; referenceImagePresent = value; if (changed) ReferenceImagePresentChanged?.Invoke(value); ReferenceImageChanged?.Invoke(value, (ulong)ActiveRollDefectHistory.RepeatCounterTotal, CurrentFineRegistrationPrecision); } }
             private static bool replaceLiveViewByReferenceImage;
             public static bool ReplaceLiveViewByReferenceImage { get => replaceLiveViewByReferenceImage; set { bool changed = replaceLiveViewByReferenceImage != value; replaceLiveViewByReferenceImage = value; if (changed) ReplaceLiveViewByReferenceImageChanged?.Invoke(); } }
             private static bool inspectionHasRunOnLastRepeat;
-            public static bool InspectionHasRunOnLastRepeat { get => inspectionHasRunOnLastRepeat; set { inspectionHasRunOnLastRepeat = value; InspectionHasRunOnLastRepeatChanged?.Invoke(value, (ulong)NumberOfRepeatsSinceLastProgramReset); } }
+            /// <summary>A change is reported with the repeat of the roll. A roll's bookmarks start with inspection off, so its first repeat reports inspection on again.</summary>
+            public static bool InspectionHasRunOnLastRepeat { get => inspectionHasRunOnLastRepeat; set { bool changed = (ActiveRollDefectHistory.RepeatCounterTotal > 0 && inspectionHasRunOnLastRepeat) != value; inspectionHasRunOnLastRepeat = value; if (changed) InspectionHasRunOnLastRepeatChanged?.Invoke(value, (ulong)ActiveRollDefectHistory.RepeatCounterTotal); } }
 
             // Command line and simulation
             public static bool UseSimulation, UseSimulationMenu, TcGuiSimulation, ForceUseRealTraversingCameraDuringSimulation, UseLocalXML, CaptureOnly, DeveloperMode, GotoOSOnExit;

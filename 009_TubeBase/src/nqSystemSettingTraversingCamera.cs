@@ -46,9 +46,9 @@ namespace TubeBase
             public bool ViewEnabled { get; set; }
             public int ViewLocationX { get; set; }
             public int ViewLocationY { get; set; }
-            public int ViewZoom { get; set; } = 1;
+            public double ViewZoom { get; set; } = 1;
             public double AoiZoom { get; set; } = 1;
-            public int ViewVsAoiZoom { get; set; } = 1;
+            public double ViewVsAoiZoom { get; set; } = 1;
             public double ZoomCenterX { get; set; }
             public double ZoomCenterY { get; set; }
             public int MaxFps { get; set; } = 10;

@@ -45,6 +45,23 @@ namespace TubeScan.Tests
         }
 
         [Fact]
+        public void TraversingCameraViewZoomGoesOutAndBackInToItsStart()
+        {
+            // TraversingCameraControlWindow halves and doubles ViewZoom; it holds a WPF window and
+            // cannot load under Mono, so its steps are taken here, with the settings saved between.
+            string dir = Path.Combine(NewBasePath(), "Archive");
+            GD.ReInitFromDirectory(dir, true);
+            GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom /= 2;
+            GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom /= 2;
+            GD.SaveAllSettings(dir, true);
+            GD.ReInitFromDirectory(dir, true);
+            Assert.Equal(0.25, GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom);
+            GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom *= 2;
+            GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom *= 2;
+            Assert.Equal(1, GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom);
+        }
+
+        [Fact]
         public void MissingFolderGivesDefaults()
         {
             GD.Settings.CameraResolution_mm = 1;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TubeBase;
+using TubePDFHistory;
 using TubeWpfControls;
 using TubeWpfControls.RollMap;
 using Xunit;
@@ -70,6 +72,43 @@ namespace TubeScan.Tests
             // An off inside the last run ends it just before.
             bookmarks.AddNewInspectionOffBookmark(120);
             Assert.Equal(new[] { "0-50", "100-119" }, bookmarks.OffOnCollection.Select(r => r.Off + "-" + r.On));
+        }
+
+        [Fact]
+        public void BookmarksOfARollAfterAResetLieAtTheRollsOwnRepeats()
+        {
+            nqDefectBookmarksProvider bookmarks = nqDefectBookmarksProvider.Instance;
+            // Joined as TubeScanMain's Production_InspectionHasRunOnLastRepeatChanged and Production_ReferenceImageChanged.
+            Action<bool, ulong> inspection = (on, repeat) => { if (on) bookmarks.AddNewInspectionOnBookmark(repeat); else bookmarks.AddNewInspectionOffBookmark(repeat); };
+            Action<bool, ulong, double> reference = (present, repeat, quality) => { if (present) bookmarks.AddNewReferenceBookmark(repeat); };
+            GD.Production.InspectionHasRunOnLastRepeatChanged += inspection;
+            GD.Production.ReferenceImageChanged += reference;
+            try
+            {
+                for (int roll = 0; roll < 2; roll++)
+                {
+                    // The roll reset of totalCountWindow_ResetEventHandler and ResetDynamicRollMapAndData.
+                    PdfRollDefectHistory finished = GD.Production.ActiveRollDefectHistory;
+                    GD.Production.UseRollDefectHistoryShadow = !GD.Production.UseRollDefectHistoryShadow;
+                    finished.Clear();
+                    bookmarks.Clear();
+                    for (int repeat = 0; repeat < 10; repeat++)
+                    {
+                        if (repeat == 1)
+                            GD.Production.ReferenceImagePresent = true;
+                        GD.Production.InspectionHasRunOnLastRepeat = repeat < 7 || repeat == 9;
+                        GD.Production.NumberOfRepeatsSinceLastProgramReset++;
+                        GD.Production.ActiveRollDefectHistory.IncrementRepeatAndLabelCounters(1, new int[0], false);
+                    }
+                }
+            }
+            finally
+            {
+                GD.Production.InspectionHasRunOnLastRepeatChanged -= inspection;
+                GD.Production.ReferenceImageChanged -= reference;
+            }
+            Assert.Equal(new[] { "0-0", "7-9" }, bookmarks.OffOnCollection.Select(r => r.Off + "-" + r.On));
+            Assert.Equal(new[] { 1.0 }, bookmarks.BlueCollection);
         }
     }
 }
