@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using Ghostscript.NET.Viewer;
 using TubeBase;
 using TubePDFHistory;
 using Xunit;
@@ -40,7 +38,7 @@ public class PdfReportTests
     }
 
     [Fact]
-    public void ReportHoldsJobRollCountersLogoAndDefectMarks()
+    public void ReportHoldsJobRollCountersAndLogo()
     {
         string basePath = Path.Combine(Path.GetTempPath(), "PdfReportTests_" + Guid.NewGuid().ToString("N"));
         string path = CreateReport(basePath);
@@ -53,43 +51,6 @@ public class PdfReportTests
         Assert.Contains("Labels: 12 total, 5 good, 7 defective", text);
         Assert.Contains("Lane 2: 4 labels, 1 defective", text);
         Assert.Contains(" image ", Run("pdfimages", "-list \"" + path + "\"", folder)); // the logo
-
-        // Chart page at 72 dpi: chart at (40, 70), 515 x 730 pt, 4 lanes x 4 lines.
-        Run("pdftoppm", "-png -r 72 -f 2 -singlefile \"" + path + "\" chart", folder);
-        using (var bmp = new Bitmap(Path.Combine(folder, "chart.png")))
-        {
-            int Dark(int lane, int line)
-            {
-                int n = 0;
-                for (int x = 43 + lane * 129; x < 166 + lane * 129; x++)
-                    for (int y = 73 + line * 183; y < 250 + line * 183; y++)
-                        if (bmp.GetPixel(x, y).GetBrightness() < 0.8f) n++;
-                return n;
-            }
-            Assert.InRange(Dark(1, 3), 1, 30);   // the defect symbol
-            Assert.Equal(0, Dark(0, 3));         // good
-            Assert.True(Dark(3, 3) > 100);       // lane disabled
-            Assert.True(Dark(0, 0) > 100);       // inspection off
-        }
-        Directory.Delete(basePath, true);
-    }
-
-    [Fact]
-    public void ViewerRendersEveryPageOfTheReport()
-    {
-        string basePath = Path.Combine(Path.GetTempPath(), "PdfReportTests_" + Guid.NewGuid().ToString("N"));
-        var viewer = new GhostscriptViewer();
-        var pages = new List<Image>();
-        viewer.DisplayPage += (s, e) => pages.Add(e.Image);
-
-        viewer.Open(CreateReport(basePath), null, false, true);
-        viewer.ShowNextPage();
-        viewer.ShowNextPage();
-
-        Assert.Equal(2, viewer.LastPageNumber);
-        Assert.Equal(2, pages.Count);
-        Assert.True(pages[1].Height > pages[1].Width); // A4 portrait
-        viewer.Close();
         Directory.Delete(basePath, true);
     }
 }

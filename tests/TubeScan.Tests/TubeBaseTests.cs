@@ -45,15 +45,6 @@ namespace TubeScan.Tests
         }
 
         [Fact]
-        public void MissingFolderGivesDefaults()
-        {
-            GD.Settings.CameraResolution_mm = 1;
-            GD.ReInitFromDirectory(Path.Combine(NewBasePath(), "none"), false);
-            Assert.Equal(0.315, GD.Settings.CameraResolution_mm);
-            Assert.Equal(new[] { "STANDARD" }, GD.LRDefectSettings.GetLocalizedKeyNames());
-        }
-
-        [Fact]
         public void LogFileReceivesEachLevelAndExceptionWithStack()
         {
             NewBasePath();

@@ -58,9 +58,12 @@ namespace TubeScan.Tests
             string repo = bin;
             while (!Directory.Exists(Path.Combine(repo, "004_TubeInstaller")))
                 repo = Path.GetDirectoryName(repo);
-            string source = Path.Combine(root, "Source", "Installer");
-            CopyDirectory(bin, source);
-            CopyDirectory(Path.Combine(repo, "004_TubeInstaller", "RENLATIXConfig Folders"), Path.Combine(root, "Source", "RENLATIXConfig Folders"));
+            // The installer's build output is the installation source; this test's assembly joins it to run there.
+            string built = Path.GetDirectoryName(bin.Substring(bin.LastIndexOf(Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar)));
+            CopyDirectory(repo + Path.DirectorySeparatorChar + "004_TubeInstaller" + built, Path.Combine(root, "Source"));
+            string source = Path.Combine(root, "Source", Path.GetFileName(bin));
+            foreach (string file in new[] { typeof(Runner).Assembly.Location, typeof(FactAttribute).Assembly.Location })
+                File.Copy(file, Path.Combine(source, Path.GetFileName(file)));
 
             // The old installation: a program with a licence file, and a configuration whose user
             // settings hold a changed value that is to be preserved.
@@ -94,7 +97,8 @@ namespace TubeScan.Tests
             Assert.True(File.Exists(Path.Combine(archive, "TubeScan", "old", "Old.dll")));
             Assert.False(Directory.Exists(Path.Combine(program, "old")));
             Assert.True(File.Exists(Path.Combine(program, "TubeScan.lic")));
-            Assert.True(File.Exists(Path.Combine(program, "TubeBase.dll")));
+            Assert.True(File.Exists(Path.Combine(program, "TubeScan.exe")));
+            Assert.True(File.Exists(Path.Combine(program, "TubeAlgorithms.dll")));
             Assert.False(File.Exists(Path.Combine(program, "TubeInstaller.exe")));
             Assert.True(File.Exists(Path.Combine(archive, "RENLATIXConfig", nqFile.UserSettingsFileName)));
 

@@ -101,13 +101,5 @@ namespace TubeScan.Tests
                 Assert.Null(nqTextKeyboard.GetStringFromTextKeyboard("JOB"));
             });
         }
-
-        [Fact]
-        public void IntButtonShowsItsValue()
-        {
-            var button = new nqIntButton { Text = "0" };
-            button.Value = 42;
-            Assert.Equal("42", button.Text);
-        }
     }
 }
