@@ -8,8 +8,6 @@ namespace TubeBase
         public enum VisibleRegistrationImage { Live, Ref }
     }
 
-    public enum TraversingCameraProduction { TraversingCameraIdle, TOP_ExtendedDepthOfField_SnapShot, BOTTOM_ExtendedDepthOfField_SnapShot }
-
     public static partial class GD
     {
         /// <summary>
@@ -18,16 +16,14 @@ namespace TubeBase
         public static partial class TCProduction
         {
             public static tsTCProductionData.VisibleRegistrationImage ActiveVisibleRegistrationImage;
-            public static TraversingCameraProduction TakingPhase;
             public static bool DisableSendTriggerOffsetFromSystem, SoftwareTriggerForTraversingCameraEnabled, TakeTraversingCameraReferenceImage, TakeTraversingCameraSyncLedsOffImage;
-            public static bool IsPositionBehind2, IsTakingImageSequence, OnTake4Mosaik, OnTakeImageSequence;
             public static bool TraversingCameraSyncLedsLive, TraversingCameraSyncLedsOnInTestMode;
             private static bool traversingCameraImageStabilizationEnabled, traversingCameraSyncLedsRefreshThresholdsOnly;
             private static int traversingCameraNumberOfReferenceImagesTakenSinceLastProgramReset;
             public static bool TraversingCameraImageStabilizationEnabled { get => traversingCameraImageStabilizationEnabled; set { if (traversingCameraImageStabilizationEnabled != value) { traversingCameraImageStabilizationEnabled = value; SystemProvider.TraversingCamera.RaiseImageStabilizationEnabledChanged(); } } }
             public static bool TraversingCameraSyncLedsRefreshThresholdsOnly { get => traversingCameraSyncLedsRefreshThresholdsOnly; set { if (traversingCameraSyncLedsRefreshThresholdsOnly != value) { traversingCameraSyncLedsRefreshThresholdsOnly = value; SystemProvider.TraversingCamera.RaiseSyncLedsRefreshThresholdsOnlyChanged(); } } }
             public static int TraversingCameraNumberOfReferenceImagesTakenSinceLastProgramReset { get => traversingCameraNumberOfReferenceImagesTakenSinceLastProgramReset; set { if (traversingCameraNumberOfReferenceImagesTakenSinceLastProgramReset != value) { traversingCameraNumberOfReferenceImagesTakenSinceLastProgramReset = value; SystemProvider.TraversingCamera.RaiseNumberOfReferenceImagesTakenSinceLastProgramResetChanged(); } } }
-            public static int GlobalRox2Start, GlobalRox2End, Position2CounterUpDown, TraversingCameraSyncLedsState;
+            public static int TraversingCameraSyncLedsState;
             public static double IpS, NumberOfImagesSinceLastReference, TraversingCameraImageStabilizationRegistrationQuality, TraversingCameraImageStabilizationRegistrationY;
             public static int TraversingCameraImageWidth, TraversingCameraImageHeight, TraversingCameraNumberOfLabelsOnDrum = 1, TraversingCameraSelectedIndexInReferenceImageSequence;
             public static int TraversingCameraDistanceBetweenImages_EncoderImpulses, TraversingCameraMaxDistanceBetweenImages_EncoderImpulses, TraversingCameraTriggerOffset_EncoderImpulses;

@@ -205,8 +205,6 @@ namespace TubeBase
             }
         }
 
-        public void RunLoop() => ThreadSignalFunction(SynchronizationContext.Current, 0);
-
         /// <summary>
         /// The stripe camera thread.
         /// </summary>
@@ -457,8 +455,8 @@ namespace TubeBase
         public void SetShutterModeForStripeCameras(nqStrobeMode strobeMode) => SetStripeCameras("ShutterMode", strobeMode);
 
         /// <summary>
-        /// The skew and colour corrections are computed by the camera driver from its own images;
-        /// the stand-in driver has none, so they are asked of it by name.
+        /// The skew and colour corrections are computed by the camera driver from its own images,
+        /// so they are asked of it by name.
         /// </summary>
         public void CalculateSkewCorr() => SetStripeCameras("CalculateSkewCorrection", true);
         public void CalculateColorCorr() => SetStripeCameras("CalculateColorCorrection", true);
