@@ -652,7 +652,7 @@ namespace TubeScan
 
         private uEyeThreadClass CreateCameraThreadClassObject()
         {
-            uEyeThreadClass eyeThreadClassObject = new uEyeThreadClass();
+            uEyeThreadClass eyeThreadClassObject = new uEyeThreadClass { RegisterTraversingCameraImage = new TubeAlgorithms.nqFastNcc64x64().RegistrationY };
             nqLog.LogInfo("New camera class object is created");
             return eyeThreadClassObject;
         }

@@ -29,9 +29,14 @@ namespace TubeBase
             public static int TraversingCameraNumberOfReferenceImagesTakenSinceLastProgramReset { get => traversingCameraNumberOfReferenceImagesTakenSinceLastProgramReset; set { if (traversingCameraNumberOfReferenceImagesTakenSinceLastProgramReset != value) { traversingCameraNumberOfReferenceImagesTakenSinceLastProgramReset = value; SystemProvider.TraversingCamera.RaiseNumberOfReferenceImagesTakenSinceLastProgramResetChanged(); } } }
             public static int GlobalRox2Start, GlobalRox2End, Position2CounterUpDown, TraversingCameraSyncLedsState;
             public static double IpS, NumberOfImagesSinceLastReference, TraversingCameraImageStabilizationRegistrationQuality, TraversingCameraImageStabilizationRegistrationY;
-            public static int TraversingCameraImageWidth, TraversingCameraImageHeight, TraversingCameraNumberOfLabelsOnDrum = 1, TraversingCameraSelectedIndexInReferenceImageSequence;
-            public static int TraversingCameraDistanceBetweenImages_EncoderImpulses, TraversingCameraMaxDistanceBetweenImages_EncoderImpulses, TraversingCameraTriggerOffset_EncoderImpulses;
-            public static double TraversingCameraDistanceBetweenImages_mm, TraversingCameraMaxDistanceBetweenImages_mm, TraversingCameraDifferenceBetweenRealAndDesiredTriggerPosition_mm, TraversingCameraLabelRepeatHeight_mm, TraversingCameraTriggerOffset_mm;
+            public static int TraversingCameraImageWidth, TraversingCameraImageHeight, TraversingCameraSelectedIndexInReferenceImageSequence;
+            public static int TraversingCameraDistanceBetweenImages_EncoderImpulses, TraversingCameraTriggerOffset_EncoderImpulses;
+            public static double TraversingCameraDistanceBetweenImages_mm, TraversingCameraDifferenceBetweenRealAndDesiredTriggerPosition_mm, TraversingCameraLabelRepeatHeight_mm, TraversingCameraTriggerOffset_mm;
+            /// <summary>The controller board takes the distance between images in 16 bits (I2C.OutputBytes).</summary>
+            public const int TraversingCameraMaxDistanceBetweenImages_EncoderImpulses = ushort.MaxValue;
+            public static double TraversingCameraMaxDistanceBetweenImages_mm => TraversingCameraMaxDistanceBetweenImages_EncoderImpulses * SystemSettings.EncoderResolution_mm;
+            /// <summary>The labels (repeats) within one distance between images; at least 1.</summary>
+            public static int TraversingCameraNumberOfLabelsOnDrum => System.Math.Max(1, (int)System.Math.Round(TraversingCameraDistanceBetweenImages_mm / Settings.PhysicalRepeatHeight_mm));
         }
     }
 }

@@ -65,10 +65,12 @@ namespace TubeBase
             private byte minOnBrightness = 255, maxOffBrightness;
             public int X { get => x; set { if (x != value) { x = value; Owner?.RaiseLedsLocationsChanged(); } } }
             public int Y { get => y; set { if (y != value) { y = value; Owner?.RaiseLedsLocationsChanged(); } } }
-            public double X_mm { get; set; }
+            public double X_mm => X * GD.Settings.CameraResolution_mm;
             public byte MinOnBrightness { get => minOnBrightness; set { if (minOnBrightness != value) { minOnBrightness = value; Owner?.RaiseBrightnessThresholdChanged(); } } }
             public byte MaxOffBrightness { get => maxOffBrightness; set { if (maxOffBrightness != value) { maxOffBrightness = value; Owner?.RaiseBrightnessThresholdChanged(); } } }
-            public byte BrightnessThreshold => (byte)((MinOnBrightness + MaxOffBrightness) / 2);
+            /// <summary>Between MaxOffBrightness and MinOnBrightness, weighted by the owner's MaxOffVsMinOnBrightnessWeight.</summary>
+            public byte BrightnessThreshold => (byte)(MaxOffBrightness * Weight + MinOnBrightness * (1 - Weight));
+            private double Weight => Owner?.MaxOffVsMinOnBrightnessWeight ?? 0.5;
         }
 
         public partial class nqSyncLeds
@@ -89,8 +91,9 @@ namespace TubeBase
             public byte LedsSearchBrightnessThreshold { get; set; } = 128;
             public double MaxOffVsMinOnBrightnessWeight { get => maxOffVsMinOnBrightnessWeight; set { if (maxOffVsMinOnBrightnessWeight != value) { maxOffVsMinOnBrightnessWeight = value; RaiseBrightnessThresholdChanged(); } } }
             public bool PositionsValid { get; set; }
-            public int SearchStart { get; set; }
-            public int SearchEnd { get; set; }
+            /// <summary>The search band in stripe pixels, from SearchStart_mm and SearchWidth_mm.</summary>
+            public int SearchStart => (int)(SearchStart_mm / GD.Settings.CameraResolution_mm);
+            public int SearchEnd => (int)((SearchStart_mm + SearchWidth_mm) / GD.Settings.CameraResolution_mm);
             private double searchStart_mm, searchWidth_mm = 10;
             public double SearchStart_mm { get => searchStart_mm; set { searchStart_mm = value; SearchStart_mm_Changed?.Invoke(); } }
             public double SearchWidth_mm { get => searchWidth_mm; set { searchWidth_mm = value; SearchWidth_mm_Changed?.Invoke(); } }

@@ -291,6 +291,7 @@ namespace TubeBase
         {
             for (int n = 0; n < cameras; n++)
                 GD.Memory.StripedBitmapRingBuffer.WriteStripe(stripeAddr, n * width, stripeMemories[n], width, lines);
+            ProcessSyncLeds(stripeMemories[0], width, lines);
             GD.Production.RaiseNewMasterCameraStripe(stripeMemories[0]);
             Interlocked.Add(ref GD.Statistic.AcquiredLines, lines);
             GD.Production.TriggersSinceLastMachineStopCounter++;
@@ -300,7 +301,8 @@ namespace TubeBase
         /// <summary>
         /// The traversing camera thread: while Running, each image of the camera (or a synthetic
         /// one with GD.Production.TcGuiSimulation) goes to the next of
-        /// GD.Memory.TraversingCameraImages, then TraversingCameraNewImageEvent tells its index.
+        /// GD.Memory.TraversingCameraImages, then TraversingCameraNewImageEvent tells its index and
+        /// its registration in Y against the reference (int.MinValue without image stabilisation).
         /// </summary>
         public void TraversingCameraThreadMain(SynchronizationContext ui, int threadId)
         {
@@ -356,7 +358,7 @@ namespace TubeBase
                     frameWatch.Restart();
                     if (GD.TCProduction.TakeTraversingCameraReferenceImage)
                         TakeTraversingCameraReferenceImage(image);
-                    TraversingCameraNewImageEvent?.Invoke(index, 0);
+                    TraversingCameraNewImageEvent?.Invoke(index, StabilizeTraversingCameraImage(image));
                     if (synthetic)
                         Thread.Sleep(40);
                 }

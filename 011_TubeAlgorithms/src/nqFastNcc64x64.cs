@@ -84,6 +84,18 @@ namespace TubeAlgorithms
         }
 
         /// <summary>
+        /// Registration in Y only, of the patch of aReference centred at x, y in aLive, searched
+        /// aRadius lines either way (at least the search radius). Returns the best correlation;
+        /// aRelY as in Registration.
+        /// </summary>
+        public double RegistrationY(ExclusiveNativeBuffer aReference, ExclusiveNativeBuffer aLive, int x, int y, int aRadius, out int aRelY)
+        {
+            SetupTemplateImage(aReference, x - N / 2, y - N / 2);
+            SetupLiveImage(aLive, x - N / 2, y - N / 2);
+            return Registration(true, false, Math.Max(0, aRadius - Radius), out _, out aRelY);
+        }
+
+        /// <summary>
         /// The grey value of a Bgr32 pixel; outside the buffer the nearest edge pixel.
         /// </summary>
         private static unsafe double Gray(ExclusiveNativeBuffer b, int x, int y)

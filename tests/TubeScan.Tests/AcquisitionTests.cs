@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Native;
+using TubeAlgorithms;
 using TubeBase;
 using Xunit;
 
@@ -160,6 +162,76 @@ namespace TubeScan.Tests
             Marshal.Copy(snapshot.MemoryPtr, pixels, 0, StripeBytes);
             snapshot.Unlock();
             Assert.Equal(stripes[0], pixels);
+        }
+
+        [Fact]
+        public void SyncLedsCalibratedFromAnOffAndAnOnStripeGiveTheStateOfLaterStripes()
+        {
+            // LED n at column 7 - 2n, line 3 - n; background 10, LEDs 30 off and 200 on.
+            Func<int, byte[]> stripe = lit =>
+            {
+                byte[] bytes = Enumerable.Repeat((byte)10, StripeBytes).ToArray();
+                for (int n = 0; n < 4; n++)
+                    for (int c = 0; c < 3; c++)
+                        bytes[((3 - n) * Width + 7 - 2 * n) * 4 + c] = (byte)((lit & 1 << n) != 0 ? 200 : 30);
+                return bytes;
+            };
+            string pattern = Path.Combine(Path.GetTempPath(), "SyncLeds_" + Guid.NewGuid().ToString("N") + "_{0}.bin");
+            File.WriteAllBytes(string.Format(pattern, 0), new[] { 0, 0, 15, 5 }.SelectMany(stripe).ToArray());
+            var leds = GD.SystemSettings.TraversingCameraConfiguration.SyncLeds;
+            leds.SearchStart_mm = 0;
+            leds.SearchWidth_mm = 1000;
+            var states = new List<int>();
+            bool calibrated = false;
+            Action stateChanged = () => states.Add(GD.TCProduction.TraversingCameraSyncLedsState), complete = () => calibrated = true;
+            GD.SystemProvider.TraversingCamera.SyncLedsStateChanged += stateChanged;
+            GD.SystemProvider.TraversingCamera.SyncLedsCalibrationCompleteEvent += complete;
+
+            uEyeThreadClass eye = InitCameras(true);
+            GD.Production.InputSimulationStreamFileNamePattern = pattern;
+            GD.Production.InputSimulationDelayMS = 5;
+            GD.TCProduction.TraversingCameraSyncLedsState = 0;
+            GD.TCProduction.TakeTraversingCameraSyncLedsOffImage = true;
+            nqThread thread = Start(eye);
+            TakeStripes(eye, 4);
+            Stop(eye, ref thread);
+            GD.SystemProvider.TraversingCamera.SyncLedsStateChanged -= stateChanged;
+            GD.SystemProvider.TraversingCamera.SyncLedsCalibrationCompleteEvent -= complete;
+
+            Assert.True(calibrated && leds.PositionsValid);
+            var all = new[] { leds.Led0, leds.Led1, leds.Led2, leds.Led3 };
+            Assert.Equal(new[] { 7, 5, 3, 1 }, all.Select(l => l.X));
+            Assert.Equal(new[] { 1, 0, -1, -2 }, all.Select(l => l.Y - GD.Production.MasterCameraStripeOffset));
+            Assert.All(all, l => Assert.Equal(new byte[] { 30, 200, 115 }, new[] { l.MaxOffBrightness, l.MinOnBrightness, l.BrightnessThreshold }));
+            Assert.Equal(new[] { 15, 5 }, states);
+        }
+
+        [Fact]
+        public void TraversingCameraImageShiftedAgainstItsReferenceGivesTheShiftAndAQuality()
+        {
+            byte[] texture = new byte[256 * 320];
+            new Random(2).NextBytes(texture);
+            Func<int, ExclusiveNativeBuffer> image = shift =>
+            {
+                var buffer = new ExclusiveNativeBuffer(256, 320, 4);
+                for (int i = 0; i < texture.Length; i++)
+                    Marshal.WriteInt32(buffer.MemoryPtr, 4 * i, texture[(i + texture.Length - 256 * shift) % texture.Length] * 0x010101);
+                return buffer;
+            };
+            GD.Memory.TraversingCameraReferenceImage = image(0);
+            GD.TCProduction.TraversingCameraImageStabilizationEnabled = true;
+            // As TubeScan creates the camera thread object; the thread registers each new image so.
+            var eye = new uEyeThreadClass { RegisterTraversingCameraImage = new nqFastNcc64x64().RegistrationY };
+            int changes = 0;
+            Action changed = () => changes++;
+            GD.SystemProvider.TraversingCamera.ImageStabilizationRegistrationYChanged += changed;
+            object registrationY = typeof(uEyeThreadClass).GetMethod("StabilizeTraversingCameraImage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(eye, new object[] { image(7) });
+            GD.SystemProvider.TraversingCamera.ImageStabilizationRegistrationYChanged -= changed;
+
+            Assert.Equal(7, registrationY);
+            Assert.Equal(7, GD.TCProduction.TraversingCameraImageStabilizationRegistrationY);
+            Assert.Equal(1, changes);
+            Assert.True(GD.TCProduction.TraversingCameraImageStabilizationRegistrationQuality > 0.99);
         }
 
         [Fact]

@@ -97,6 +97,7 @@ namespace TubeScan.Tests
                     Click(minWidth);
                     Assert.Equal(9, GD.Settings.HRDefectInspectionSetting.MinWidth);
                     Field<Button>(window, "butRetMain").PerformClick();
+                    window.Close();   // unsubscribes from GD's events, which the camera threads raise
                 }
                 GD.ReInitFromDirectory(nqDirectory.pathRenlatixConfig, true);
                 Assert.Equal(9, GD.Settings.HRDefectInspectionSetting.MinWidth);
@@ -199,6 +200,30 @@ namespace TubeScan.Tests
 
             queue.EnsureMaxDistance(130);
             Assert.Equal(new long[] { 30, 50 }, queue.Select(e => e.value));
+        }
+
+        [Fact]
+        public void DrumLengthWithinTheBoardsRangeIsKeptAndGivesTheLabelsOnTheDrum()
+        {
+            RunWithGD(() =>
+            {
+                using (var window = new nqAddDrumWindow())
+                {
+                    window.Show();
+                    Answer<nqTextKeyboard>(k => { k.Text = "Drum 5"; k.DialogResult = DialogResult.OK; });
+                    Click(Field<TextBox>(window, "textBox_Drum"));
+                    Answer<nqNumKeyboard>(k => { k.txbTextDisplay.Text = "612.5"; k.DialogResult = DialogResult.OK; });
+                    Click(Field<TextBox>(window, "textBox_UserEnteredLength"));
+                    Assert.Equal(612.5, window.UserEnteredLength_mm);
+                    Assert.True(Field<Button>(window, "button_OK").Enabled);
+                    GD.Settings.PhysicalRepeatHeight_mm = 122.5;
+                    GD.TCProduction.TraversingCameraDistanceBetweenImages_mm = window.UserEnteredLength_mm;
+                    GD.TCProduction.TraversingCameraSendDistanceBetweenImages();
+                }
+                Assert.Equal(6125, GD.TCProduction.TraversingCameraDistanceBetweenImages_EncoderImpulses);
+                Assert.Equal(5, GD.TCProduction.TraversingCameraNumberOfLabelsOnDrum);
+                GD.TCProduction.TraversingCameraDistanceBetweenImages_mm = 0;
+            });
         }
 
         [Fact]
