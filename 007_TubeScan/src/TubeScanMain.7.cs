@@ -330,8 +330,8 @@ namespace TubeScan
             nqTask.ConcurrentTasks.Add(new nqTask(nqTaskType.SaveSettings));
             // Busy-waits with Application.DoEvents so the UI thread keeps pumping messages until
             // processing reports that it has actually paused. Setting the request flag alone does
-            // not mean processing has stopped.
-            while (GD.Production.NormalDataProcessingPaused == false)
+            // not mean processing has stopped. Without a processing thread there is nothing to wait for.
+            while (dataProcessingThread != null && GD.Production.NormalDataProcessingPaused == false)
             {
                 Application.DoEvents();
             }
