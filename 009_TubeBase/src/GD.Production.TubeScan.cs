@@ -193,15 +193,20 @@ namespace TubeBase
     public static partial class nqUtilities
     {
         /// <summary>
-        /// Copies n repeats (GD.Production.CameraRepeatHeightCorrected_lines each) of src from
-        /// startY on, with extraLines before and after, into dst; dst uses one repeat and width
+        /// Gives dst the repeat (GD.Production.CameraRepeatHeightCorrected_lines) of src at startY
+        /// n times, with the extraLines of src before and after it; dst uses one repeat and width
         /// columns.
         /// </summary>
         public static void CopyBufferNTimesLength(ExclusiveNativeBuffer src, ExclusiveNativeBuffer dst, int n, int startY, int extraLines, int width)
         {
             int repeat = GD.Production.CameraRepeatHeightCorrected_lines;
-            using (Bitmap bitmap = src.ToBitmap(false, System.Math.Max(0, startY - extraLines), startY + n * repeat + extraLines))
-                dst.FromBitmap(bitmap);
+            int before = System.Math.Min(startY, extraLines);
+            // The last repeat with the lines after it gives dst its size.
+            using (Bitmap bitmap = src.ToBitmap(false, startY - before, startY + repeat + extraLines))
+                dst.FromBitmap(bitmap, (n - 1) * repeat);
+            dst.CopyLines(src, 0, startY - before, 0, before);
+            for (int i = 0; i < n - 1; i++)
+                dst.CopyLines(src, 0, startY, before + i * repeat, repeat);
             dst.RowsInUse = repeat;
             dst.ColumnsInUse = width;
         }
@@ -214,12 +219,12 @@ namespace TubeBase
             dst.ColumnsInUse = width;
         }
 
-        /// <summary>Saves the rows firstRow (at least 0) to lastRow (all: -1) as a bitmap.</summary>
+        /// <summary>Saves the rows firstRow (at least 0) to lastRow (all: -1) as a .bmp file.</summary>
         public static void SaveBuffer(ExclusiveNativeBuffer buffer, string directory, string fileName, int firstRow = 0, int lastRow = -1)
         {
             Directory.CreateDirectory(directory);
             using (Bitmap bitmap = buffer.ToBitmap(false, System.Math.Max(0, firstRow), lastRow))
-                bitmap.Save(Path.Combine(directory, fileName));
+                bitmap.Save(Path.Combine(directory, fileName), System.Drawing.Imaging.ImageFormat.Bmp);
         }
 
         public static void SaveRGBBuffers(ExclusiveNativeBufferGrRGBTuple channels, string directory, string redFileName, string greenFileName, string blueFileName)

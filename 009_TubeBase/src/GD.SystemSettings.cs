@@ -43,10 +43,9 @@ namespace TubeBase
     public partial class nqSnapshotRecordingConfiguration
     {
         private bool snapshotRecordingActivated;
-        private string snapshotDestination;
         public bool SnapshotRecordingActivated { get => snapshotRecordingActivated; set { snapshotRecordingActivated = value; GD.Production.UpdateFromSettings(); } }
-        /// <summary>The snapshot folder of nqDirectory until another one is chosen.</summary>
-        public string SnapshotDestination { get => snapshotDestination ?? nqDirectory.pathSnapshot; set => snapshotDestination = value; }
+        /// <summary>The folder chosen in the settings window; recording uses nqDirectory's snapshot folder until one is.</summary>
+        public string SnapshotDestination { get; set; }
         public string SnapshotImageFileFormat { get; set; } = "Png";
         public double SnapshotMinimumDistance { get; set; } = 1000;
     }

@@ -9,7 +9,8 @@ namespace TubeBase
     public delegate void nqThreadStopEventHandler(SynchronizationContext aUI, int aThreadID);
 
     /// <summary>
-    /// Saves a repeat as an image file in the destination folder whenever the web has run at
+    /// Saves a repeat as an image file in the destination folder (nqDirectory's snapshot folder
+    /// where none is given), named by job, roll, repeat and position, whenever the web has run at
     /// least the minimum distance since the last one. The repeat is copied into the snapshot
     /// buffer and saved on this class's thread; while a save is pending no snapshot is accepted.
     /// ThreadStop tells the UI when a save failed and recording ended.
@@ -39,7 +40,7 @@ namespace TubeBase
             jobName = aJobName;
             minimumDistance_lines = aMinimumDistance_lines;
             resolution_mm = aResolution_mm;
-            destination = aDestination;
+            destination = string.IsNullOrEmpty(aDestination) ? nqDirectory.pathSnapshot : aDestination;
             format = aFormat;
             thread = new nqThread(new Thread(Run) { IsBackground = true, Name = "Snapshot recording" });
             thread.Thread.Start();
@@ -53,7 +54,7 @@ namespace TubeBase
             snapshot.RowsInUse = Math.Min(aRepeat.RowsInUse, snapshot.Height);
             snapshot.ColumnsInUse = Math.Min(aRepeat.ColumnsInUse, snapshot.Width);
             double position = aLine * resolution_mm / (metric ? 1000.0 : 304.8);
-            fileName = string.Format("{0}_{1}_{2:0.00}{3}.{4}", jobName, aRepeatNumber, position, metric ? "m" : "ft", format.ToString().ToLower());
+            fileName = string.Format("{0}_{1}_{2}_{3:0.00}{4}.{5}", jobName, GD.Production.RollCounter, aRepeatNumber, position, metric ? "m" : "ft", format.ToString().ToLower());
             lastLine = aLine;
             pending = true;
             signal.Set();

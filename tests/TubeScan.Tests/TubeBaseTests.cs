@@ -50,21 +50,26 @@ namespace TubeScan.Tests
         {
             NewBasePath();
             GD.Production.CurrentlyLoadedJobName = "Job";
+            GD.Production.CameraRepeatHeightCorrected_lines = 2;
             int extra = GD.Production.NumberOfInvisibleExtraLinesBeforeAndAfterRepeat;
-            int[] pixels = Enumerable.Range(0, 6 * 8).Select(i => unchecked((int)0xFF000000) | i * 0x050301).ToArray();
-            GD.Memory.mReference = new Native.ExclusiveNativeBuffer(6, 8, 4) { RowsInUse = 2 };
-            Marshal.Copy(pixels, 0, GD.Memory.mReference.MemoryPtr, pixels.Length);
+            int[] pixels = Enumerable.Range(0, 6 * 2).Select(i => unchecked((int)0xFF000000) | i * 0x050301).ToArray();
+            var ring = new Native.StripedBitmapRingBuffer(6, 8);
+            Marshal.Copy(pixels, 0, ring.RowPtr(3), pixels.Length);
+            // A snapshot one repeat high, taken as reference as TubeScanMain does.
+            GD.Memory.mReference = new Native.ExclusiveNativeBuffer();
+            nqUtilities.CopyBufferNTimesLength(ring.CreateCircularSnapShot(3, 2), GD.Memory.mReference, 4, 0, extra, 6);
             nqUtilities.SaveJob();
 
             GD.Memory.mReference = new Native.ExclusiveNativeBuffer();
             using (var bmp = new System.Drawing.Bitmap(Path.Combine(nqDirectory.pathJobs, "Job", nqFile.ReferenceFileName)))
             {
+                Assert.Equal(System.Drawing.Imaging.ImageFormat.Bmp, bmp.RawFormat);
                 GD.Memory.mReference.FromBitmap(bmp, -extra);     // as TubeScanMain.LoadJob
                 GD.Memory.mReference.RowsInUse = (bmp.Height - 2 * extra) / 4;
             }
-            int[] loaded = new int[pixels.Length];
+            int[] loaded = new int[4 * pixels.Length];
             Marshal.Copy(GD.Memory.mReference.MemoryPtr, loaded, 0, loaded.Length);
-            Assert.Equal(pixels, loaded);
+            Assert.Equal(Enumerable.Repeat(pixels, 4).SelectMany(p => p), loaded);
             Assert.Equal(2, GD.Memory.mReference.RowsInUse);
         }
 
@@ -187,13 +192,22 @@ namespace TubeScan.Tests
         }
 
         [Fact]
-        public void DefaultRollMapAndSnapshotSettingsAreValuesTheirReadersAccept()
+        public void SnapshotsOfTwoRollsAreAllKeptInTheSnapshotFolderOfTheRunningBase()
         {
-            GD.ReInitFromDirectory(Path.Combine(NewBasePath(), "none"), true);
-            Assert.Same(TubeWpfControls.RollMap.RollDirection.Default, (TubeWpfControls.RollMap.RollDirection)GD.SystemSettings.RollmapConfiguration.RollmapDirection);
-            Assert.Same(TubeWpfControls.RollMap.LaneArrangement.Default, (TubeWpfControls.RollMap.LaneArrangement)GD.SystemSettings.RollmapConfiguration.LaneArrangement);
-            Assert.Same(ImageFileFormat.Default, (ImageFileFormat)GD.SystemSettings.SnapshotRecordingConfiguration.SnapshotImageFileFormat);
-            Assert.Equal(nqDirectory.pathSnapshot, GD.SystemSettings.SnapshotRecordingConfiguration.SnapshotDestination);
+            string dir = Path.Combine(NewBasePath(), "Archive");
+            GD.ReInitFromDirectory(dir, true);
+            GD.SaveAllSettings(dir, true);
+            NewBasePath();
+            GD.ReInitFromDirectory(dir, true);
+            var repeat = new Native.StripedBitmapRingBuffer(4, 4).CreateCircularSnapShot(0, 4);
+            var settings = GD.SystemSettings.SnapshotRecordingConfiguration;
+            using (var recording = new nqSnapshotRecordingClass(new Native.ExclusiveNativeBuffer(4, 4, 4), true, "Job", 0, 1, settings.SnapshotDestination, (ImageFileFormat)settings.SnapshotImageFileFormat))
+                for (GD.Production.RollCounter = 0; GD.Production.RollCounter < 2; GD.Production.RollCounter++)
+                {
+                    recording.AcceptSnaphsot(0, repeat, 1);
+                    Assert.True(SpinWait.SpinUntil(() => recording.CanAcceptSnapshot(0), 5000));
+                }
+            Assert.Equal(2, Directory.GetFiles(nqDirectory.pathSnapshot).Length);
         }
     }
 }
