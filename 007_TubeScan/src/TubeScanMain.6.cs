@@ -717,9 +717,9 @@ namespace TubeScan
 
         private void ResetCameraThread()
         {
-            StopCameraThread();
             if (!acquisitionLicensed)
                 return;
+            StopCameraThread();
             uEyeThreadClass eyeThreadClassObject = CreateCameraThreadClassObject();
             eyeThreadClassObject.InitCameras(0xFFFFffff, out uint _);
             StartCameraThreadClassObject(eyeThreadClassObject);

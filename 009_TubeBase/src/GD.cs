@@ -60,21 +60,25 @@ namespace TubeBase
         }
 
         /// <summary>
-        /// Reads the settings at start, once the base path is known: from the configuration
-        /// folder, or with /localxml from the program's own folder.
+        /// The configuration folder, or with /localxml the program's own folder.
+        /// </summary>
+        private static string SettingsDirectory => Production.UseLocalXML ? AppDomain.CurrentDomain.BaseDirectory : nqDirectory.pathRenlatixConfig;
+
+        /// <summary>
+        /// Reads the settings at start, once the base path is known, from SettingsDirectory.
         /// </summary>
         public static void LoadSettings()
         {
-            ReInitFromDirectory(Production.UseLocalXML ? AppDomain.CurrentDomain.BaseDirectory : nqDirectory.pathRenlatixConfig, true);
+            ReInitFromDirectory(SettingsDirectory, true);
         }
 
         /// <summary>
-        /// Saves the user and system settings into the configuration folder.
+        /// Saves the user and system settings into the folder they were read from.
         /// </summary>
         public static void SaveSettings()
         {
-            nqSettingsFile.Save(Settings, "UserSettings", Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.UserSettingsFileName));
-            nqSettingsFile.Save(SystemSettings, "SystemSettings", Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.SystemSettingsFileName));
+            nqSettingsFile.Save(Settings, "UserSettings", Path.Combine(SettingsDirectory, nqFile.UserSettingsFileName));
+            nqSettingsFile.Save(SystemSettings, "SystemSettings", Path.Combine(SettingsDirectory, nqFile.SystemSettingsFileName));
         }
 
         /// <summary>

@@ -159,6 +159,24 @@ namespace TubeScan.Tests
             GD.LoadSettings();
             Assert.Equal("M7", GD.SystemSettings.MachineNumber);
             Assert.Equal(5, GD.Settings.NumberOfLanes);
+
+            // With /localxml the save lands in the program's folder, which the settings came from.
+            GD.Production.UseLocalXML = true;
+            try
+            {
+                GD.Settings.NumberOfLanes = 2;
+                GD.SaveSettings();
+                GD.LoadSettings();
+                Assert.Equal(2, GD.Settings.NumberOfLanes);
+            }
+            finally
+            {
+                GD.Production.UseLocalXML = false;
+                File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, nqFile.UserSettingsFileName));
+                File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, nqFile.SystemSettingsFileName));
+            }
+            GD.LoadSettings();
+            Assert.Equal(5, GD.Settings.NumberOfLanes);
         }
 
         [Fact]
