@@ -289,7 +289,8 @@ namespace TubeBase
         {
             for (int n = 0; n < cameras; n++)
                 GD.Memory.StripedBitmapRingBuffer.WriteStripe(stripeAddr, n * width, stripeMemories[n], width, lines);
-            ProcessSyncLeds(stripeMemories[0], width, lines);
+            if (GD.Settings.TraversingCameraExpected)
+                ProcessSyncLeds(stripeMemories[0], width, lines);
             GD.Production.RaiseNewMasterCameraStripe(stripeMemories[0]);
             Interlocked.Add(ref GD.Statistic.AcquiredLines, lines);
             GD.Production.TriggersSinceLastMachineStopCounter++;
@@ -390,7 +391,8 @@ namespace TubeBase
         private static unsafe void CopyMemory(IntPtr source, IntPtr target, int bytes) => Buffer.MemoryCopy((void*)source, (void*)target, bytes, bytes);
 
         /// <summary>
-        /// Diagonal grey stripes that move with the frame number.
+        /// Diagonal grey stripes that move 8 lines a frame. Each stripe gets lighter on a curve, not
+        /// a straight ramp, so that a patch of one image lies at a single place in the next.
         /// </summary>
         private static unsafe void DrawSyntheticImage(ExclusiveNativeBuffer image, long frame)
         {
@@ -398,7 +400,7 @@ namespace TubeBase
             for (int y = 0; y < image.Height; y++)
                 for (int x = 0; x < image.Width; x++)
                 {
-                    uint grey = (uint)((x + y + frame * 8) & 0xFF);
+                    uint ramp = (uint)((x + y + frame * 8) & 0xFF), grey = ramp * ramp / 255;
                     *pixel++ = grey * 0x010101u;
                 }
         }

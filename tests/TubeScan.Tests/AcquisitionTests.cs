@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Native;
@@ -187,14 +186,23 @@ namespace TubeScan.Tests
             GD.SystemProvider.TraversingCamera.SyncLedsStateChanged += stateChanged;
             GD.SystemProvider.TraversingCamera.SyncLedsCalibrationCompleteEvent += complete;
 
-            uEyeThreadClass eye = InitCameras(true);
             GD.Production.InputSimulationStreamFileNamePattern = pattern;
             GD.Production.InputSimulationDelayMS = 5;
             GD.TCProduction.TraversingCameraSyncLedsState = 0;
             GD.TCProduction.TakeTraversingCameraSyncLedsOffImage = true;
-            nqThread thread = Start(eye);
-            TakeStripes(eye, 4);
-            Stop(eye, ref thread);
+            Action run = () =>
+            {
+                uEyeThreadClass eye = InitCameras(true);
+                nqThread thread = Start(eye);
+                TakeStripes(eye, 4);
+                Stop(eye, ref thread);
+            };
+            run();
+            Assert.Empty(states);   // no traversing camera expected: the LEDs are not read
+            GD.Settings.TraversingCameraExpected = true;
+            run();
+            GD.Settings.TraversingCameraExpected = false;
+            SpinWait.SpinUntil(() => calibrated, 5000);
             GD.SystemProvider.TraversingCamera.SyncLedsStateChanged -= stateChanged;
             GD.SystemProvider.TraversingCamera.SyncLedsCalibrationCompleteEvent -= complete;
 
@@ -207,30 +215,28 @@ namespace TubeScan.Tests
         }
 
         [Fact]
-        public void TraversingCameraImageShiftedAgainstItsReferenceGivesTheShiftAndAQuality()
+        public void TraversingCameraImagesRegisterAgainstTheReferenceOnceOneIsTaken()
         {
-            byte[] texture = new byte[256 * 320];
-            new Random(2).NextBytes(texture);
-            Func<int, ExclusiveNativeBuffer> image = shift =>
-            {
-                var buffer = new ExclusiveNativeBuffer(256, 320, 4);
-                for (int i = 0; i < texture.Length; i++)
-                    Marshal.WriteInt32(buffer.MemoryPtr, 4 * i, texture[(i + texture.Length - 256 * shift) % texture.Length] * 0x010101);
-                return buffer;
-            };
-            GD.Memory.TraversingCameraReferenceImage = image(0);
-            GD.TCProduction.TraversingCameraImageStabilizationEnabled = true;
-            // As TubeScan creates the camera thread object; the thread registers each new image so.
-            var eye = new uEyeThreadClass { RegisterTraversingCameraImage = new nqFastNcc64x64().RegistrationY };
-            int changes = 0;
-            Action changed = () => changes++;
-            GD.SystemProvider.TraversingCamera.ImageStabilizationRegistrationYChanged += changed;
-            object registrationY = typeof(uEyeThreadClass).GetMethod("StabilizeTraversingCameraImage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(eye, new object[] { image(7) });
-            GD.SystemProvider.TraversingCamera.ImageStabilizationRegistrationYChanged -= changed;
+            GD.Settings.TraversingCameraExpected = GD.Production.TcGuiSimulation = true;
+            GD.TCProduction.TraversingCameraImageStabilizationEnabled = false;
+            uEyeThreadClass eye = InitCameras(true);
+            // As TubeScan creates the camera thread object and starts its traversing camera thread.
+            eye.RegisterTraversingCameraImage = new nqFastNcc64x64().RegistrationY;
+            var shifts = new List<int>();
+            eye.TraversingCameraNewImageEvent += (index, registrationY) => { lock (shifts) shifts.Add(registrationY); };
+            nqThread thread = nqTraverseCameraThreadFactory.Instance.CreateThread(null, eye.TraversingCameraThreadMain);
+            thread.Start();
+            eye.ChangeTraversingCameraStateSync(uEyeThreadClass.State.Active);
+            SpinWait.SpinUntil(() => { lock (shifts) return shifts.Count > 0; }, 10000);
+            GD.TCProduction.TakeTraversingCameraReferenceImage = true;
+            SpinWait.SpinUntil(() => { lock (shifts) return shifts.Count(s => s != int.MinValue) >= 3; }, 10000);
+            eye.ChangeTraversingCameraStateSync(uEyeThreadClass.State.eStopRequest);
+            Assert.False(nqThread.TerminateThread(ref thread, 5000));
+            eye.ExitCameras();
+            GD.Settings.TraversingCameraExpected = GD.Production.TcGuiSimulation = false;
 
-            Assert.Equal(7, registrationY);
-            Assert.Equal(7, GD.TCProduction.TraversingCameraImageStabilizationRegistrationY);
-            Assert.Equal(1, changes);
+            Assert.Equal(int.MinValue, shifts[0]);
+            Assert.Equal(new[] { 0, -8, -16 }, shifts.SkipWhile(s => s == int.MinValue).Take(3));
             Assert.True(GD.TCProduction.TraversingCameraImageStabilizationRegistrationQuality > 0.99);
         }
 
