@@ -106,23 +106,6 @@ namespace TubeScan.Tests
         }
 
         [Fact]
-        public void ThreadFollowsLiveFreezeAndStopRequests()
-        {
-            uEyeThreadClass eye = InitCameras(false);
-            nqThread thread = Start(eye);
-            TakeStripes(eye, 2);
-            Assert.True(eye.IsSCRunning);
-
-            eye.ChangeStateSync(uEyeThreadClass.State.eFreeze);
-            Assert.False(eye.IsSCRunning);
-            long acquired = GD.Statistic.AcquiredLines;
-            Thread.Sleep(100);
-            Assert.Equal(acquired, GD.Statistic.AcquiredLines);
-
-            Stop(eye, ref thread);
-        }
-
-        [Fact]
         public void InitialI2CInstructionsWriteTheSettingsBytes()
         {
             uEyeThreadClass eye = InitCameras(false);

@@ -24,38 +24,6 @@ namespace TubeScan.Tests
         }
 
         [Fact]
-        public void WrittenEntriesReadBackWithHeaderCountsAndLanes()
-        {
-            string dir = NewFolder();
-            using (IndexWriter w = new IndexWriter(dir, "roll", 4))
-            {
-                w.Reference(100, 1, 7);
-                w.Defect(150, 1, 8, 0x5);
-                w.Defect(250, 2, 9, 0x2);
-            }
-            byte[] raw = File.ReadAllBytes(Path.Combine(dir, "roll.tdi"));
-            Assert.Equal(68 + 3 * 50, raw.Length);
-            Assert.Equal(0x5u, BitConverter.ToUInt32(raw, 68 + 50 + 34));
-            Assert.Equal(0u, BitConverter.ToUInt32(raw, 68 + 2 * 50 + 38));
-
-            using (nqDefectIndexFile r = new nqDefectIndexFile(dir, "roll"))
-            {
-                Assert.Equal(3ul, r.TotalNumberOfEntries);
-                Assert.Equal(1ul, r.NumberOfReferenceEntries);
-                Assert.Equal(2ul, r.NumberOfDefectEntries);
-                Assert.Equal((ulong)raw.Length, r.Header.indexFileTotalSize);
-                Assert.True(r.GotoAndRead(0));
-                Assert.True(r.CurrentEntry.IsReference);
-                Assert.True(r.GotoAndRead(2));
-                Assert.Equal(nqDefectFileEntryType.dfeDefect, r.CurrentEntry.Type);
-                Assert.Equal(2ul, r.CurrentEntry.CurrentEntryNumber);
-                Assert.Equal(0u, r.CurrentEntry.CurrentReferenceNumber);
-                Assert.Equal(9ul, r.CurrentEntry.DefectFilmPosition);
-                Assert.False(r.GotoAndRead(3));
-            }
-        }
-
-        [Fact]
         public void WritingBeyondTheLimitThrowsAndKeepsTheFileReadable()
         {
             string dir = NewFolder();

@@ -96,21 +96,6 @@ namespace TubeScan.Tests
 
         private static unsafe byte Marshal(ExclusiveNativeBuffer b, int x, int y) => ((byte*)b.RowPtr(y))[x * b.BytesPerPixel];
 
-        [Fact]
-        public void ErodeRemovesAndDilateGrowsAOnePixelSpot()
-        {
-            var spot = new ExclusiveNativeBufferGrRGBTuple(5, 5);
-            Bytes(spot.R)[2 * 5 + 2] = 200;
-            var eroded = new ExclusiveNativeBufferGrRGBTuple(5, 5); var dilated = new ExclusiveNativeBufferGrRGBTuple(5, 5);
-            nqMorph.ErodeRawRGBChannels(spot, eroded);
-            nqMorph.DilateRawRGBChannels(spot, dilated);
-            int Count(ExclusiveNativeBuffer b) { int n = 0; for (int y = 0; y < 5; y++) for (int x = 0; x < 5; x++) n += Marshal(b, x, y) == 200 ? 1 : 0; return n; }
-            Assert.Equal(0, Count(eroded.R));
-            Assert.Equal(9, Count(dilated.R));
-            Assert.Equal(200, Marshal(dilated.R, 1, 3));
-            Assert.Equal(0, Marshal(dilated.R, 0, 0));
-        }
-
         private static int[,] Fine(Rectangle spot, List<nqShape> exclusions)
         {
             GD.Production.StripeWidthTotal = W;

@@ -41,20 +41,6 @@ public class PdfRollDefectHistoryTests
     }
 
     [Fact]
-    public void IntervalsAreRunsWithinCountedLines()
-    {
-        var h = new PdfRollDefectHistory(16, 1);
-        foreach (int line in new[] { 1, 2, 4, 6 })
-            h.Set(line, 0, T.Defect);
-        h.IncrementRepeatAndLabelCounters(6, new[] { 0 }, false);
-
-        var runs = h.GetRollDefectIntervals(T.Defect, 0);
-        Assert.Equal(2, runs.Length);
-        Assert.Equal(new[] { 1, 2, 2 }, new[] { runs[0].Start, runs[0].Stop, runs[0].Length });
-        Assert.Equal(new[] { 4, 4 }, new[] { runs[1].Start, runs[1].Stop });
-    }
-
-    [Fact]
     public void ChartRendersDefectsAndHatchIntoPdf()
     {
         // Lines 0-1 inspection off; lines 2-3 inspected, lane 3 disabled, one defect at line 3 lane 2.

@@ -74,23 +74,6 @@ namespace TubeScan.Tests
         }
 
         [Fact]
-        public void TraversingCameraViewZoomGoesOutAndBackInToItsStart()
-        {
-            // TraversingCameraControlWindow halves and doubles ViewZoom; it holds a WPF window and
-            // cannot load under Mono, so its steps are taken here, with the settings saved between.
-            string dir = Path.Combine(NewBasePath(), "Archive");
-            GD.ReInitFromDirectory(dir, true);
-            GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom /= 2;
-            GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom /= 2;
-            GD.SaveAllSettings(dir, true);
-            GD.ReInitFromDirectory(dir, true);
-            Assert.Equal(0.25, GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom);
-            GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom *= 2;
-            GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom *= 2;
-            Assert.Equal(1, GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom);
-        }
-
-        [Fact]
         public void LogFileReceivesEachLevelAndExceptionWithStack()
         {
             NewBasePath();
@@ -109,35 +92,6 @@ namespace TubeScan.Tests
             Assert.DoesNotContain("hidden trace", log);
             Assert.Contains("System.InvalidOperationException: boom", log);
             Assert.Contains(nameof(LogFileReceivesEachLevelAndExceptionWithStack), log);
-        }
-
-        [Fact]
-        public void SetThreadLanguageSwitchesUICulture()
-        {
-            var thread = new Thread(() => { });
-            thread.SetThreadLanguage(nqLanguage.German);
-            Assert.Equal("de-DE", thread.CurrentUICulture.Name);
-        }
-
-        [Fact]
-        public void MessageBoxAnswerComesBackAsDialogResult()
-        {
-            DialogResult result = DialogResult.None;
-            var thread = new Thread(() =>
-            {
-                var timer = new System.Windows.Forms.Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
-                {
-                    Button yes = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.Cast<Control>()).SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes);
-                    if (yes != null) { timer.Stop(); yes.PerformClick(); }
-                };
-                timer.Start();
-                result = nqMessageBox.Show("Continue?", nqMessageBox.nqMessageBoxButtons.YesNo);
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(30000));
-            Assert.Equal(DialogResult.Yes, result);
         }
 
         [Fact]

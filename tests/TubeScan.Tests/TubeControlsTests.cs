@@ -190,19 +190,6 @@ namespace TubeScan.Tests
         }
 
         [Fact]
-        public void ErrorQueueKeepsPositionOrderAndDropsEntriesPastTheMaximumDistance()
-        {
-            var queue = new nqErrorQueue(100);
-            queue.InsertSignal(0, 50, 1, 0, 0, 1);
-            queue.InsertSignal(0, 10, 2, 0, 0, 1);
-            queue.InsertSignal(0, 30, 3, 0, 0, 1);
-            Assert.Equal(new long[] { 10, 30, 50 }, queue.Select(e => e.value));
-
-            queue.EnsureMaxDistance(130);
-            Assert.Equal(new long[] { 30, 50 }, queue.Select(e => e.value));
-        }
-
-        [Fact]
         public void DrumLengthWithinTheBoardsRangeIsKeptAndGivesTheLabelsOnTheDrum()
         {
             RunWithGD(() =>

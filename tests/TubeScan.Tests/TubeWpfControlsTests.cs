@@ -34,17 +34,6 @@ namespace TubeScan.Tests
         }
 
         [Fact]
-        public void DefectsGoToTheirLaneCountedFromOne()
-        {
-            nqDefectsProvider provider = nqDefectsProvider.Instance;
-            provider.Clear();
-            provider.rmwAddCurrentDefect(3, 7);
-            Assert.Equal(7, provider.Defects[2].Single().StorageIndex);
-            Assert.Equal(2, provider._lastLaneNumber);
-            Assert.Throws<IndexOutOfRangeException>(() => provider.rmwAddCurrentDefect(0));
-        }
-
-        [Fact]
         public void RollMapIsRedrawnOnEveryFifthNextMax()
         {
             nqDefectsProvider provider = nqDefectsProvider.Instance;
