@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
-using System.Threading;
 using Native;
 using nqSyncLed = TubeBase.nqSystemSettingTraversingCamera.nqSyncLed;
 
@@ -92,9 +91,7 @@ namespace TubeBase
                 CalibrateSyncLeds(syncLedsOffStripe, stripe, width, lines);
                 Marshal.FreeHGlobal(syncLedsOffStripe);
                 syncLedsCalibrationStep = 0;
-                // Raised on the pool: the window's handler waits for the UI thread, which may be
-                // waiting for this thread to pause.
-                ThreadPool.QueueUserWorkItem(_ => GD.SystemProvider.TraversingCamera.RaiseSyncLedsCalibrationCompleteEvent());
+                GD.SystemProvider.TraversingCamera.RaiseSyncLedsCalibrationCompleteEvent();
             }
             var leds = GD.SystemSettings.TraversingCameraConfiguration.SyncLeds;
             nqSyncLed[] led = { leds.Led0, leds.Led1, leds.Led2, leds.Led3 };

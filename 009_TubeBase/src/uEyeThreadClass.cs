@@ -176,7 +176,7 @@ namespace TubeBase
                     stateBeforePause = currentState;
                 requestedState = state == State.Active ? stateBeforePause : state;
                 while (scThreadRunning && currentState != requestedState)
-                    Monitor.Wait(stateLock);
+                    WaitForCameraThread();
                 currentState = requestedState;
             }
         }
@@ -187,8 +187,32 @@ namespace TubeBase
             {
                 requestedTCState = state == State.Active ? State.Running : state;
                 while (tcThreadRunning && currentTCState != requestedTCState)
-                    Monitor.Wait(stateLock);
+                    WaitForCameraThread();
                 currentTCState = requestedTCState;
+            }
+        }
+
+        /// <summary>
+        /// Waits in stateLock for a camera thread to take its state. On a thread with a message
+        /// loop (the UI) its messages are pumped meanwhile, outside the lock, so that a camera
+        /// thread waiting for the UI in Invoke goes on to take it.
+        /// </summary>
+        private void WaitForCameraThread()
+        {
+            if (!System.Windows.Forms.Application.MessageLoop)
+            {
+                Monitor.Wait(stateLock);
+                return;
+            }
+            Monitor.Wait(stateLock, 10);
+            Monitor.Exit(stateLock);
+            try
+            {
+                System.Windows.Forms.Application.DoEvents();
+            }
+            finally
+            {
+                Monitor.Enter(stateLock);
             }
         }
 

@@ -106,6 +106,35 @@ namespace TubeScan.Tests
         }
 
         [Fact]
+        public void APauseAskedOnTheUiThreadGoesThroughWhileAStripeHandlerWaitsForTheUiInInvoke()
+        {
+            uEyeThreadClass eye = InitCameras(false);
+            nqThread thread = Start(eye);
+            var inHandler = new ManualResetEventSlim();
+            var ui = new Thread(() =>
+            {
+                var form = new System.Windows.Forms.Form();
+                // As the settings window shows each master stripe: re-entered on the UI thread.
+                tsProductionData.NewMasterCameraStripeEventHandler handler = stripe => { inHandler.Set(); form.Invoke(new Action(() => { })); };
+                // Asked from the running message loop, as a click asks it.
+                form.Shown += (s, e) => form.BeginInvoke(new Action(() =>
+                {
+                    GD.Production.NewMasterCameraStripeEvent += handler;
+                    eye.ChangeStateSync(uEyeThreadClass.State.eLive);
+                    inHandler.Wait();
+                    GD.Production.NewMasterCameraStripeEvent -= handler;
+                    eye.ChangeStateSync(uEyeThreadClass.State.Paused);
+                    form.Close();
+                }));
+                System.Windows.Forms.Application.Run(form);
+            }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(10000));
+            Stop(eye, ref thread);
+        }
+
+        [Fact]
         public void InitialI2CInstructionsWriteTheSettingsBytes()
         {
             uEyeThreadClass eye = InitCameras(false);
