@@ -355,7 +355,8 @@ namespace TubeScan
             if (zoomShaderEffect != null)
             {
                 zoomShaderEffect.TextureSize2D = new System.Windows.Size(width, height);
-                zoomShaderEffect.BitmapSize = new System.Windows.Size(bitmapPixelWidth, numberOfLinesUsed);
+                zoomShaderEffect.BitmapSize = new System.Windows.Size(bitmapPixelWidth, bitmapPixelHeight);
+                zoomShaderEffect.UsedBitmapSize = new System.Windows.Size(bitmapPixelWidth, numberOfLinesUsed);
 
                 // Padding is the part of the element not covered by bitmap pixels at 1:1 and is
                 // never negative.

@@ -10,11 +10,11 @@ namespace HLSLShader
 {
     /// <summary>
     /// Zooms the live and reference images on the GPU: Zoom and OffsetX/OffsetY (the pan, in
-    /// units of the larger of element and bitmap) select the shown part, TextureSize2D is the
-    /// element size and BitmapSize the bitmap's width and lines in use, in pixels. The paddings
-    /// (the element borders not covered by the bitmap) are handed on too. Its pixel shader is the
-    /// compiled resource TubeScan.HLSLZoom_ps_3_0.ps (fxc, Windows only), like TubeControls'
-    /// sharpen effect.
+    /// units of the larger of element and UsedBitmapSize) select the shown part, TextureSize2D is
+    /// the element size, BitmapSize the bitmap's pixel size and UsedBitmapSize its width and lines
+    /// in use, in pixels. The paddings (the element borders not covered by the bitmap) are handed
+    /// on too. Its pixel shader is the compiled resource TubeScan.HLSLZoom_ps_3_0.ps (fxc, Windows
+    /// only), like TubeControls' sharpen effect.
     /// </summary>
     public class nqZoomShaderEffect : ShaderEffect
     {
@@ -41,6 +41,7 @@ namespace HLSLShader
             UpdateShaderValue(TextureSize2DProperty);
             UpdateShaderValue(PaddingsProperty);
             UpdateShaderValue(BitmapSizeProperty);
+            UpdateShaderValue(UsedBitmapSizeProperty);
         }
 
         public static readonly DependencyProperty InputProperty = RegisterPixelShaderSamplerProperty("Input", typeof(nqZoomShaderEffect), 0);
@@ -50,6 +51,7 @@ namespace HLSLShader
         public static readonly DependencyProperty TextureSize2DProperty = DependencyProperty.Register("TextureSize2D", typeof(Point), typeof(nqZoomShaderEffect), new UIPropertyMetadata(new Point(1, 1), PixelShaderConstantCallback(3)));
         public static readonly DependencyProperty PaddingsProperty = DependencyProperty.Register("Paddings", typeof(Point4D), typeof(nqZoomShaderEffect), new UIPropertyMetadata(new Point4D(0, 0, 0, 0), PixelShaderConstantCallback(4)));
         public static readonly DependencyProperty BitmapSizeProperty = DependencyProperty.Register("BitmapSize", typeof(Point), typeof(nqZoomShaderEffect), new UIPropertyMetadata(new Point(1, 1), PixelShaderConstantCallback(5)));
+        public static readonly DependencyProperty UsedBitmapSizeProperty = DependencyProperty.Register("UsedBitmapSize", typeof(Point), typeof(nqZoomShaderEffect), new UIPropertyMetadata(new Point(1, 1), PixelShaderConstantCallback(6)));
 
         public Brush Input { get => (Brush)GetValue(InputProperty); set => SetValue(InputProperty, value); }
         public double Zoom { get => (double)GetValue(ZoomProperty); set => SetValue(ZoomProperty, value); }
@@ -66,6 +68,12 @@ namespace HLSLShader
         {
             get { Point v = (Point)GetValue(BitmapSizeProperty); return new Size(v.X, v.Y); }
             set => SetValue(BitmapSizeProperty, new Point(value.Width, value.Height));
+        }
+
+        public Size UsedBitmapSize
+        {
+            get { Point v = (Point)GetValue(UsedBitmapSizeProperty); return new Size(v.X, v.Y); }
+            set => SetValue(UsedBitmapSizeProperty, new Point(value.Width, value.Height));
         }
 
         /// <summary>
