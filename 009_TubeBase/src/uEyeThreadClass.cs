@@ -12,7 +12,8 @@ namespace TubeBase
 {
     /// <summary>
     /// The camera threads. The stripe camera thread takes one stripe from each stripe camera (or
-    /// from the simulation files with GD.Production.UseSimulation), records it to the simulation
+    /// from the simulation files with GD.Production.UseSimulation; a missing file, like the end of
+    /// one, gives none), records it to the simulation
     /// output streams while GD.Production.CreateSimulationStream is set, writes it to
     /// GD.Memory.StripedBitmapRingBuffer and queues it for the data processing thread. The
     /// traversing camera thread fills GD.Memory.TraversingCameraImages (and, when asked, the
@@ -239,7 +240,7 @@ namespace TubeBase
             int stripeBytes = width * lines * 4, stripeAddr = 0;
             byte[] stripe = new byte[stripeBytes];
             FileStream[] inputs = GD.Production.UseSimulation
-                ? Enumerable.Range(0, cameras).Select(n => File.OpenRead(string.Format(GD.Production.InputSimulationStreamFileNamePattern, n))).ToArray()
+                ? Enumerable.Range(0, cameras).Select(n => string.Format(GD.Production.InputSimulationStreamFileNamePattern, n)).Select(f => File.Exists(f) ? File.OpenRead(f) : null).ToArray()
                 : new FileStream[0];
             lock (stateLock)
                 scThreadRunning = true;
@@ -261,7 +262,7 @@ namespace TubeBase
                     {
                         if (GD.Production.UseSimulation)
                         {
-                            acquired = inputs[n].Read(stripe, 0, stripeBytes) == stripeBytes;
+                            acquired = inputs[n]?.Read(stripe, 0, stripeBytes) == stripeBytes;
                             Marshal.Copy(stripe, 0, stripeMemories[n], stripeBytes);
                         }
                         else
@@ -299,7 +300,7 @@ namespace TubeBase
             finally
             {
                 foreach (FileStream input in inputs)
-                    input.Dispose();
+                    input?.Dispose();
                 lock (stateLock)
                 {
                     scThreadRunning = false;

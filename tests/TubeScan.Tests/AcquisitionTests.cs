@@ -90,6 +90,15 @@ namespace TubeScan.Tests
             byte[] recorded = File.ReadAllBytes(string.Format(pattern, 0));
             Assert.True(recorded.Length >= 6 * StripeBytes);
 
+            // A stream file that is not there gives no stripes, as the end of a stream does.
+            eye = InitCameras(true);
+            GD.Production.InputSimulationStreamFileNamePattern = Path.Combine(dir, "Missing {0}.bin");
+            thread = Start(eye);
+            eye.ChangeStateSync(uEyeThreadClass.State.eLive);
+            Thread.Sleep(200);
+            Stop(eye, ref thread);
+            Assert.Empty(nqTask.ConcurrentTasks);
+
             eye = InitCameras(true);
             GD.Production.InputSimulationStreamFileNamePattern = pattern;
             GD.Production.InputSimulationDelayMS = 40;
