@@ -211,10 +211,10 @@ namespace TubeCalibration
                 byte i2cSpeedMode = (byte)(FlashDurationIndex << 6);
                 if (InvertEncoderDirection)     i2cSpeedMode |= 0x08;
 
-                // The first byte is a plain byte cast of the encoder stripe height, so values
-                // above 255 wrap. This is reachable only with a small camera resolution, because
-                // the pixel height is capped at 200.
-                byte[] bytes = new byte[] { (byte)EncoderStripeHeight_px, i2cSpeedMode };
+                // The first byte is the encoder stripe height, limited to 255 because the field
+                // is a single byte. With the default resolution this limit is reached for stripes
+                // above about 28 mm.
+                byte[] bytes = new byte[] { (byte)Math.Min(EncoderStripeHeight_px, byte.MaxValue), i2cSpeedMode };
 
                 foreach (nqEye nqEye in cameras)
                 {
@@ -638,6 +638,10 @@ namespace TubeCalibration
 
                 // clear line and stripe overlay
                 gradientLinePositions.Clear();
+                foreach (Label label in gradientLabels.Concat(inflectionPointLabels))
+                    Grid_MainGrid.Children.Remove(label);
+                gradientLabels.Clear();
+                inflectionPointLabels.Clear();
             }
 
             if (clearAccumulatedCameraImages)
