@@ -189,18 +189,18 @@ namespace TubeControls
             SizeF sizef;
             RectangleF Rimg, Rtxt;
 
-            // Text wraps in the clip width minus the 40 px taken by the image.
-            sizef = graf.MeasureString(Text, Font, (int)(graf.ClipBounds.Width - 40));
+            // Text wraps in the client width minus the 40 px taken by the image.
+            sizef = graf.MeasureString(Text, Font, (int)(this.ClientRectangle.Width - 40));
 
             // Image is 40×40, vertically centred at Height/2−19. On a 40‑px control that puts it
             // at y=1.
             Rimg = ImageSite != cbImageSite.Left ?
-                    new RectangleF(graf.ClipBounds.X + graf.ClipBounds.Width - 40, this.Height / 2 - 19, 40, 40) :
-                    new RectangleF(graf.ClipBounds.X, this.Height / 2 - 19, 40, 40);
+                    new RectangleF(this.ClientRectangle.X + this.ClientRectangle.Width - 40, this.Height / 2 - 19, 40, 40) :
+                    new RectangleF(this.ClientRectangle.X, this.Height / 2 - 19, 40, 40);
 
             Rtxt = ImageSite != cbImageSite.Left ?
-                        new RectangleF(graf.ClipBounds.X + 1, this.Height / 2 - sizef.Height / 2, graf.ClipBounds.Width - 40, 40) :
-                        new RectangleF(graf.ClipBounds.X + 40, this.Height / 2 - sizef.Height / 2, graf.ClipBounds.Width - 40, 40);
+                        new RectangleF(this.ClientRectangle.X + 1, this.Height / 2 - sizef.Height / 2, this.ClientRectangle.Width - 40, 40) :
+                        new RectangleF(this.ClientRectangle.X + 40, this.Height / 2 - sizef.Height / 2, this.ClientRectangle.Width - 40, 40);
 
             graf.FillRectangle(this.mBackBrush, graf.ClipBounds);
            
