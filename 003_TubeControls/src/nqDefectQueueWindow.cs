@@ -35,7 +35,7 @@ namespace TubeControls
             this.listBox_DefectQueue.Font = nqVisualConst.OpenFont;
             listBox_DefectQueue.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 
-            // every close request is turned into Hide.
+            // a close request by the user is turned into Hide.
             this.FormClosing += this.nqDefectQueueWindow_FormClosing;
         }
 
@@ -202,6 +202,8 @@ namespace TubeControls
 
         private void nqDefectQueueWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing)
+                return;
             e.Cancel = true;
             this.Hide();
         }
