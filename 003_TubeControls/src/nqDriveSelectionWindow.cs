@@ -39,11 +39,12 @@ namespace TubeControls
 		{
 			string[] drives = DriveInfo.GetDrives()
 				.Where(driveInfo => !drivesToHide.Contains(driveInfo.Name))
-				.Select(driveInfo => String.Format("{0} ({1})", driveInfo.Name, driveInfo.VolumeLabel))
+				.Select(driveInfo => String.Format("{0} ({1})", driveInfo.Name, driveInfo.IsReady ? driveInfo.VolumeLabel : String.Empty))
 				.ToArray();
 
 			this.touchScrollListBox_Drives.Items.Clear();
 			this.touchScrollListBox_Drives.Items.AddRange(drives);
+			button_OK.Enabled = this.touchScrollListBox_Drives.SelectedIndex >= 0;
 		}
 
 		private void touchScrollListBox_Drives_SelectedIndexChanged(object sender, EventArgs e)
