@@ -228,7 +228,7 @@ namespace TubeControls
                     {
                         nqMessageBox.Show(string.Format("The job \"{0}\" is read-only.", jobName), nqMessageBox.nqMessageBoxButtons.OK);
                     }
-                    else if (!this.jobNames.Contains(jobName) || nqMessageBox.Show(string.Format("Do you want to overwrite the existing job \"{0}\" with the current settings?", jobName), nqMessageBox.nqMessageBoxButtons.YesNo) == DialogResult.Yes)
+                    else if (!this.jobNames.Contains(jobName, StringComparer.OrdinalIgnoreCase) || nqMessageBox.Show(string.Format("Do you want to overwrite the existing job \"{0}\" with the current settings?", jobName), nqMessageBox.nqMessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         GD.Production.CurrentlyLoadedJobName = jobName;
                         nqUtilities.SaveJob();
@@ -262,7 +262,11 @@ namespace TubeControls
             {
                 string newJobName = textKeyboard.Text;
                 // A change only in letter case counts as no change, so the folder is not moved.
-                if (!string.Equals(newJobName, SelectedJobName, StringComparison.OrdinalIgnoreCase))
+                if (!string.Equals(newJobName, SelectedJobName, StringComparison.OrdinalIgnoreCase) && this.jobNames.Contains(newJobName, StringComparer.OrdinalIgnoreCase))
+                {
+                    nqMessageBox.Show(string.Format("The job \"{0}\" already exists.", newJobName), nqMessageBox.nqMessageBoxButtons.OK);
+                }
+                else if (!string.Equals(newJobName, SelectedJobName, StringComparison.OrdinalIgnoreCase))
                 {
                     Directory.Move(Path.Combine(nqDirectory.pathJobs, SelectedJobName), Path.Combine(nqDirectory.pathJobs, newJobName));
                     RefreshJobNames(newJobName);
