@@ -58,6 +58,12 @@ namespace TubeControls
             this._buttons[9] = nqJobButton10;
             this._buttons[10] = nqJobButton11;
             this._buttons[11] = nqJobButton12;
+            this.Disposed += delegate
+            {
+                foreach (nqJobButton b in _buttons)
+                    if (b != null && b.BackgroundImage != null)
+                        b.BackgroundImage.Dispose();
+            };
 
             // In simulation mode every job click loads, so the mode buttons are hidden and Exit is
             // stretched to span from where Load started to its own right edge.
@@ -165,7 +171,9 @@ namespace TubeControls
                         // one is made from the first stream file.
                         if (File.Exists(refFileName))
                         {
-                            System.Drawing.Bitmap bit = new System.Drawing.Bitmap(refFileName);
+                            System.Drawing.Bitmap bit;
+                            using (System.Drawing.Bitmap src = new System.Drawing.Bitmap(refFileName))
+                                bit = new System.Drawing.Bitmap(src);
                             _buttons[count].BackgroundImage = bit;
                         }
                         else
