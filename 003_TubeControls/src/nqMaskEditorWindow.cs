@@ -106,7 +106,7 @@ namespace TubeControls
                 // the maximum panel size, not to 0.5. Example: a 2048 x 1356 image gives
                 // min(1024/2048, 678/1356) = 0.5; a 1280 x 1024 image gives min(0.8, 0.662) =
                 // 0.662.
-                absoluteZoomFactor = Math.Min(panel_PictureBoxReferenceImage_maxWidth * 1.0 / pictureBox_ReferenceImage.Image.Width, panel_PictureBoxReferenceImage_maxHeight * 1.0 / pictureBox_ReferenceImage.Image.Height);
+                absoluteZoomFactor = Math.Min(1.0, Math.Min(panel_PictureBoxReferenceImage_maxWidth * 1.0 / pictureBox_ReferenceImage.Image.Width, panel_PictureBoxReferenceImage_maxHeight * 1.0 / pictureBox_ReferenceImage.Image.Height));
 
                 pictureBox_ReferenceImage.Width = (int)(pictureBox_ReferenceImage.Image.Width * absoluteZoomFactor);
                 pictureBox_ReferenceImage.Height = (int)(pictureBox_ReferenceImage.Image.Height * absoluteZoomFactor);
