@@ -54,6 +54,7 @@ namespace TubeControls
             set
             {
                 mValueType = value;
+                CheckMinMax();
                 SetGlobalBinding(mGlobalBinding);
             }
         }
