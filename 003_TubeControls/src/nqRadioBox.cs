@@ -51,7 +51,7 @@ namespace TubeControls
 
             // Vertically centres the 40-pixel image; for Height 40 the top is 40/2 - 20 + 1 = 1.
             // Integer division applies to odd heights.
-            var rectButton = new RectangleF(gBoard.ClipBounds.X, Height / 2 - 40 / 2 + 1, 40, 40);
+            var rectButton = new RectangleF(0, Height / 2 - 40 / 2 + 1, 40, 40);
             gBoard.FillRectangle(mBackBrush, gBoard.ClipBounds);
 
             if (Checked)
@@ -61,8 +61,8 @@ namespace TubeControls
 
             // Text wraps within the width left after the 40-pixel image; its measured height is
             // used to centre it vertically.
-            SizeF txtSize = gBoard.MeasureString(Text, Font, (int)(gBoard.ClipBounds.Width - 40));
-            RectangleF rectText = new RectangleF(gBoard.ClipBounds.X + 40, Height / 2 - txtSize.Height / 2, gBoard.ClipBounds.Width - 40, 40);
+            SizeF txtSize = gBoard.MeasureString(Text, Font, ClientRectangle.Width - 40);
+            RectangleF rectText = new RectangleF(40, Height / 2 - txtSize.Height / 2, ClientRectangle.Width - 40, 40);
             gBoard.DrawString(Text, Font, mTextBrush, rectText);
         }
 
