@@ -281,7 +281,7 @@ namespace TubeControls
 
         private void button_Add_Click(object sender, EventArgs e)
         {
-            // Every new setting starts with a zero offset.
+            // A setting added through nqAddDrumWindow starts with a zero offset.
             double d = 0;
 
             if (AddWindowMode)
@@ -304,7 +304,7 @@ namespace TubeControls
             }
             else
             {
-                nqCylinderSetting cs = new nqCylinderSetting() { Name = this.textBox_Drum.Text, UserEnteredLength_mm = this.userEnteredLength_mm, LengthOffset_mm = d };
+                nqCylinderSetting cs = new nqCylinderSetting() { Name = this.textBox_Drum.Text, UserEnteredLength_mm = this.userEnteredLength_mm, LengthOffset_mm = this.lengthOffset_mm };
 
                 GD.SystemSettings.CylinderSettings.Add(cs);
 
