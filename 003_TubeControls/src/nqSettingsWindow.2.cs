@@ -303,6 +303,21 @@ namespace TubeControls
         #endregion
 
         #region Factory defaults Use
+        private static string[] ArchivedConfigFileNames()
+        {
+            return new[]
+            {
+                nqFile.UserSettingsFileName,
+                nqFile.DefinitionLRDefectInspectionFileName,
+                nqFile.DefinitionHRDefectInspectionFileName,
+                nqFile.DefinitionLRColorInspectionFileName,
+                nqFile.DefinitionHRColorInspectionFileName,
+                nqFile.DefinitionLRLightInspectionFileName,
+                nqFile.DefinitionHRLightInspectionFileName,
+                nqFile.DefinitionScanModeInspectionFileName,
+            };
+        }
+
         private void butFactoryDefaultsLoad_Click(object sender, EventArgs e)
         {
             var subDirs = Directory.GetDirectories(nqDirectory.pathConfigArchive, "*", SearchOption.TopDirectoryOnly);
@@ -368,6 +383,15 @@ namespace TubeControls
                     nqMessageBox.nqMessageBoxButtons.YesNo);
                 if (messageConfirm == DialogResult.Yes)
                 {
+                    string missingFile = Array.Find(ArchivedConfigFileNames(), f => !File.Exists(Path.Combine(nqDirectory.pathConfigArchive, archive, f)));
+                    if (missingFile != null)
+                    {
+                        nqMessageBox.Show($"Archive {archive} does not contain\r\n" +
+                            $"{missingFile}\r\n" +
+                            $"Settings are not restored.",
+                            nqMessageBox.nqMessageBoxButtons.OK);
+                        return;
+                    }
                     // System threads are stopped before any file is overwritten, so no running
                     // thread reads a configuration file halfway through its replacement. With no
                     // subscriber, the null-conditional call skips this step and the copy goes
@@ -394,6 +418,10 @@ namespace TubeControls
                     catch (Exception ex)
                     {
                         nqLog.LogException(ex, "Reset to archived setting: emergency error.");
+                        nqMessageBox.Show($"Restoring settings from {archive} failed:\r\n" +
+                            $"{ex.Message}\r\n" +
+                            $"The configuration may be incomplete. Please restore again and restart the programm.",
+                            nqMessageBox.nqMessageBoxButtons.OK);
                         return;
                     }
                     // Reinitialisation runs only after all eight copies succeed, because the catch
