@@ -356,9 +356,9 @@ namespace TubeControls
 				pictureBox_TraversingCameraSearchSyncLeds.Height = 2 * masterCameraStripeBitmap.Height;
 			}
 
-			// The image is assigned only once; later stripes are copied into the same bitmap, and
-			// Refresh repaints it.
-			if (pictureBox_TraversingCameraSearchSyncLeds.Image == null)
+			// The image is assigned whenever the bitmap is new; later stripes are copied into the
+			// same bitmap, and Refresh repaints it.
+			if (pictureBox_TraversingCameraSearchSyncLeds.Image != masterCameraStripeBitmap)
 			{
 				pictureBox_TraversingCameraSearchSyncLeds.Image = masterCameraStripeBitmap;
 			}
