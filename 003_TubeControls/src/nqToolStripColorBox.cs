@@ -111,8 +111,9 @@ namespace TubeControls
             ComboBox currCB = sender as ComboBox;
             Color newC = (Color)currCB.SelectedItem;
 
-            // The parent strip is hidden before handlers run, so a handler already sees it hidden.
-            this.Parent.Hide();
+            // A parent drop-down is hidden before handlers run, so a handler already sees it hidden.
+            if (this.IsOnDropDown)
+                this.Parent.Hide();
 
             // Handlers run only when the pick differs from the last one, so reopening and choosing
             // the same color raises nothing.
