@@ -272,7 +272,7 @@ namespace TubeControls
             }
             set
             {
-                base.SelectedIndex = value - (int)(offsetY / Font.Size);
+                base.SelectedIndex = value - (int)(offsetY / Font.Height);
             }
         }
 
