@@ -164,6 +164,7 @@ namespace TubeControls
 
 		bool mouseDown;
 		int mouseDownPositionY;
+		bool reloadingItems;
 
 		private void listBox_MouseMove(object sender, MouseEventArgs e)
 		{
@@ -195,17 +196,26 @@ namespace TubeControls
 				// reload items if necessary, i.e. when the list was scrolled a lot
 				if (newListBoxItemOffset != listBoxItemOffset)
 				{
+					int previousSelectedIndex = SelectedIndex;
+					reloadingItems = true;
 					LoadListBBoxItems(newListBoxItemOffset);
 					// Shifts the list by the offset change, e.g. 5 * 46 = 230 pixels, so the same
 					// rows stay on screen.
 					listBox.Top += (newListBoxItemOffset - listBoxItemOffset) * listBox.ItemHeight;
 					listBoxItemOffset = newListBoxItemOffset;
+					if (previousSelectedIndex >= listBoxItemOffset && previousSelectedIndex - listBoxItemOffset < listBox.Items.Count)
+						listBox.SelectedIndex = previousSelectedIndex - listBoxItemOffset;
+					reloadingItems = false;
+					if (SelectedIndex != previousSelectedIndex)
+						listBox_SelectedIndexChanged(listBox, EventArgs.Empty);
 				}
 			}
 		}
 
 		private void listBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
+			if (reloadingItems)
+				return;
 			if(SelectedIndexChanged != null)
 				SelectedIndexChanged(this, e);
 		}
