@@ -156,7 +156,7 @@ namespace TubeControls
 
             if (aProducerLine < mLastProducerLine)
             {
-                // This runs on the calling thread whatever the visibility or stop state. The
+                // The toggle runs on the calling thread whatever the visibility or stop state. The
                 // colour flips each time the producer index drops below its last value, which
                 // means once per wrap of the ring.
                 if (mLastColor == Color.Blue)
@@ -168,7 +168,15 @@ namespace TubeControls
                     mLastColor = Color.Blue;
                 }
 
-                pnlBlink.BackColor = mLastColor;
+                Color lBlinkColor = mLastColor;
+                if (pnlBlink.InvokeRequired)
+                {
+                    pnlBlink.BeginInvoke(new Action(() => pnlBlink.BackColor = lBlinkColor));
+                }
+                else
+                {
+                    pnlBlink.BackColor = lBlinkColor;
+                }
             }
 
             // This must be stored on every call, including hidden ones, or the next wrap test
