@@ -223,8 +223,8 @@ namespace TubeControls
 
             // Inverts the corner formula, so the center stays a 0..1 fraction of the travel range.
             // Example: corner 0.25 at zoom 2 gives 0.25 * 2 / 1 = 0.5.
-            newCenterX = newLeftUpperCornerX * newZoom / (newZoom - 1);
-            newCenterY = newLeftUpperCornerY * newZoom / (newZoom - 1);
+            newCenterX = Math.Max(0.0, Math.Min(1.0, newLeftUpperCornerX * newZoom / (newZoom - 1)));
+            newCenterY = Math.Max(0.0, Math.Min(1.0, newLeftUpperCornerY * newZoom / (newZoom - 1)));
         }
 
         private void panel_ImageLocation_MouseDown(object sender, MouseEventArgs e)
@@ -250,10 +250,9 @@ namespace TubeControls
                 int rangeX = panel_ImageLocationSelection.Width - panel_ImageLocation.Width;
                 int rangeY = panel_ImageLocationSelection.Height - panel_ImageLocation.Height;
 
-                // The marker position is not clamped, so the fraction can leave 0..1 when the drag
-                // goes past the panel edges.
-                double fractionX = rangeX > 0 ? (double)panel_ImageLocation.Left / rangeX : 0.5;
-                double fractionY = rangeY > 0 ? (double)panel_ImageLocation.Top / rangeY : 0.5;
+                // The fraction is clamped to 0..1 so a drag past the panel edges stops at the edge.
+                double fractionX = rangeX > 0 ? Math.Max(0.0, Math.Min(1.0, (double)panel_ImageLocation.Left / rangeX)) : 0.5;
+                double fractionY = rangeY > 0 ? Math.Max(0.0, Math.Min(1.0, (double)panel_ImageLocation.Top / rangeY)) : 0.5;
 
                 GD.Production.LiveViewZoomCenterX = GD.Settings.bRotateLiveImage ? 1 - fractionX : fractionX;
                 GD.Production.LiveViewZoomCenterY = GD.Settings.bRotateLiveImage ? 1 - fractionY : fractionY;
