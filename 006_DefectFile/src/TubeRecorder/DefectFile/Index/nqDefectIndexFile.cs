@@ -69,12 +69,19 @@ namespace TubeRecorder.DefectFile.Index
             if (!this.disposed)
             {
 
-                if (this.defectDataW != null)
+                if (disposing && this.defectDataW != null && !this.defectDataW.IsInvalid)
                 {
                     // Only a writer holds a handle here, so only a writer rewrites the header with
                     // the final counts and total size, and it does so before the handle is closed.
                     // For example, 8 entries give a total size of 68 + 8 * 50 = 468.
-                    this.indexFileHeader.WriteAtBegin(this.hFile);
+                    try
+                    {
+                        this.indexFileHeader.WriteAtBegin(this.hFile);
+                    }
+                    finally
+                    {
+                        this.defectDataW.Dispose();
+                    }
                 }
 
                 if (disposing)
