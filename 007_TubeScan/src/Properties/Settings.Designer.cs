@@ -426,10 +426,10 @@ namespace TubeScan.Properties {
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool bEnableSoftTrigger {
             get {
-                return ((bool)(this["SoftwareTriggerForStripeCamerasEnabled"]));
+                return ((bool)(this["bEnableSoftTrigger"]));
             }
             set {
-                this["SoftwareTriggerForStripeCamerasEnabled"] = value;
+                this["bEnableSoftTrigger"] = value;
             }
         }
         
