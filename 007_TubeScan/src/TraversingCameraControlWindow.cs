@@ -582,12 +582,18 @@ namespace TubeScan
                     // StripeWidthTotalNumberOfUsedPixels are left out of the display.
                     Bitmap bitmapToShow = cameraPictureBitmap.Clone(rect, cameraPictureBitmap.PixelFormat);
 
+                    cameraPictureBitmap.Dispose();
+
                     if (GD.Settings.bRotateLiveImage)
                     {
                         bitmapToShow.RotateFlip(RotateFlipType.Rotate180FlipNone);
                     }
 
+                    Image previousReferenceImage = pictureBox_ReferenceImage.Image;
+
                     pictureBox_ReferenceImage.Image = bitmapToShow;
+
+                    previousReferenceImage?.Dispose();
                 }
 
                 // The picture box width is the share of the traverse length that the reference
