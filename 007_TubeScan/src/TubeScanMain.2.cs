@@ -5,6 +5,8 @@ using TubeBase;
 namespace TubeScan {
     public partial class TubeScanMain : Form {
 
+        private System.Threading.Thread minMaxGeneratorThread;
+
         // CALLED IN MV THREAD (SERVICE: PROCESS-STRIPED-IMG)
         private bool ProcessStripedBitmapRingBufferSnapshot(long processedLines, Native.ExclusiveNativeSnapshootBuffer ringBufferSnapshot, int indexOfCurrentRepeatInLiveView, int numberOfRepeatsToShowInLiveView, TubeSpeedAlgorithms.nqBlobFilter blobFilter) {
             long beginMeasure = System.Diagnostics.Stopwatch.GetTimestamp();
@@ -194,7 +196,7 @@ namespace TubeScan {
             }
 
             if (GD.Production.RunCoarseInspection || GD.Production.RunFineInspection) {
-                if (generateMinMaxImages || generateInspectionZones) {
+                if ((generateMinMaxImages || generateInspectionZones) && (minMaxGeneratorThread == null || !minMaxGeneratorThread.IsAlive)) {
                     // a) Generate shadow buffers here
                     object[] s = new object[] { generateMinMaxImages, generateInspectionZones };
                     // The request flags are cleared before the thread starts, so the next repeat
@@ -212,6 +214,7 @@ namespace TubeScan {
                         parameterizedThreadStart = new System.Threading.ParameterizedThreadStart(Thread_FineMainGenerateMinMaxImagesAndInspectionZones);
                     }
                     System.Threading.Thread thread_CoarseMainGenerateMinMaxImagesAndInspectionZones = new System.Threading.Thread(parameterizedThreadStart);
+                    minMaxGeneratorThread = thread_CoarseMainGenerateMinMaxImagesAndInspectionZones;
                     thread_CoarseMainGenerateMinMaxImagesAndInspectionZones.Start(s);
                 }
             }
