@@ -52,8 +52,8 @@ namespace TubeScan
 
         private void button_InspectionSettings_Click( object sender, EventArgs e )
         {
-			// This field is never reset on close, so the same instance is shown again on later
-			// clicks.
+			// This field is reset on close, so a later click after closing creates a new
+			// instance.
 			if( inspectionSettingsWindow == null )
 			{
 				inspectionSettingsWindow = new nqInspectionSettingsWindow();
@@ -66,6 +66,8 @@ namespace TubeScan
 
         private void inspectionSettingsWindow_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
+            inspectionSettingsWindow.FormClosed -= new FormClosedEventHandler(inspectionSettingsWindow_FormClosed);
+            inspectionSettingsWindow = null;
 		}
 
         #region Simulation menu
