@@ -97,9 +97,7 @@ namespace TubeWpfControls.RollMap
             }
             set
             {
-                // Replacing an item by index neither re-subscribes the new marker nor unsubscribes
-                // the old one, and raises no event.
-                Markers[index] = (nqRollMapMarker)value;
+                this[index] = (nqRollMapMarker)value;
             }
         }
 
@@ -159,7 +157,7 @@ namespace TubeWpfControls.RollMap
             }
             set
             {
-                Markers[index] = value;
+                this[index] = value;
             }
         }
 
@@ -173,7 +171,7 @@ namespace TubeWpfControls.RollMap
         }
 
         /// <summary>
-        /// Raises no change notification, unlike IList.Clear.
+        /// Raises a change notification, like IList.Clear.
         /// </summary>
         void ICollection<nqRollMapMarker>.Clear()
         {
@@ -182,6 +180,7 @@ namespace TubeWpfControls.RollMap
                 marker.PropertyChanged -= item_PropertyChanged;
             }
             Markers.Clear();
+            _firePropertyChanged();
         }
 
         bool ICollection<nqRollMapMarker>.Contains(nqRollMapMarker item)
@@ -207,10 +206,11 @@ namespace TubeWpfControls.RollMap
         bool ICollection<nqRollMapMarker>.Remove(nqRollMapMarker item)
         {
             item.PropertyChanged -= item_PropertyChanged;
-            // The notification fires before the item is actually removed, and it fires even if the
+            // The notification fires after the item is removed, and it fires even if the
             // item was not in the list.
+            bool removed = Markers.Remove(item);
             _firePropertyChanged();
-            return Markers.Remove(item);
+            return removed;
         }
 
         IEnumerator<nqRollMapMarker> IEnumerable<nqRollMapMarker>.GetEnumerator()
@@ -242,7 +242,11 @@ namespace TubeWpfControls.RollMap
             }
             set
             {
+                Markers[index].PropertyChanged -= item_PropertyChanged;
+                value.PropertyChanged -= item_PropertyChanged;
+                value.PropertyChanged += item_PropertyChanged;
                 Markers[index] = value;
+                _firePropertyChanged();
             }
         }
         #endregion
