@@ -733,11 +733,14 @@ namespace TubeWpfControls.RollMap
 			if ( ( X < this.actualScrollBarButtonsWidth ) || ( X >= W - this.actualScrollBarButtonsWidth ) )
 				return;
 
+			bool onThumb = scrollbar.Track.Thumb.IsMouseOver;
 			double thumbW = scrollbar.Track.Thumb.ActualWidth;
 			double trackW = scrollbar.Track.ActualWidth;
 			double trackX = trackW - thumbW;
 			double trackLeft = X - this.actualScrollBarButtonsWidth - ( thumbW ) / 2;
 			scrollbar.Value = scrollbar.Maximum * ( trackLeft / trackX );
+			if ( !onThumb )
+				e.Handled = true;
 			}
 
 		private readonly double actualScrollBarButtonsWidth;
