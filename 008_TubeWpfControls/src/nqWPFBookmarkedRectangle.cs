@@ -109,8 +109,11 @@ namespace TubeWpfControls
         private void nqWPFBookmarkedRectangle_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             // The adorner is sized by hand to follow the border.
-            rectAdorner.Width = e.NewSize.Width;
-            rectAdorner.Height = e.NewSize.Height; 
+            if (rectAdorner != null)
+            {
+                rectAdorner.Width = e.NewSize.Width;
+                rectAdorner.Height = e.NewSize.Height; 
+            }
         }
     }
 }
