@@ -56,6 +56,10 @@ namespace TubeWpfControls
         /// whether Dispose unregisters.
         /// </summary>
         private bool notifyByManager;
+        /// <summary>
+        /// Set when the adorner is unloaded, so the next Loaded registers it again.
+        /// </summary>
+        private bool unloadedSinceRegistration = false;
         private Pen defectDrawingPen;
         private Pen referenceDrawingPen;
         private Pen offonDrawingPen;
@@ -133,13 +137,26 @@ namespace TubeWpfControls
                 // that is still being built.
                 this.Initialized += nqWPFBookmarksAdorner_Initialized;
                 this.Unloaded += nqWPFBookmarksAdorner_Unloaded;
+                this.Loaded += nqWPFBookmarksAdorner_Loaded;
+            }
+        }
+
+        private void nqWPFBookmarksAdorner_Loaded(object sender, RoutedEventArgs e)
+        {
+            if ( notifyByManager && unloadedSinceRegistration )
+            {
+                unloadedSinceRegistration = false;
+                nqDefectBookmarksProvider.Instance.RegisterPresenter(this);
             }
         }
 
         private void nqWPFBookmarksAdorner_Unloaded(object sender, RoutedEventArgs e)
         {
             if ( notifyByManager )
+            {
                 nqDefectBookmarksProvider.Instance.UnregisterPresenter(this);
+                unloadedSinceRegistration = true;
+            }
         }
 
         private void nqWPFBookmarksAdorner_Initialized(object sender, EventArgs e)
@@ -181,9 +198,9 @@ namespace TubeWpfControls
             // Half the virtual width, in defect-size units, is scrolled off the left, and
             // positions are shifted by it before scaling.
             double hiddenArea = (controlState.VirtualWidth / controlState.DefectSize) / 2.0;
-            // Maps track units to pixels over the whole width; a Maximum of zero gives an infinite
-            // factor.
-            double widthScaleFactor = ActualWidth / controlState.Maximum;
+            // Maps track units to pixels over the width between the insets; a Maximum of zero gives
+            // an infinite factor.
+            double widthScaleFactor = (ActualWidth - xSubstract) / controlState.Maximum;
 
             DrawBookmarks( dc, vCenter, widthScaleFactor, hiddenArea, xStart );
         }
