@@ -216,7 +216,7 @@ namespace TubeWpfControls
                 // example a move from (10,10) to (13,14) has length 5 and is still treated as a
                 // click.
                 double dragDistance = Math.Abs(dragVector.Length);
-                if (dragDistance > DragThreshold)
+                if (dragDistance > DragThreshold && isDraggingZoomEnabled)
                 {
                     // When the mouse has been dragged more then the threshold value
                     // set the dragging-state, so when the mouse button is released
@@ -286,10 +286,10 @@ namespace TubeWpfControls
             else if (FillWidth)
             {
                 Rect r = getParentRect(this);
-                SetLeft(dragSelectionBorder, 0);
+                SetLeft(dragSelectionBorder, r.X);
                 SetTop(dragSelectionBorder, y);
-                // The band spans the visible parent width but is placed at left 0, not at the
-                // viewport's horizontal offset.
+                // The band spans the visible parent width and is placed at the viewport's
+                // horizontal offset.
                 dragSelectionBorder.Width = r.Width;
                 dragSelectionBorder.Height = height;
             }
@@ -297,9 +297,7 @@ namespace TubeWpfControls
             {
                 Rect r = getParentRect(this);
                 SetLeft(dragSelectionBorder, x);
-                SetTop(dragSelectionBorder, 0);
-                Width = width;
-                Height = height;
+                SetTop(dragSelectionBorder, r.Y);
                 dragSelectionBorder.Width = width;
                 // One unit is subtracted from the visible parent height for the band's height.
                 dragSelectionBorder.Height = r.Height - 1;
