@@ -127,6 +127,11 @@ namespace TubeScan.Tests
                     Field<Button>(window, "button_Rename").PerformClick();
                     Assert.Equal(new[] { "DEFAULT", "Job2" }, jobs().OrderBy(j => j));
 
+                    Answer<nqTextKeyboard>(k => { k.Text = "DEFAULT"; k.DialogResult = DialogResult.OK; });
+                    AnswerMessageBox(DialogResult.OK);
+                    Field<Button>(window, "button_Rename").PerformClick();
+                    Assert.Equal(new[] { "DEFAULT", "Job2" }, jobs().OrderBy(j => j));
+
                     list.SelectedItem = "Job2";
                     AnswerMessageBox(DialogResult.Yes);
                     Field<Button>(window, "button_Delete").PerformClick();
@@ -147,6 +152,8 @@ namespace TubeScan.Tests
                 {
                     window.Show();
                     var picture = Field<PictureBox>(window, "pictureBox_ReferenceImage");
+                    // An image smaller than the panel stays at zoom 1 when zoomed out.
+                    Field<Button>(window, "button_ZoomOut").PerformClick();
                     Field<Button>(window, "button_AddRectangle").PerformClick();
                     Mouse(picture, "OnMouseDown", 10, 20);
                     Mouse(picture, "OnMouseMove", 110, 70);
@@ -225,6 +232,12 @@ namespace TubeScan.Tests
                 Click(box);
                 Assert.Equal("100", box.Text);
                 Assert.Equal(100, changed);
+
+                // The designer sets the limits before the type; they hold for floats too.
+                var distance = new nqNumericTextBox { MaximumValue = "100", MinimumValue = "0", Text = "1", ValueType = nqValueType.FloatPoint };
+                Answer<nqNumKeyboard>(k => { k.txbTextDisplay.Text = "150"; k.DialogResult = DialogResult.OK; });
+                Click(distance);
+                Assert.Equal(100.0, double.Parse(distance.Text));
             });
         }
     }
