@@ -40,7 +40,7 @@ namespace TubeControls
       private System.Windows.Forms.TabPage selectedTabPage;
 
       /// <summary>
-      /// Backing fields of the six public events of nqSettingsWindow.2.cs, in their order.
+      /// Backing fields of the six public events of nqSettingsWindow.TabsAndEvents.cs, in their order.
       /// </summary>
       private SenderHandler firstNotificationHandler;
       private SenderHandler secondNotificationHandler;

@@ -4,64 +4,34 @@ using System.Windows.Controls;
 using TubeWpfControls.RollMap;
 
 namespace TubeWpfControls
-{    
+{
     /// <summary>
-    /// Singleton that stores defect positions, reference positions and inspection off/on intervals
-    /// and notifies the registered bookmark presenters whenever they change.
+    /// The main class that holds the defects and sends them to the presenters
     /// </summary>
-    public class nqDefectBookmarksProvider
+    public class nqDefectsProvider
     {
-        public static readonly nqDefectBookmarksProvider Instance = new nqDefectBookmarksProvider();        
-
         /// <summary>
-        /// The interface used by the state object (that drives the control indirectly by setting positions that should be drawn)
+        /// The last-used fields start at -1, meaning nothing has been stored yet.
         /// </summary>
-        private IWpfRollMapControlState controlState;
-        
-        private Boolean reverseDirection = false;
-
-        private object presentersLock = new object();
-
-        /// <summary>
-        /// These locks are public so that presenters reading the collections can take the same lock
-        /// the writers use.
-        /// </summary>
-        public object defectBookmarksLock = new object();
-        public object referenceBookmarksLock = new object();
-        public object offOnBookmarksLock = new object();
-        
-        private List<nqIDefectBookmarksPresenter> presenters = new List<nqIDefectBookmarksPresenter>();
-
-        /// <summary>
-        /// MinValue makes the first defect always count as new.
-        /// </summary>
-        private double lastBookmarkPosition = Double.MinValue;
-        protected internal readonly List<Double> RedCollection = new List<double>(20000);
-        protected internal readonly List<Double> BlueCollection = new List<double>(200);
-        /// <summary>
-        /// Starts with one open interval running from 0 to MaxValue, so index Count - 1 always
-        /// exists for the off/on methods.
-        /// </summary>
-        protected internal readonly List<OffOn> OffOnCollection = new List<OffOn>(200)
-                                                                      {
-                                                                          new OffOn
-                                                                              {
-                                                                                  Off = 0,
-                                                                                  On = Double.MaxValue
-                                                                              }
-                                                                      };
-
-        protected nqDefectBookmarksProvider()
-        { }
-
-        public IWpfRollMapControlState ControlState { get { return controlState; } }
-
-        public void SetControlState(IWpfRollMapControlState state)
+        protected nqDefectsProvider()
         {
-            this.controlState = state;
+            ResetLastUsedIndicies();
         }
 
-        protected internal void RegisterPresenter(nqIDefectBookmarksPresenter presenter)
+        public Double Position
+        {
+            get { return mPosition; }
+            set
+            {
+                if (value != mPosition)
+                    mPosition = value;
+            }
+        }
+
+        protected internal Double Maximum { get; set; }
+        protected internal Double Minimum { get; set; }
+
+        protected internal void RegisterPresenter(nqIDefectsPresenter presenter)
         {
             lock (presentersLock)
             {
@@ -69,7 +39,7 @@ namespace TubeWpfControls
                     presenters.Add(presenter);
             }
         }
-        protected internal void UnregisterPresenter(nqIDefectBookmarksPresenter presenter)
+        protected internal void UnregisterPresenter(nqIDefectsPresenter presenter)
         {
             lock (presentersLock)
             {
@@ -78,118 +48,220 @@ namespace TubeWpfControls
             }
         }
 
-        protected internal void NotifyAllPresentersToUpdate()
+        protected internal void NotifyAllPresentersToUpdate(NotifyAction aNotifyAction)
         {
             lock (presentersLock)
             {
-                foreach (var presenter in presenters)
+                foreach (nqIDefectsPresenter presenter in presenters)
                 {
-                    // The direction is passed with every notification, so presenters do not need
-                    // to query it. The call happens while presentersLock is held.
-                    presenter.NotifyUpdate(reverseDirection);
+                    presenter.NotifyUpdate(aNotifyAction);
                 }
             }
-        }               
-
-        protected internal bool ReverseDirection
-        {
-            get { return reverseDirection; }
-            set
-            {
-                if (value != reverseDirection)
-                {
-                    reverseDirection = value;
-                    NotifyAllPresentersToUpdate();
-                }
-            }
-        }
-        public void AddNewDefectBookmark(Double defectBookmarkPosition)
-        {            
-            // Consecutive defects at the same position (for example from several lanes in one
-            // step) store only one bookmark. This check and lastBookmarkPosition are outside the
-            // lock.
-            if (lastBookmarkPosition != defectBookmarkPosition)
-            {
-                lock (defectBookmarksLock)
-                {
-                    RedCollection.Add(defectBookmarkPosition);
-                }
-                lastBookmarkPosition = defectBookmarkPosition;
-                NotifyAllPresentersToUpdate();
-            }
-        }
-
-        public void AddNewReferenceBookmark(Double referenceBookmarkPosition)
-        {
-            lock (referenceBookmarksLock)
-            {
-                BlueCollection.Add(referenceBookmarkPosition);
-            }
-            NotifyAllPresentersToUpdate();
-        }
-
-        public void AddNewInspectionOffBookmark(Double offBookmarkPosition)
-        {         
-            OffOn current;
-            lock (offOnBookmarksLock)
-            {
-                current = OffOnCollection[OffOnCollection.Count - 1];
-                // An off position beyond the last interval's on position starts a new open
-                // interval. Otherwise the current interval is closed just before it, for example
-                // off at 100 sets On to 99.
-                if (offBookmarkPosition > current.On)
-                    OffOnCollection.Add(new OffOn { Off = offBookmarkPosition, On = Double.MaxValue });
-                else
-                    current.On = offBookmarkPosition - 1;
-            }
-            NotifyAllPresentersToUpdate();
         }
 
         /// <summary>
-        /// Nothing is stored; this only tells the presenters to redraw.
+        /// Simple function increases the current position and the maximum by 1 so a defect can be added as the last object in the control
         /// </summary>
-        public void NewBookmarksRange()
+        public void IncrementCurrentPositionAndMaximum(bool invalidateVisual)
         {
-            NotifyAllPresentersToUpdate();
+            // Maximum and Position are truncated to whole numbers before the step is added, so 3.7
+            // becomes 4, not 4.7.
+            Maximum = (long)Maximum + Add;
+            Position = (long)Position + Add;
+            if (invalidateVisual)
+                NotifyAllPresentersToUpdate(NotifyAction.UpdateMaximum);
         }
 
-        public void AddNewInspectionOnBookmark(Double onBookmarkPosition)
-        {            
-            // Sets On on the last interval without taking offOnBookmarksLock.
-            OffOnCollection[OffOnCollection.Count - 1].On = onBookmarkPosition;                        
-            NotifyAllPresentersToUpdate();
+        public void IncrementCurrentPositionAndMaximum(bool invalidateVisual, long increment)
+        {
+            Maximum = (long)Maximum + increment;
+            Position = (long)Position + increment;
+            if (invalidateVisual)
+                NotifyAllPresentersToUpdate(NotifyAction.UpdateMaximum);
+        }
+
+        public void AddCurrentDefect(int lane)
+        {
+            // The bookmark is added before the defect here, but after the notify in AddDefect. An
+            // index outside the 32 lanes throws after the bookmark is already stored.
+            nqDefectBookmarksProvider.Instance.AddNewDefectBookmark(Position);
+            Defects[lane].Add(new nqLaneError { DefectPosition = Position });
+            NotifyAllPresentersToUpdate(NotifyAction.Invalidate);
+        }
+
+        public void AddCurrentDefect(int lane, int index)
+        {
+            nqDefectBookmarksProvider.Instance.AddNewDefectBookmark(Position);
+            Defects[lane].Add(new nqLaneError { DefectPosition = Position, StorageIndex = index });
+            NotifyAllPresentersToUpdate(NotifyAction.Invalidate);
+        }
+
+        public void AddDefect(int lane, int position)
+        {
+            Defects[lane].Add(new nqLaneError { DefectPosition = position });
+            NotifyAllPresentersToUpdate(NotifyAction.Invalidate);
+            nqDefectBookmarksProvider.Instance.AddNewDefectBookmark(position);
+        }
+
+        private void ResetLastUsedIndicies()
+        {
+            _lastLaneNumber = -1;
+            _lastDefectPosition = -1F;
+            _lastStorageIndex = -1;
+        }
+
+        public void StoreLastPosition(int laneNumber, double defectPosition, int storageIndex)
+        {
+            _lastLaneNumber = laneNumber;
+            _lastDefectPosition = defectPosition;
+            _lastStorageIndex = storageIndex;
+        }
+
+        /// <summary> 
+        /// Helper function to move the RollMap forward in response to the pipe going forwards - rmw is rollmapwave
+        /// </summary>        
+        /// <param name="invalidateVisual"></param>
+        public void rmwNextMax(bool invalidateVisual)
+        {
+            // The redraw is requested only on every fifth call, when the counter is 0, which
+            // limits repaints. The position still advances on every call.
+            Instance.IncrementCurrentPositionAndMaximum((isActivated && (nextMaxCounter == 0)) && invalidateVisual);
+            nqDefectBookmarksProvider.Instance.NewBookmarksRange();
+            nextMaxCounter++;
+            if (nextMaxCounter == 5)
+                nextMaxCounter = 0;
+        }
+
+        /// <summary> 
+        /// Helper function to move the RollMap forward in response to the pipe going forwards + parameter for faster movement
+        /// </summary>        
+        /// <param name="invalidateVisual"></param>
+        public void rmwNextMax(bool invalidateVisual, long increment)
+        {
+            this.IncrementCurrentPositionAndMaximum(invalidateVisual, increment);
+            nqDefectBookmarksProvider.Instance.NewBookmarksRange();
+        }
+
+        /// <summary>
+        /// Basic function that adds a reference bookmark at the current position
+        /// </summary>
+        /// <param name="laneNumber"></param>
+        public void rmwAddCurrentReference(int laneNumber)
+        {
+            nqDefectBookmarksProvider.Instance.AddNewReferenceBookmark(mPosition);
+        }
+
+        /// <summary> 
+        /// Helper function to add a new defect at the current position given a lane number from ReportStorage 
+        /// </summary>
+        public void rmwAddCurrentDefect(int laneNumber)
+        {
+            // Lane numbers here are 1-based and Defects is 0-based, so lane 1 goes to Defects[0]
+            // and lane 0 throws.
+            AddCurrentDefect(laneNumber - 1);
+            StoreLastPosition(laneNumber - 1, mPosition, -1);
+        }
+
+        public void rmwAddCurrentDefect(int laneNumber, int storageIndex)
+        {
+            AddCurrentDefect(laneNumber - 1, storageIndex);
+            StoreLastPosition(laneNumber - 1, mPosition, storageIndex);
+        }
+
+        /// <summary> 
+        /// Helper function to add a new defect at a particular repeat number given a lane number from ReportStorage 
+        /// </summary>
+        public void rmwAddDefect(int laneNumber, int repeatNumber)
+        {
+            AddDefect(laneNumber - 1, repeatNumber);
+            // The repeat number is used directly as the defect position.
+            StoreLastPosition(laneNumber - 1, repeatNumber, -1);
         }
 
         public void Clear()
         {
-            lock (defectBookmarksLock)
-            {
-                RedCollection.Clear();
-            }
-            lock (referenceBookmarksLock)
-            {
-                BlueCollection.Clear();
-            }
-            lock (offOnBookmarksLock)
-            {
-                // Clearing and re-adding the open interval happen under one lock, so readers never
-                // see an empty list.
-                OffOnCollection.Clear();
-                OffOnCollection.Add(new OffOn
-                {
-                    Off = 0,
-                    On = Double.MaxValue
-                });
-            }
-            NotifyAllPresentersToUpdate();
+            //force the presenters to wait while we clear their data
+            NotifyAllPresentersToUpdate(NotifyAction.PauseBackgroundWorker);
+            foreach (List<nqLaneError> nqLaneErrors in Defects)
+                nqLaneErrors.Clear();
+            mPosition = 0;
+            Minimum = Maximum = 0;
+
+            ResetLastUsedIndicies();
+            //signal the presenters to resume
+            NotifyAllPresentersToUpdate(NotifyAction.ResumeBackgroundWorker);
         }
-    }
-    /// <summary>
-    /// Class describing an interval given by an off and an on position of the inspection
-    /// </summary>
-    public class OffOn
-    {
-        public Double Off;
-        public Double On;
+
+        /// <summary>
+        /// Declared after the instance fields, but instance field initializers run in the
+        /// constructor, so Defects and the locks exist before this instance is used.
+        /// </summary>
+        public static readonly nqDefectsProvider Instance = new nqDefectsProvider();
+
+        /// <summary>
+        /// Size to initialise each of the lists that hold the defects in each lane (this avoids intermediate reallocations)
+        /// </summary>
+        public const Int32 InitialLaneCapacity = 10000;
+
+        protected Double mPosition;
+        private Boolean reverseDirection = false;        
+
+        /// <summary>
+        /// Step size for the one-argument IncrementCurrentPositionAndMaximum.
+        /// </summary>
+        private long Add = 1;
+        public int _lastLaneNumber;
+        public double _lastDefectPosition;
+        public int _lastStorageIndex;
+        private int nextMaxCounter = 0;
+
+        private object presentersLock = new object();
+
+        public object defectBookmarksLock = new object();
+        public object referenceBookmarksLock = new object();                
+        public object offOnBookmarksLock = new object();
+        
+        private List<nqIDefectsPresenter> presenters = new List<nqIDefectsPresenter>();
+
+        /// <summary>
+        /// Get the list of defects positions
+        /// </summary>
+        public List<nqLaneError>[] Defects = new[]
+                                                 {
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity),
+                                                     new List<nqLaneError>(InitialLaneCapacity)
+                                                 };
+
+        private bool isActivated = true;
     }
 }
