@@ -64,8 +64,8 @@ namespace TubeControls
 		/// </summary>
 		private event Action TraversingCameraSyncLEDsCalibrationModeChanged
 		{
-			add { pendingCalibrationActions += value; }
-			remove { pendingCalibrationActions -= value; }
+			add { calibrationModeChangedHandler += value; }
+			remove { calibrationModeChangedHandler -= value; }
 		}
 
 		private bool TraversingCameraSyncLedsCalibrationMode
@@ -78,9 +78,9 @@ namespace TubeControls
 				if (traversingCameraSyncLEDsCalibrationMode != value)
 				{
 					traversingCameraSyncLEDsCalibrationMode = value;
-					if (pendingCalibrationActions != null)
+					if (calibrationModeChangedHandler != null)
 					{
-						pendingCalibrationActions();
+						calibrationModeChangedHandler();
 					}
 				}
 			}
@@ -352,8 +352,8 @@ namespace TubeControls
 				masterCameraStripeBitmapDataLength = (UInt64)((int)GD.Production.StripeWidthPerCamera * 4 * (int)GD.Production.CameraStripeHeight_lines);
 				// The picture box is sized to twice the stripe in each direction so the sync LED
 				// strip is shown enlarged.
-				pictureBox_TraversingCameraSearchSyncLeds.Width = 2 * masterCameraStripeBitmap.Width;
-				pictureBox_TraversingCameraSearchSyncLeds.Height = 2 * masterCameraStripeBitmap.Height;
+				pictureBox_TraversingCameraSearchSyncLeds.Width = pictureBox_TraversingCameraSearchSyncLeds_Zoom * masterCameraStripeBitmap.Width;
+				pictureBox_TraversingCameraSearchSyncLeds.Height = pictureBox_TraversingCameraSearchSyncLeds_Zoom * masterCameraStripeBitmap.Height;
 			}
 
 			// The image is assigned whenever the bitmap is new; later stripes are copied into the
@@ -525,7 +525,7 @@ namespace TubeControls
 		private void butCatchLiveAverageImage_Click(object sender, EventArgs e)
 		{
 			butCatchLiveAverageImage.BackColor = Color.Red;
-			firstNotificationHandler();
+			catchLiveAverageImageHandler();
 		}
 
 		private void butSetTraversingCameraTriggerOffset_Click(object sender, EventArgs e)
@@ -545,7 +545,7 @@ namespace TubeControls
 
 		private void butLiveAverageImage_Click(object sender, EventArgs e)
 		{
-			secondNotificationHandler();
+			liveAverageImageHandler();
 		}
 
 		private void textBox_TraversingCameraTriggerOffset_Click(object sender, EventArgs e)

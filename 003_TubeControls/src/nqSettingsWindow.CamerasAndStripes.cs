@@ -397,8 +397,8 @@ namespace TubeControls
          uEyeCalculateColorCorr();
          // Listeners are notified while the system is still paused, so they see the new mirror
          // state before image acquisition resumes.
-         if (thirdNotificationHandler != null)
-            thirdNotificationHandler();
+         if (changeLeftRightMirrorModeHandler != null)
+            changeLeftRightMirrorModeHandler();
          ResumeSystem(ResumeAfterEyeConfiguration);
       }
 
@@ -412,8 +412,8 @@ namespace TubeControls
          uEyeInitStripeAOI();
          uEyeSetUpDownMirrorForStripeCameras();
          uEyeCalculateColorCorr();
-         if (fourthNotificationHandler != null)
-            fourthNotificationHandler();
+         if (changeUpDownMirrorModeHandler != null)
+            changeUpDownMirrorModeHandler();
          ResumeSystem(ResumeAfterEyeConfiguration);
       }
 
@@ -428,8 +428,8 @@ namespace TubeControls
          GD.SystemProvider.RaiseDeactivateInspectionEvent(false);
          GD.Settings.bRotateLiveImage = ckbxRotateLiveImage.Checked;
 
-         if (fifthNotificationHandler != null)
-            fifthNotificationHandler();
+         if (changeLiveRotationModeHandler != null)
+            changeLiveRotationModeHandler();
       }
 
       private void ckbxHRCoupledFilter_CheckedChanged(object sender, EventArgs e)

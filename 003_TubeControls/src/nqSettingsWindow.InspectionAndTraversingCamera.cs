@@ -534,33 +534,33 @@ namespace TubeControls { // This file contains the "UpdateCameraIDDependedValues
 
 				// Each LED gets a full-height red line at its X position and a 10-pixel tick at
 				// its Y position. All coordinates are doubled to match the picture scale.
-				x = GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led3.X * 2;
+				x = GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led3.X * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
 				e.Graphics.DrawLine(Pens.Red, new Point(x, 0), new Point(x, pictureBox_TraversingCameraSearchSyncLeds.Height));
-				var y = (GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led3.Y + offset) * 2;
-				e.Graphics.DrawLine(Pens.Red, new Point(x - 5, y), new Point(x + 5, y));
+				var y = (GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led3.Y + offset) * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
+				e.Graphics.DrawLine(Pens.Red, new Point(x - pictureBox_TraversingCameraSearchSyncLeds_SyncLedPositionHorizontalLineRadius, y), new Point(x + pictureBox_TraversingCameraSearchSyncLeds_SyncLedPositionHorizontalLineRadius, y));
 
-				x = GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led2.X * 2;
+				x = GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led2.X * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
 				e.Graphics.DrawLine(Pens.Red, new Point(x, 0), new Point(x, pictureBox_TraversingCameraSearchSyncLeds.Height));
-				y = (GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led2.Y + offset) * 2;
-				e.Graphics.DrawLine(Pens.Red, new Point(x - 5, y), new Point(x + 5, y));
+				y = (GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led2.Y + offset) * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
+				e.Graphics.DrawLine(Pens.Red, new Point(x - pictureBox_TraversingCameraSearchSyncLeds_SyncLedPositionHorizontalLineRadius, y), new Point(x + pictureBox_TraversingCameraSearchSyncLeds_SyncLedPositionHorizontalLineRadius, y));
 
-				x = GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led1.X * 2;
+				x = GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led1.X * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
 				e.Graphics.DrawLine(Pens.Red, new Point(x, 0), new Point(x, pictureBox_TraversingCameraSearchSyncLeds.Height));
-				y = (GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led1.Y + offset) * 2;
-				e.Graphics.DrawLine(Pens.Red, new Point(x - 5, y), new Point(x + 5, y));
+				y = (GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led1.Y + offset) * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
+				e.Graphics.DrawLine(Pens.Red, new Point(x - pictureBox_TraversingCameraSearchSyncLeds_SyncLedPositionHorizontalLineRadius, y), new Point(x + pictureBox_TraversingCameraSearchSyncLeds_SyncLedPositionHorizontalLineRadius, y));
 
-				x = GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led0.X * 2;
+				x = GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led0.X * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
 				e.Graphics.DrawLine(Pens.Red, new Point(x, 0), new Point(x, pictureBox_TraversingCameraSearchSyncLeds.Height));
-				y = (GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led0.Y + offset) * 2;
-				e.Graphics.DrawLine(Pens.Red, new Point(x - 5, y), new Point(x + 5, y));
+				y = (GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led0.Y + offset) * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
+				e.Graphics.DrawLine(Pens.Red, new Point(x - pictureBox_TraversingCameraSearchSyncLeds_SyncLedPositionHorizontalLineRadius, y), new Point(x + pictureBox_TraversingCameraSearchSyncLeds_SyncLedPositionHorizontalLineRadius, y));
 
 				// SearchStart and SearchEnd are integer positions, drawn in cyan at the same
 				// doubled scale. They are separate from the _mm values that the drag handlers
 				// edit.
-				x = GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.SearchStart * 2;
+				x = GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.SearchStart * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
 				e.Graphics.DrawLine(Pens.Cyan, new Point(x, 0), new Point(x, pictureBox_TraversingCameraSearchSyncLeds.Height));
 
-				x = GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.SearchEnd * 2;
+				x = GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.SearchEnd * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
 				e.Graphics.DrawLine(Pens.Cyan, new Point(x, 0), new Point(x, pictureBox_TraversingCameraSearchSyncLeds.Height));
 			}
 		}
@@ -604,7 +604,7 @@ namespace TubeControls { // This file contains the "UpdateCameraIDDependedValues
 				// Screen pixels are halved to get image pixels, which undoes the doubled display
 				// scale, and then multiplied by mm per pixel. For example, 10 pixels at 0.2 mm
 				// gives 1.0 mm.
-				var delta_mm = (deltaX / 2.0) * GD.Settings.CameraResolution_mm;
+				var delta_mm = (deltaX / (double)pictureBox_TraversingCameraSearchSyncLeds_Zoom) * GD.Settings.CameraResolution_mm;
 				GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.SearchStart_mm += delta_mm;
 				mouseDownPositionX = currentMouseDownPositionX;
 			}
@@ -623,12 +623,12 @@ namespace TubeControls { // This file contains the "UpdateCameraIDDependedValues
 			if (mouseDown) {
 				int currentMouseDownPositionX = Control.MousePosition.X;
 				int deltaX = currentMouseDownPositionX - mouseDownPositionX;
-				var delta_mm = (deltaX / 2.0) * GD.Settings.CameraResolution_mm;
+				var delta_mm = (deltaX / (double)pictureBox_TraversingCameraSearchSyncLeds_Zoom) * GD.Settings.CameraResolution_mm;
 				// SearchEnd must be greater than SearchStart
-				var micron = minDistanceBetweenLineButtonsFactor * button_TraversingCameraSyncLedsSearchStart.Width / 2.0 * GD.Settings.CameraResolution_mm;
+				var minSearchWidth_mm = minDistanceBetweenLineButtonsFactor * button_TraversingCameraSyncLedsSearchStart.Width / (double)pictureBox_TraversingCameraSearchSyncLeds_Zoom * GD.Settings.CameraResolution_mm;
 				// Only the width changes here. The end position follows as start plus width, so
 				// moving the start button shifts the end as well.
-				GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.SearchWidth_mm = SysMath.Max(micron, GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.SearchWidth_mm + delta_mm);
+				GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.SearchWidth_mm = SysMath.Max(minSearchWidth_mm, GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.SearchWidth_mm + delta_mm);
 				mouseDownPositionX = currentMouseDownPositionX;
 			}
 		}

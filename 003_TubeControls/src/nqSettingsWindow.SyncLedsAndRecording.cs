@@ -180,22 +180,22 @@ namespace TubeControls
             // One camera pixel is drawn as two screen pixels, and subtracting half the label width
             // centres the label on the LED. For example, X 100 and a label 40 wide give Left =
             // picture box Left + 200 - 20.
-            int ledPositionOnScreen = TubeBase.GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led3.X * 2;
+            int ledPositionOnScreen = TubeBase.GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led3.X * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
             this.label_TraversingCameraSyncLed3Position.Left = this.pictureBox_TraversingCameraSearchSyncLeds.Left
                 + ledPositionOnScreen
                 - labelCenter;
 
-            ledPositionOnScreen = TubeBase.GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led2.X * 2;
+            ledPositionOnScreen = TubeBase.GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led2.X * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
             this.label_TraversingCameraSyncLed2Position.Left = this.pictureBox_TraversingCameraSearchSyncLeds.Left
                 + ledPositionOnScreen
                 - labelCenter;
 
-            ledPositionOnScreen = TubeBase.GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led1.X * 2;
+            ledPositionOnScreen = TubeBase.GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led1.X * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
             this.label_TraversingCameraSyncLed1Position.Left = this.pictureBox_TraversingCameraSearchSyncLeds.Left
                 + ledPositionOnScreen
                 - labelCenter;
 
-            ledPositionOnScreen = TubeBase.GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led0.X * 2;
+            ledPositionOnScreen = TubeBase.GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.Led0.X * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
             this.label_TraversingCameraSyncLed0Position.Left = this.pictureBox_TraversingCameraSearchSyncLeds.Left
                 + ledPositionOnScreen
                 - labelCenter;
@@ -205,7 +205,7 @@ namespace TubeControls
         {
             // Uses the same 2x scale as the LED labels, so the button's left edge lines up with
             // SearchStart.
-            int searchStartOnScreen = TubeBase.GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.SearchStart * 2;
+            int searchStartOnScreen = TubeBase.GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.SearchStart * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
             this.button_TraversingCameraSyncLedsSearchStart.Left = this.pictureBox_TraversingCameraSearchSyncLeds.Left
                 + searchStartOnScreen;
             // The end button is laid out again whenever the start moves, so both buttons follow
@@ -215,11 +215,11 @@ namespace TubeControls
 
         private void Layout_button_TraversingCameraSyncLedsSearchEnd()
         {
-            int searchStartOnScreen = TubeBase.GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.SearchEnd * 2;
+            int searchEndOnScreen = TubeBase.GD.SystemSettings.TraversingCameraConfiguration.SyncLeds.SearchEnd * pictureBox_TraversingCameraSearchSyncLeds_Zoom;
             // The button width is subtracted so the button's right edge, not its left edge, lines
             // up with SearchEnd.
             this.button_TraversingCameraSyncLedsSearchEnd.Left = this.pictureBox_TraversingCameraSearchSyncLeds.Left
-                + searchStartOnScreen
+                + searchEndOnScreen
                 - this.button_TraversingCameraSyncLedsSearchEnd.Width;
         }
 
@@ -402,24 +402,24 @@ namespace TubeControls
 
         private void nqCheckBox_BookmarksInLiveView_CheckedChanged(object sender, EventArgs e)
         {
-            var cmb = sender as nqCheckBox;
-            if (cmb == null) return;
+            var checkBox = sender as nqCheckBox;
+            if (checkBox == null) return;
 
-            TubeBase.GD.SystemSettings.RollmapConfiguration.ShowBookmarksOnLiveViewScreen = cmb.Checked;
+            TubeBase.GD.SystemSettings.RollmapConfiguration.ShowBookmarksOnLiveViewScreen = checkBox.Checked;
         }
 
         private void nqCheckBox_BookmarksOnRollMap_CheckedChanged(object sender, EventArgs e)
         {
-            var cmb = sender as nqCheckBox;
-            if (cmb == null) return;
-            TubeBase.GD.SystemSettings.RollmapConfiguration.ShowBookmarksOnRollMapScrollbar = cmb.Checked;
+            var checkBox = sender as nqCheckBox;
+            if (checkBox == null) return;
+            TubeBase.GD.SystemSettings.RollmapConfiguration.ShowBookmarksOnRollMapScrollbar = checkBox.Checked;
         }
 
         private void nqCheckBox_HideWebDisplacement_CheckedChanged(object sender, EventArgs e)
         {
-            var cmb = sender as nqCheckBox;
-            if (cmb == null) return;
-            TubeBase.GD.SystemSettings.RollmapConfiguration.HideWebDisplacementIndicator = cmb.Checked;
+            var checkBox = sender as nqCheckBox;
+            if (checkBox == null) return;
+            TubeBase.GD.SystemSettings.RollmapConfiguration.HideWebDisplacementIndicator = checkBox.Checked;
         }
 
         private void nqNumericTextBox_RollMap_MinimumVisualDefectSize_ValueChanged(object sender, object value)

@@ -196,48 +196,48 @@ namespace TubeControls
             // The add and remove accessors retry a compare-exchange until no other thread has
             // changed the delegate in between. This keeps subscriptions from different threads
             // from being lost.
-            add { SenderHandler n, c = firstNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref firstNotificationHandler, n + value, n); } while (c != n); }
-            remove { SenderHandler n, c = firstNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref firstNotificationHandler, n - value, n); } while (c != n); }
+            add { SenderHandler n, c = catchLiveAverageImageHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref catchLiveAverageImageHandler, n + value, n); } while (c != n); }
+            remove { SenderHandler n, c = catchLiveAverageImageHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref catchLiveAverageImageHandler, n - value, n); } while (c != n); }
         }
         #endregion
 
         #region EventLiveAverageImage
         public event SenderHandler EventLiveAverageImage
         {
-            add { SenderHandler n, c = secondNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref secondNotificationHandler, n + value, n); } while (c != n); }
-            remove { SenderHandler n, c = secondNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref secondNotificationHandler, n - value, n); } while (c != n); }
+            add { SenderHandler n, c = liveAverageImageHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref liveAverageImageHandler, n + value, n); } while (c != n); }
+            remove { SenderHandler n, c = liveAverageImageHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref liveAverageImageHandler, n - value, n); } while (c != n); }
         }
         #endregion
 
         #region EventChangeLeftRightMirrorMode
         public event SenderHandler EventChangeLeftRightMirrorMode
         {
-            add { SenderHandler n, c = thirdNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref thirdNotificationHandler, n + value, n); } while (c != n); }
-            remove { SenderHandler n, c = thirdNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref thirdNotificationHandler, n - value, n); } while (c != n); }
+            add { SenderHandler n, c = changeLeftRightMirrorModeHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref changeLeftRightMirrorModeHandler, n + value, n); } while (c != n); }
+            remove { SenderHandler n, c = changeLeftRightMirrorModeHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref changeLeftRightMirrorModeHandler, n - value, n); } while (c != n); }
         }
         #endregion
 
         #region EventChangeUpDownMirrorMode
         public event SenderHandler EventChangeUpDownMirrorMode
         {
-            add { SenderHandler n, c = fourthNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref fourthNotificationHandler, n + value, n); } while (c != n); }
-            remove { SenderHandler n, c = fourthNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref fourthNotificationHandler, n - value, n); } while (c != n); }
+            add { SenderHandler n, c = changeUpDownMirrorModeHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref changeUpDownMirrorModeHandler, n + value, n); } while (c != n); }
+            remove { SenderHandler n, c = changeUpDownMirrorModeHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref changeUpDownMirrorModeHandler, n - value, n); } while (c != n); }
         }
         #endregion
 
         #region EventChangeLiveRotationMode
         public event SenderHandler EventChangeLiveRotationMode
         {
-            add { SenderHandler n, c = fifthNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref fifthNotificationHandler, n + value, n); } while (c != n); }
-            remove { SenderHandler n, c = fifthNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref fifthNotificationHandler, n - value, n); } while (c != n); }
+            add { SenderHandler n, c = changeLiveRotationModeHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref changeLiveRotationModeHandler, n + value, n); } while (c != n); }
+            remove { SenderHandler n, c = changeLiveRotationModeHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref changeLiveRotationModeHandler, n - value, n); } while (c != n); }
         }
         #endregion
 
         #region EventTerminateSystemThreads
         public event SenderHandler EventTerminateSystemThreads
         {
-            add { SenderHandler n, c = sixthNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref sixthNotificationHandler, n + value, n); } while (c != n); }
-            remove { SenderHandler n, c = sixthNotificationHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref sixthNotificationHandler, n - value, n); } while (c != n); }
+            add { SenderHandler n, c = terminateSystemThreadsHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref terminateSystemThreadsHandler, n + value, n); } while (c != n); }
+            remove { SenderHandler n, c = terminateSystemThreadsHandler; do { n = c; c = System.Threading.Interlocked.CompareExchange<SenderHandler>(ref terminateSystemThreadsHandler, n - value, n); } while (c != n); }
         }
         #endregion
 
@@ -396,7 +396,7 @@ namespace TubeControls
                     // thread reads a configuration file halfway through its replacement. With no
                     // subscriber, the null-conditional call skips this step and the copy goes
                     // ahead anyway.
-                    sixthNotificationHandler?.Invoke();
+                    terminateSystemThreadsHandler?.Invoke();
 
                     #region Replace
                     string archiveDir = Path.Combine(nqDirectory.pathConfigArchive, archive);

@@ -40,14 +40,15 @@ namespace TubeControls
       private System.Windows.Forms.TabPage selectedTabPage;
 
       /// <summary>
-      /// Backing fields of the six public events of nqSettingsWindow.TabsAndEvents.cs, in their order.
+      /// Backing fields of the six public events of nqSettingsWindow.TabsAndEvents.cs, each named
+      /// after its event.
       /// </summary>
-      private SenderHandler firstNotificationHandler;
-      private SenderHandler secondNotificationHandler;
-      private SenderHandler thirdNotificationHandler;
-      private SenderHandler fourthNotificationHandler;
-      private SenderHandler fifthNotificationHandler;
-      private SenderHandler sixthNotificationHandler;
+      private SenderHandler catchLiveAverageImageHandler;
+      private SenderHandler liveAverageImageHandler;
+      private SenderHandler changeLeftRightMirrorModeHandler;
+      private SenderHandler changeUpDownMirrorModeHandler;
+      private SenderHandler changeLiveRotationModeHandler;
+      private SenderHandler terminateSystemThreadsHandler;
 
       private bool mOnDesktop;
 
@@ -79,10 +80,10 @@ namespace TubeControls
       private int oldLeftPadding;
       private int oldStripeWidthNumberOfUsedPixels;
       /// <summary>
-      /// A single Action that may combine several delegates. Adding with += queues more steps, and
-      /// a null value means nothing is pending.
+      /// The subscribers of TraversingCameraSyncLEDsCalibrationModeChanged; null while there are
+      /// none.
       /// </summary>
-      private Action pendingCalibrationActions;
+      private Action calibrationModeChangedHandler;
 
       /// <summary>
       /// Three separate sync-LED flags: calibration mode, manual positioning, and a calibration
