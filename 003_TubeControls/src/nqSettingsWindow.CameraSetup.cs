@@ -131,7 +131,7 @@ namespace TubeControls
 			// Keyboard input is clamped to -100..100, the same range the +/- buttons enforce; a
 			// cancelled entry leaves the value unchanged but still refreshes the display and
 			// correction.
-			if (number != null) { GD.Settings.rightSkewPercentage = (int)Math.LimitValue<int>((int)number, -100, 100); }
+			if (number != null) { GD.Settings.rightSkewPercentage = Math.LimitValue<int>((int)number, -100, 100); }
 
 			tbxRightSkew.Text = GD.Settings.rightSkewPercentage.ToString() + "%";
 			uEyeCalculateSkewCorr();
@@ -142,7 +142,7 @@ namespace TubeControls
 		{
 			int? number;
 			number = nqNumKeyboard.GetIntFromNumericalKeyboard();
-			if (number != null) { GD.Settings.leftSkewPercentage = (int)Math.LimitValue<int>((int)number, -100, 100); }
+			if (number != null) { GD.Settings.leftSkewPercentage = Math.LimitValue<int>((int)number, -100, 100); }
 
 			tbxLeftSkew.Text = GD.Settings.leftSkewPercentage.ToString() + "%";
 			uEyeCalculateSkewCorr();
@@ -339,17 +339,17 @@ namespace TubeControls
 				return;
 			}
 
-			if (masterCameraStripeBitmap == null || masterCameraStripeBitmap.Width != (int)GD.Production.StripeWidthPerCamera || masterCameraStripeBitmap.Height != (int)GD.Production.CameraStripeHeight_lines)
+			if (masterCameraStripeBitmap == null || masterCameraStripeBitmap.Width != GD.Production.StripeWidthPerCamera || masterCameraStripeBitmap.Height != GD.Production.CameraStripeHeight_lines)
 			{
 				// The bitmap wraps the stripe buffer directly with stride width*4 for 32bpp, and
 				// is rebuilt only when the stripe width or height changes; otherwise the same
 				// bitmap is reused and refilled each time.
-				masterCameraStripeBitmap = new Bitmap((int)GD.Production.StripeWidthPerCamera, (int)GD.Production.CameraStripeHeight_lines, (int)GD.Production.StripeWidthPerCamera * 4, System.Drawing.Imaging.PixelFormat.Format32bppRgb, newMasterCameraStripe);
-				masterCameraStripeBitmapRectangle = new Rectangle(0, 0, (int)GD.Production.StripeWidthPerCamera, (int)GD.Production.CameraStripeHeight_lines);
+				masterCameraStripeBitmap = new Bitmap(GD.Production.StripeWidthPerCamera, GD.Production.CameraStripeHeight_lines, GD.Production.StripeWidthPerCamera * 4, System.Drawing.Imaging.PixelFormat.Format32bppRgb, newMasterCameraStripe);
+				masterCameraStripeBitmapRectangle = new Rectangle(0, 0, GD.Production.StripeWidthPerCamera, GD.Production.CameraStripeHeight_lines);
 				// Byte count copied per stripe: width * 4 bytes * lines, e.g. 1024 pixels * 4 * 64
 				// lines = 262144 bytes. It must match the bitmap's locked area or the copy runs
 				// past the buffer.
-				masterCameraStripeBitmapDataLength = (UInt64)((int)GD.Production.StripeWidthPerCamera * 4 * (int)GD.Production.CameraStripeHeight_lines);
+				masterCameraStripeBitmapDataLength = (UInt64)(GD.Production.StripeWidthPerCamera * 4 * GD.Production.CameraStripeHeight_lines);
 				// The picture box is sized to twice the stripe in each direction so the sync LED
 				// strip is shown enlarged.
 				pictureBox_TraversingCameraSearchSyncLeds.Width = pictureBox_TraversingCameraSearchSyncLeds_Zoom * masterCameraStripeBitmap.Width;
@@ -571,16 +571,16 @@ namespace TubeControls
 			{
 				int leftPaddingOld = GD.Settings.LeftPaddings[selectedCameraIDMinus1];
 				// Left padding is kept between 0 and stripe width - 3.
-				int leftPaddingNew = (int)Math.LimitValue<int>((int)number, 0, (int)GD.Production.StripeWidthPerCamera - 3);
+				int leftPaddingNew = Math.LimitValue<int>((int)number, 0, GD.Production.StripeWidthPerCamera - 3);
 				int numberOfUsefulPixels = GD.Settings.StripeWidthNumberOfUsedPixelsArray[selectedCameraIDMinus1];
 				// The right padding is kept at what it was under the old left padding, unless the
 				// new left padding plus it would exceed the stripe width; then it is cut to the
 				// remaining width. For example, with width 100, old left 10 and 80 useful pixels
 				// the right padding is 10; a new left of 95 cuts it to 5.
-				int maxRightPaddingBeforeLeftPaddingChange = (int)GD.Production.StripeWidthPerCamera - leftPaddingOld - numberOfUsefulPixels;
-				int rightPaddingNew = leftPaddingNew + maxRightPaddingBeforeLeftPaddingChange <= (int)GD.Production.StripeWidthPerCamera ?
+				int maxRightPaddingBeforeLeftPaddingChange = GD.Production.StripeWidthPerCamera - leftPaddingOld - numberOfUsefulPixels;
+				int rightPaddingNew = leftPaddingNew + maxRightPaddingBeforeLeftPaddingChange <= GD.Production.StripeWidthPerCamera ?
 					maxRightPaddingBeforeLeftPaddingChange :
-					((int)GD.Production.StripeWidthPerCamera - leftPaddingNew);
+					(GD.Production.StripeWidthPerCamera - leftPaddingNew);
 				UpdatePaddingValuesLeftRight(selectedCameraIDMinus1, leftPaddingNew, rightPaddingNew);
 			}
 		}
@@ -595,10 +595,10 @@ namespace TubeControls
 				int leftPaddingOld = GD.Settings.LeftPaddings[selectedCameraIDMinus1];
 				// Right padding is kept between 3 and the stripe width; if it plus the old left
 				// padding exceeds the width, the left padding gives way.
-				int rightPaddingNew = (int)Math.LimitValue<int>((int)number, 3, (int)GD.Production.StripeWidthPerCamera);
-				int leftPaddingNew = rightPaddingNew + leftPaddingOld <= (int)GD.Production.StripeWidthPerCamera ?
+				int rightPaddingNew = Math.LimitValue<int>((int)number, 3, GD.Production.StripeWidthPerCamera);
+				int leftPaddingNew = rightPaddingNew + leftPaddingOld <= GD.Production.StripeWidthPerCamera ?
 					leftPaddingOld :
-					((int)GD.Production.StripeWidthPerCamera - rightPaddingNew);
+					(GD.Production.StripeWidthPerCamera - rightPaddingNew);
 				UpdatePaddingValuesLeftRight(selectedCameraIDMinus1, leftPaddingNew, rightPaddingNew);
 			}
 		}

@@ -287,14 +287,14 @@ namespace TubeScan {
                 GD.Memory.mDefectResultZoom.ColumnsInUse = GD.Memory.mDefectResult.R.ColumnsInUse;
                 if (GD.Production.ShowInspectionForegroundMapInsteadOfDefectImageInLiveView) {
                     _inv_WPFShowLiveImage(ringBufferSnapshot, GD.Production.UseShadowBufferMinMax ? GD.Memory.mFeatureMapByteShadow : GD.Memory.mFeatureMapByte,
-                        true, GD.Production.RegistrationXY.RegX, 0, 0, (int)GD.Production.StripeWidthTotalNumberOfUsedPixels, sourceStartY, GD.Production.NumberOfVisibleExtraLinesBeforeAndAfterRepeat, cropHeight, aPF: System.Windows.Media.PixelFormats.Bgr32);
+                        true, GD.Production.RegistrationXY.RegX, 0, 0, GD.Production.StripeWidthTotalNumberOfUsedPixels, sourceStartY, GD.Production.NumberOfVisibleExtraLinesBeforeAndAfterRepeat, cropHeight, aPF: System.Windows.Media.PixelFormats.Bgr32);
                 } else {
                     if (GD.Settings.ManualDefectConfirmation && showDefectBuffer) {
                         GD.Production.WaitForManualDefectConfirmation = true;
                         _inv_butLiveViewWaitForManualDefectConfirmation();
                     }
                     _inv_WPFShowLiveImage(ringBufferSnapshot, GD.Memory.mDefectResultZoom, showDefectBuffer, GD.Production.RegistrationXY.RegX, 0,
-                        0, (int)GD.Production.StripeWidthTotalNumberOfUsedPixels, sourceStartY, GD.Production.NumberOfVisibleExtraLinesBeforeAndAfterRepeat, cropHeight, aPF: System.Windows.Media.PixelFormats.Bgr32);
+                        0, GD.Production.StripeWidthTotalNumberOfUsedPixels, sourceStartY, GD.Production.NumberOfVisibleExtraLinesBeforeAndAfterRepeat, cropHeight, aPF: System.Windows.Media.PixelFormats.Bgr32);
                 }
                 // Only the used lines are cleared here, so the next batch starts from an empty
                 // zoom area.
@@ -306,7 +306,7 @@ namespace TubeScan {
             // The counter stops at the resume setting and never grows past it, so it cannot
             // overflow during long runs.
             if (GD.Production.NumberOfRepeatsSinceLastMachineStart > GD.Settings.ResumeAfterStart_repeats) {
-                GD.Production.NumberOfRepeatsSinceLastMachineStart = (int)GD.Settings.ResumeAfterStart_repeats;
+                GD.Production.NumberOfRepeatsSinceLastMachineStart = GD.Settings.ResumeAfterStart_repeats;
             }
             return cannotReferenceDefect;
         }
@@ -342,7 +342,7 @@ namespace TubeScan {
                 Native.ExclusiveNativeBufferGrRGBTuple minFeatureImageShadow = GD.Production.UseShadowBufferMinMax ? GD.Memory.mMinRefGrRGB : GD.Memory.mMinRefGrRGBShadow;
                 Native.ExclusiveNativeBufferGrRGBTuple maxFeatureImageShadow = GD.Production.UseShadowBufferMinMax ? GD.Memory.mMaxRefGrRGB : GD.Memory.mMaxRefGrRGBShadow;
                 nqCalc.CalculateMinMaxOnCurrentBufferChannels(GD.Memory.mReferenceClone, GD.Memory.mMinRefGrRGBTmp, GD.Memory.mMaxRefGrRGBTmp,
-                    (int)GD.Settings.DefectInspectionSetting.GridX, (int)GD.Settings.DefectInspectionSetting.GridY,
+                    GD.Settings.DefectInspectionSetting.GridX, GD.Settings.DefectInspectionSetting.GridY,
                     (int)GD.Settings.LightInspectionSetting.LightToleranceRed, (int)GD.Settings.LightInspectionSetting.LightToleranceGreen, (int)GD.Settings.LightInspectionSetting.LightToleranceBlue,
                     true, (int)GD.Settings.ColorInspectionSetting.ColorToleranceRed, (int)GD.Settings.ColorInspectionSetting.ColorToleranceGreen, (int)GD.Settings.ColorInspectionSetting.ColorToleranceBlue);
 
@@ -365,7 +365,7 @@ namespace TubeScan {
                 int[] laneAreasShadow = GD.Production.UseShadowBufferInspectionZones ? GD.Memory.mLaneAreas : GD.Memory.mLaneAreasShadow;
                 nqCalc.CalculateInspectionZones(inspectionZoneBufferShadow, laneAreasShadow,
                                                 GD.Memory.mMinRefGrRGBTmp.RowsInUse, GD.Memory.mMinRefGrRGBTmp.ColumnsInUse, GD.Settings.ImagesPerLane, GD.Settings.NumberOfLanes,
-                                                (int)GD.Settings.DefectInspectionSetting.GridX, (int)GD.Production.UserControlWindowScaleWidth,
+                                                GD.Settings.DefectInspectionSetting.GridX, (int)GD.Production.UserControlWindowScaleWidth,
                                                 GD.Settings.Lanes);
                 if (GD.Settings.bRotateLiveImage) {
                     nqCalc.RotateInspectionZones(inspectionZoneBufferShadow);

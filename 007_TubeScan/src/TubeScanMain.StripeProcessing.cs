@@ -659,7 +659,7 @@ namespace TubeScan
             {
                 // The new lane count is applied only when a roll map exists. Otherwise it is
                 // picked up from settings when the roll map is created.
-                dynamicRollMap.ActiveLanes = (int)GD.Settings.NumberOfLanes;
+                dynamicRollMap.ActiveLanes = GD.Settings.NumberOfLanes;
             }
         }
 
