@@ -34,7 +34,7 @@ namespace TubeScan
 
         private readonly int DPI_X, DPI_Y;
 
-        private BitmapPalette defectOverlayBitmapBitmapPalette;
+        private BitmapPalette defectOverlayBitmapPalette;
 
         private nqZoomShaderEffect StrobeImageZoomShaderEffect;
         private nqSharpenShaderEffect StrobeImageSharpenShaderEffect;
@@ -85,7 +85,7 @@ namespace TubeScan
             List<Color> defectOverlayBitmapColorPalette = new List<Color>(256);
             defectOverlayBitmapColorPalette.AddRange(Enumerable.Repeat(Color.FromArgb(0, 0, 0, 0), 255));
             defectOverlayBitmapColorPalette.Add(Colors.Red);
-            defectOverlayBitmapBitmapPalette = new BitmapPalette(defectOverlayBitmapColorPalette);
+            defectOverlayBitmapPalette = new BitmapPalette(defectOverlayBitmapColorPalette);
 
             StrobeImageZoomShaderEffect = nqZoomShaderEffect.Create();
             StrobeImageSharpenShaderEffect = nqSharpenShaderEffect.Create();
@@ -114,7 +114,7 @@ namespace TubeScan
             GD.Production.LiveViewLayoutChanged += LayoutImageComponents;
         }
 
-        public void SetBookmarksVisibility(bool bookmarksVisibility, bool hideWebDiscplacementIndicator)
+        public void SetBookmarksVisibility(bool bookmarksVisibility, bool hideWebDisplacementIndicator)
         {
             Rectangle_WebMovementBackground.BookmarksVisibility = bookmarksVisibility;
 
@@ -127,7 +127,7 @@ namespace TubeScan
                 Rectangle_WebMovementBackground.Background = Brushes.Gray;
             }
 
-            if (hideWebDiscplacementIndicator)
+            if (hideWebDisplacementIndicator)
             {
                 Rectangle_WebMovement.Visibility = System.Windows.Visibility.Hidden;
             }
@@ -447,7 +447,7 @@ namespace TubeScan
                                                            StrobeImageWritableBitmap.PixelHeight,
                                                            DPI_X, DPI_Y,
                                                            PixelFormats.Indexed8,
-                                                           defectOverlayBitmapBitmapPalette
+                                                           defectOverlayBitmapPalette
                                                        );
 
                     LayoutImageComponents(true);

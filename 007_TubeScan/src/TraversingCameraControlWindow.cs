@@ -17,7 +17,7 @@ namespace TubeScan
     {
         #region Constants
 
-        private const double      RelativeMaxHeightOfReferenceImage        = 0.75;
+        private const double      RelativeMinHeightOfReferenceImage        = 0.75;
 
         private const double      MinTraversingCameraWindowWPFZoom         = 0.25;
         private const double      MaxTraversingCameraWindowWPFZoom         = 1.00;
@@ -601,7 +601,7 @@ namespace TubeScan
                 double relativeReferenceImageWidth = GD.Production.ReferenceImageWidth_mm / GD.SystemSettings.TraversingCameraConfiguration.StepperMotor.LengthOfTraverse_mm;
 
                 pictureBox_ReferenceImage.Width  = (int)(relativeReferenceImageWidth  * panel_ReferenceImage.Width);
-                pictureBox_ReferenceImage.Height = System.Math.Max((int)(relativeReferenceImageWidth * panel_ReferenceImage.Height), (int)(RelativeMaxHeightOfReferenceImage * panel_ReferenceImage.Height));
+                pictureBox_ReferenceImage.Height = System.Math.Max((int)(relativeReferenceImageWidth * panel_ReferenceImage.Height), (int)(RelativeMinHeightOfReferenceImage * panel_ReferenceImage.Height));
 
                 double referenceImageStretchFactorX = pictureBox_ReferenceImage.Width  / (double)GD.Production.StripeWidthTotalNumberOfUsedPixels;
                 double referenceImageStretchFactorY = pictureBox_ReferenceImage.Height / (double)GD.Production.CameraRepeatHeightCorrected_lines;
@@ -784,7 +784,7 @@ namespace TubeScan
             Layout_pictureBox_TraversingImage();
         }
 
-        private void ChangeChangeTraversingCameraWindowWPFLocation(int desiredX, int desiredY)
+        private void ChangeTraversingCameraWindowWPFLocation(int desiredX, int desiredY)
         {
             // The largest left or top coordinate that keeps the view window inside 1680 by 1050.
             // If the window is larger than that area, the limit becomes negative and the bounds
@@ -832,7 +832,7 @@ namespace TubeScan
                 GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom  /= 2;
             }
 
-            ChangeChangeTraversingCameraWindowWPFLocation((int)(centerX - GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom * GD.TCProduction.TraversingCameraImageWidth  / 2.0),
+            ChangeTraversingCameraWindowWPFLocation((int)(centerX - GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom * GD.TCProduction.TraversingCameraImageWidth  / 2.0),
                                                           (int)(centerY - GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewZoom * GD.TCProduction.TraversingCameraImageHeight / 2.0));
 
             ZoomChanged();
@@ -1048,7 +1048,7 @@ namespace TubeScan
                 double  centerDeltaX      = (mousePosX - mouseDownPositionX) / panel_WindowLocationSelection_ScaleFactorX;
                 double  centerDeltaY      = (mousePosY - mouseDownPositionY) / panel_WindowLocationSelection_ScaleFactorY;
 
-                ChangeChangeTraversingCameraWindowWPFLocation((int)(GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewLocationX + centerDeltaX),
+                ChangeTraversingCameraWindowWPFLocation((int)(GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewLocationX + centerDeltaX),
                                                               (int)(GD.SystemSettings.TraversingCameraConfiguration.ViewWindow.ViewLocationY + centerDeltaY));
 
                 mouseDownPositionX      = mousePosX;

@@ -160,11 +160,10 @@ namespace TubeScan
 
         private void CheckKey(Keys keyData)
         {
-            // The cases are Keys values with both the Control and Shift modifier bits set, added
-            // to the key code named in each logged message.
-            switch ((int)keyData)
+            // Each case is Control and Shift with the key named in its logged message.
+            switch (keyData)
             {
-                case 196676:
+                case Keys.Control | Keys.Shift | Keys.D:
                     {
                         if (!settingsWindow.Visible)
                         {
@@ -176,14 +175,14 @@ namespace TubeScan
                             String.Format("Pressed CTRL+SHIFT+D{0}", Environment.NewLine));
                         break;
                     }
-                case 196690:
+                case Keys.Control | Keys.Shift | Keys.R:
                     {
                         ResetCameraThread();
                         DebugOutput.tbxBestMatch.AppendText(
                             String.Format("Pressed CTRL+SHIFT+R{0}", Environment.NewLine));
                         break;
                     }
-                case 196673:
+                case Keys.Control | Keys.Shift | Keys.A:
                     {
                         // Setting this to 1 requests one emergency image save. Ctrl+Shift+S
                         // requests 100.
@@ -192,21 +191,21 @@ namespace TubeScan
                             String.Format("Pressed CTRL+SHIFT+A{0}", Environment.NewLine));
                         break;
                     }
-                case 196679:
+                case Keys.Control | Keys.Shift | Keys.G:
                     {
                         TubeBase.GD.Debug.mEmergencyGenerateDefects = 1;
                         DebugOutput.tbxBestMatch.AppendText(
                             String.Format("Pressed CTRL+SHIFT+G{0}", Environment.NewLine));
                         break;
                     }
-                case 196691:
+                case Keys.Control | Keys.Shift | Keys.S:
                     {
                         TubeBase.GD.Debug.mEmergencySaveImages = 100;
                         DebugOutput.tbxBestMatch.AppendText(
                             String.Format("Pressed CTRL+SHIFT+S{0}", Environment.NewLine));
                     }
                     break;
-                case 196677:
+                case Keys.Control | Keys.Shift | Keys.E:
                     {
                         mUpdateDefectImage = !mUpdateDefectImage;
                         DebugOutput.tbxBestMatch.AppendText(
@@ -324,12 +323,12 @@ namespace TubeScan
 
         private void ShowSpeedStrobeRequired()
         {
-            isInShowShowSpeedStrobeRequired = true;
+            isSpeedStrobeQuestionShown = true;
             // The inspection is stopped before the modal box blocks. The flag stays set until the
             // user closes it.
             DeactivateInspection(false);
             nqMessageBox.Show("Licensing of Speed Strobe option is required!", nqMessageBox.nqMessageBoxButtons.Ok);
-            isInShowShowSpeedStrobeRequired = false;
+            isSpeedStrobeQuestionShown = false;
         }
         #endregion Event Handling
 
@@ -414,7 +413,7 @@ namespace TubeScan
 
                             // The flag stops a second warning from being queued while the message
                             // box of the first is still open.
-                            if ( fractionMeasurementsAboveSpeedStrobeThresholdExceeded && !isInShowShowSpeedStrobeRequired )
+                            if ( fractionMeasurementsAboveSpeedStrobeThresholdExceeded && !isSpeedStrobeQuestionShown )
                             {
                                 //== Fraction of new measurements above Speed Strobe Threshold exceeded 
                                 SynchronizationContext.Current.Post(msg => ShowSpeedStrobeRequired(), null);
@@ -474,9 +473,9 @@ namespace TubeScan
 
             label_TraversingCameraErrors.Visible = TubeBase.GD.Production.CameraErrors.TraversingCamera.ErrorOccured;
 
-            // The bar is 240 pixels high when full. Line lag is scaled against 65536 and capped at
+            // The bar is BarMaxHeight (240) pixels high when full. Line lag is scaled against 65536 and capped at
             // 1, so 32768 lines of lag give 120 pixels.
-            panel_StripedBitmapRingBufferFillLevel.Height = (int)(240.0 * System.Math.Min(1, TubeBase.GD.Statistic.LineLag / 65536.0));
+            panel_StripedBitmapRingBufferFillLevel.Height = (int)(BarMaxHeight * System.Math.Min(1, TubeBase.GD.Statistic.LineLag / 65536.0));
             // The bar grows upward from a fixed bottom edge, so its top moves as the height
             // changes.
             panel_StripedBitmapRingBufferFillLevel.Top = BarBottom - panel_StripedBitmapRingBufferFillLevel.Height;
@@ -628,7 +627,7 @@ namespace TubeScan
             if (snapshotRecordingClassObject != null)
             {
                 Termination.SafeDispose(ref snapshotRecordingClassObject);
-                AdvertisementSnapshotRecordingOff();
+                HideSnapshotRecordingLabel();
             }
         }
 
@@ -638,7 +637,7 @@ namespace TubeScan
             {
                 snapshotRecordingClassObject = new nqSnapshotRecordingClass(TubeBase.GD.Memory.mSnapshot, TubeBase.GD.Settings.bMetric, TubeBase.GD.Production.CurrentlyLoadedJobNameOrNoName, (long)(TubeBase.GD.SystemSettings.SnapshotRecordingConfiguration.SnapshotMinimumDistance / TubeBase.GD.Settings.CameraResolution_mm), TubeBase.GD.Settings.CameraResolution_mm, TubeBase.GD.SystemSettings.SnapshotRecordingConfiguration.SnapshotDestination, (ImageFileFormat)TubeBase.GD.SystemSettings.SnapshotRecordingConfiguration.SnapshotImageFileFormat);
                 snapshotRecordingClassObject.ThreadStop += snapshotRecordingClassObject_ThreadStop;
-                AdvertisementSnapshotRecordingOn();
+                ShowSnapshotRecordingLabel();
             }
             else
             {
@@ -648,7 +647,7 @@ namespace TubeScan
 
         void snapshotRecordingClassObject_ThreadStop(SynchronizationContext aUI, int aThreadID)
         {
-            aUI.Post(state => AdvertisementSnapshotRecordingOff(), null);
+            aUI.Post(state => HideSnapshotRecordingLabel(), null);
         }
 
         private uEyeThreadClass CreateCameraThreadClassObject()

@@ -368,7 +368,7 @@ namespace TubeScan
             } // end portloop
 
             // Subscribers are told only when at least one lane had a defect in this call.
-            if (rollDefectDataChanged) NotifyDefectSubsribers(Statistic.AcquiredLines, aPosIndex, aDataLine, aRegX, aRegY, aRegQuality);
+            if (rollDefectDataChanged) NotifyDefectSubscribers(Statistic.AcquiredLines, aPosIndex, aDataLine, aRegX, aRegY, aRegQuality);
 
         }
 
@@ -377,7 +377,7 @@ namespace TubeScan
             GD.Production.qDefects.InsertSignal(aCurrentCameraPosition, aPosition, aDataLine, aRegX, aRegY, aRegQuality);
         }
 
-        private void NotifyDefectSubsribers(long aCurrentCameraPosition, long aPosIndex, long aDataLine, int aRegX, int aRegY, double aRegQuality)
+        private void NotifyDefectSubscribers(long aCurrentCameraPosition, long aPosIndex, long aDataLine, int aRegX, int aRegY, double aRegQuality)
         {
             GD.Production.qDefects.NotifySubscribers(aCurrentCameraPosition, aPosIndex, aDataLine, aRegX, aRegY, aRegQuality);
         }

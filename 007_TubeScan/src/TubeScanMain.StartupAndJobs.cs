@@ -127,14 +127,13 @@ namespace TubeScan
                 }
 
                 // Each value is the lag in lines times CameraResolution_mm, which gives a length.
-                // For example, a resolution of 0.1 and a lag of 250 lines shows "25.0". The "_ms"
-                // suffix on the local names does not match this product.
-                double dMin_ms = GD.Settings.CameraResolution_mm * minLineLag;
-                double dAvg_ms = GD.Settings.CameraResolution_mm * averageLineLag;
-                double dMax_ms = GD.Settings.CameraResolution_mm * maxLineLag;
-                settingsWindow.textBox_lineLagMin.Text = dMin_ms.ToString("0.0");
-                settingsWindow.textBox_lineLagAverage.Text = dAvg_ms.ToString("0.0");
-                settingsWindow.textBox_lineLagMax.Text = dMax_ms.ToString("0.0");
+                // For example, a resolution of 0.1 and a lag of 250 lines shows "25.0".
+                double dMin_mm = GD.Settings.CameraResolution_mm * minLineLag;
+                double dAvg_mm = GD.Settings.CameraResolution_mm * averageLineLag;
+                double dMax_mm = GD.Settings.CameraResolution_mm * maxLineLag;
+                settingsWindow.textBox_lineLagMin.Text = dMin_mm.ToString("0.0");
+                settingsWindow.textBox_lineLagAverage.Text = dAvg_mm.ToString("0.0");
+                settingsWindow.textBox_lineLagMax.Text = dMax_mm.ToString("0.0");
             }
         }
 
@@ -609,7 +608,7 @@ namespace TubeScan
 
         #region SpeedString Stuff
 
-        private string SpeedStobeString = String.Empty;
+        private string SpeedStrobeString = String.Empty;
         /// <summary>
         /// This is the speed measurement interval, 15 s in Stopwatch ticks.
         /// </summary>

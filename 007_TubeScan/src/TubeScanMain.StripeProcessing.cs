@@ -141,8 +141,8 @@ namespace TubeScan
                 {
                     if (tsProductionLicense.LicenseFeatureSpeedStrobe)
                     {
-                        SpeedStobeString = @"Speed Strobe";
-                        label_Version.Text = string.Format("Version: {0} ({1})", nqTubeScanVersion.Version, SpeedStobeString);
+                        SpeedStrobeString = @"Speed Strobe";
+                        label_Version.Text = string.Format("Version: {0} ({1})", nqTubeScanVersion.Version, SpeedStrobeString);
                         monitorSpeedStrobeOption = false;
                     }
                     else

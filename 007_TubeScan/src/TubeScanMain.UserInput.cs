@@ -512,14 +512,14 @@ namespace TubeScan
         {
             // The window is scaled to fit the 128 x 64 icon area while keeping its aspect ratio.
             // For example, with a 1024 x 400 window, the width factor is 0.125 and the height
-            // factor is 0.16, so the smaller value, 0.125, is used. These sizes and the 128 / 704
-            // position match the MinimizedWindowIcon settings in CreateDynamicRollMap.
-            double visualizationScaleWidth = 128 / this.dynamicRollMap.ActualWidth;
-            double visualizationScaleHeight = 64 / this.dynamicRollMap.ActualHeight;
+            // factor is 0.16, so the smaller value, 0.125, is used. The sizes and the position are
+            // the MinimizedWindowIcon settings made in CreateDynamicRollMap.
+            double visualizationScaleWidth = this.dynamicRollMap.MinimizedWindowIconWidth / this.dynamicRollMap.ActualWidth;
+            double visualizationScaleHeight = this.dynamicRollMap.MinimizedWindowIconHeight / this.dynamicRollMap.ActualHeight;
             double visualizationScale = Math.Min(visualizationScaleWidth, visualizationScaleHeight);
             this.dynamicRollMap.VisualMinimize(visualizationScale);
-            this.dynamicRollMap.Left = 128;
-            this.dynamicRollMap.Top = 704;
+            this.dynamicRollMap.Left = this.dynamicRollMap.MinimizedWPFRollMapWindowIconLeft;
+            this.dynamicRollMap.Top = this.dynamicRollMap.MinimizedWindowIconTop;
         }
 
         /// <summary>

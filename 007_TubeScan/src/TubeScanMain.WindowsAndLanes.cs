@@ -402,24 +402,24 @@ namespace TubeScan
             butLiveView.Refresh();
         }
 
-        private void AdvertisementSnapshotRecordingOn()
+        private void ShowSnapshotRecordingLabel()
         {
             // These may be called from non-UI threads. The call is posted back to the UI thread
             // without waiting, and the label is only touched there.
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(new Action(() => AdvertisementSnapshotRecordingOn()));
+                this.BeginInvoke(new Action(() => ShowSnapshotRecordingLabel()));
                 return;
             }
 
             label_SnapshotRecording.Visible = true;
         }
 
-        private void AdvertisementSnapshotRecordingOff()
+        private void HideSnapshotRecordingLabel()
         {
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(new Action(() => AdvertisementSnapshotRecordingOff()));
+                this.BeginInvoke(new Action(() => HideSnapshotRecordingLabel()));
                 return;
             }
 

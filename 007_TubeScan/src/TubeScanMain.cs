@@ -149,7 +149,7 @@ namespace TubeScan
         private long lastLongSpeedMesurementSnapshotTicks;      // Time of snapshot in ticks when speed measurement check was performed last time;
         private long measurementsBelowSpeedStrobeThreshold;   // Number of measurements below speed strobe threshold in the time interval;
         private long measurementsAboveSpeedStrobeThreshold;   // Number of measurements equal to or above or above speed strobe threshold in the time interval;
-        private bool isInShowShowSpeedStrobeRequired;   // Set to true when the dialog asking the user such as { 'Do you want to do a'; 'new speed strobe '; 'line up?' } is up, an false otherwise; 
+        private bool isSpeedStrobeQuestionShown;   // Set to true when the dialog asking the user such as { 'Do you want to do a'; 'new speed strobe '; 'line up?' } is up, an false otherwise; 
         #endregion
 
         #region FORM CONTROLS
@@ -370,16 +370,16 @@ namespace TubeScan
 		private void DrawLanesOnGraphics(Graphics eGraphics)
         {
             // drawing constants:
-            const double MagicScaleConstantTwelveShouldMaybeBeChangedLaterToSeeInFullPanel = 900.0;
+            const int laneDividerLength = 900;
 
             // lane boundary dividers are re-drawn each time, using the explicitly computed positions of the buttons
             System.Drawing.Pen pen = ReInitLaneDividersMoveMode ? System.Drawing.Pens.Red : System.Drawing.Pens.Turquoise;
 
             // left boundary:
-            eGraphics.DrawLine(pen, butLeftLaneBoundary.Left, 0, butLeftLaneBoundary.Left, (int)MagicScaleConstantTwelveShouldMaybeBeChangedLaterToSeeInFullPanel);
+            eGraphics.DrawLine(pen, butLeftLaneBoundary.Left, 0, butLeftLaneBoundary.Left, laneDividerLength);
             
             // right boundary:
-            eGraphics.DrawLine(pen, butRightLaneBoundary.Right, 0, butRightLaneBoundary.Right, (int)MagicScaleConstantTwelveShouldMaybeBeChangedLaterToSeeInFullPanel);
+            eGraphics.DrawLine(pen, butRightLaneBoundary.Right, 0, butRightLaneBoundary.Right, laneDividerLength);
 
 			// middle boundaries...
 			for (int i = 1; i < GD.Settings.NumberOfLanes; i++)
@@ -387,7 +387,7 @@ namespace TubeScan
 				// The border line is drawn at the button's centre, which matches the 22-pixel
 				// offset used when placing the button.
 				int middle_boundary = laneButtons[i-1].Left + laneButtons[i-1].Width / 2;
-                eGraphics.DrawLine(pen, middle_boundary, 0, middle_boundary, (int)MagicScaleConstantTwelveShouldMaybeBeChangedLaterToSeeInFullPanel);
+                eGraphics.DrawLine(pen, middle_boundary, 0, middle_boundary, laneDividerLength);
 			}
 		}
 
