@@ -141,7 +141,7 @@ namespace TubeCalibration
         /// The stripe height is converted from camera pixels to encoder steps of encoderResolution
         /// mm. Example: 32 px * 0.3125 = 10 mm, and 10 / 0.1111 rounds to 90.
         /// </summary>
-        private int EncoderStripeHeight_px => (int)Math.Round(RealCameraStripeHeight_mm / encoderResolution);
+        private int EncoderStripeHeight_steps => (int)Math.Round(RealCameraStripeHeight_mm / encoderResolution);
 
         private int FlashDurationIndex => ComboBox_FlashDuration.SelectedIndex;
 
@@ -214,7 +214,7 @@ namespace TubeCalibration
                 // The first byte is the encoder stripe height, limited to 255 because the field
                 // is a single byte. With the default resolution this limit is reached for stripes
                 // above about 28 mm.
-                byte[] bytes = new byte[] { (byte)Math.Min(EncoderStripeHeight_px, byte.MaxValue), i2cSpeedMode };
+                byte[] bytes = new byte[] { (byte)Math.Min(EncoderStripeHeight_steps, byte.MaxValue), i2cSpeedMode };
 
                 foreach (nqEye nqEye in cameras)
                 {
@@ -329,10 +329,10 @@ namespace TubeCalibration
 
         unsafe void GetGradient(IntPtr imageData, int width, int height, int x, int yOffset, bool blackToWhite, out double maxGradient, out double maxGradientPositionY)
         {
-            // yHaelf is the centre row of the image shifted by yOffset. Adding 0.5 and truncating
+            // yHalf is the centre row of the image shifted by yOffset. Adding 0.5 and truncating
             // gives the integer centre row, e.g. height 480 gives 239.5 + 0.5 = 240.
-            double yHaelf = height / 2 - 0.5 + yOffset;
-            int yCenter = (int)(yHaelf + 0.5);
+            double yHalf = height / 2 - 0.5 + yOffset;
+            int yCenter = (int)(yHalf + 0.5);
             double min = 255;
             double max = 0;
             double[] grays = new double[gradientAndDistanceLineLength];
@@ -511,9 +511,9 @@ namespace TubeCalibration
                 // or a duplicate name throws.
                 for (int i = 0; i < lines.Length && lines[i] != ""; i++)
                 {
-                    string[] iniFileNameAndResoltion = lines[i].Split(';');
-                    string iniFileName = iniFileNameAndResoltion[0];
-                    double resolution = double.Parse(iniFileNameAndResoltion[1]);
+                    string[] iniFileNameAndResolution = lines[i].Split(';');
+                    string iniFileName = iniFileNameAndResolution[0];
+                    double resolution = double.Parse(iniFileNameAndResolution[1]);
                     systemTypesAndResolutions.Add(iniFileName, resolution);
                     ComboBox_SystemType.Items.Add(iniFileName);
                 }
@@ -552,9 +552,9 @@ namespace TubeCalibration
                     nqEye.Resolution cameraImageSize = nqEye.GetResolution();
                     cameraImageSizes[cameraIndex] = cameraImageSize;
 
-                    nqEye.LoadIniFile(uint.MaxValue, out uint corn);
+                    nqEye.LoadIniFile(uint.MaxValue, out _);
 
-                    nqEye.SetTriggerTimeout(4_294_967_295);
+                    nqEye.SetTriggerTimeout(uint.MaxValue);
 
                     // Image AOI
                     nqEye.SetAoi(0, 0, cameraImageSize.X, cameraImageSize.Y);
@@ -1175,10 +1175,10 @@ namespace TubeCalibration
             Zoom(true);
         }
 
-        private void TextBox_IamgesToAverage_TextChanged(object sender, TextChangedEventArgs e)
+        private void TextBox_ImagesToAverage_TextChanged(object sender, TextChangedEventArgs e)
         {
             // Unparsable text sets the count to 0.
-            int.TryParse(TextBox_IamgesToAverage.Text, out numberOfCameraImagesToAverage);
+            int.TryParse(TextBox_ImagesToAverage.Text, out numberOfCameraImagesToAverage);
             clearAccumulatedCameraImages = true;
         }
         #endregion Methods
