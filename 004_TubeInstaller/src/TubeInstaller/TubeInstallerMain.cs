@@ -102,7 +102,7 @@ namespace TubeInstaller
 
 		private void ConfigureComponents()
 		{
-			bool flag = false;
+			bool anySystemChecked = false;
 			// systemSelectionCheckBoxes is still null when CheckedChanged fires during
 			// InitializeComponent.
 			if (systemSelectionCheckBoxes != null)
@@ -117,13 +117,13 @@ namespace TubeInstaller
 				{
 					lastCheckedSystemSelectionCheckBox.Checked = false;
 				}
-				flag = (systemSelectionCheckBoxes.Count(delegate(nqCheckBox systemSelectionCheckBox)
+				anySystemChecked = (systemSelectionCheckBoxes.Count(delegate(nqCheckBox systemSelectionCheckBox)
 				{
 					return systemSelectionCheckBox.Checked;
 				}) > 0);
 				// Single is safe here because at most one box can still be checked after the step
 				// above.
-				lastCheckedSystemSelectionCheckBox = (flag ? systemSelectionCheckBoxes.Single(delegate(nqCheckBox systemSelectionCheckBox)
+				lastCheckedSystemSelectionCheckBox = (anySystemChecked ? systemSelectionCheckBoxes.Single(delegate(nqCheckBox systemSelectionCheckBox)
 				{
 					return systemSelectionCheckBox.Checked;
 				}) : null);
@@ -138,7 +138,7 @@ namespace TubeInstaller
 			}
 			nqCheckBox_SettingsToPreserve.Enabled = !installationComplete;
 			nqTouchScrollListBox_SettingsToPreserve.Enabled = nqCheckBox_SettingsToPreserve.Checked;
-			button_StartInstallation.Enabled = (flag && !installationComplete);
+			button_StartInstallation.Enabled = (anySystemChecked && !installationComplete);
 			button_ShowLogFile.Enabled = installationComplete;
 		}
 
@@ -150,32 +150,32 @@ namespace TubeInstaller
 				string path = files[i];
 				// Length of the source prefix, plus one for the separator if the path does not
 				// already end in one; for "C:\A" and "C:\A\b.txt" this is 5, leaving "b.txt".
-				int num = sourceDirectory.EndsWith("\\") ? sourceDirectory.Length : (sourceDirectory.Length + 1);
-				string text = path.Substring(num);
-				string text2 = Path.Combine(targetDirectory, text);
-				string directoryName = Path.GetDirectoryName(text2);
+				int prefixLength = sourceDirectory.EndsWith("\\") ? sourceDirectory.Length : (sourceDirectory.Length + 1);
+				string relativePath = path.Substring(prefixLength);
+				string targetPath = Path.Combine(targetDirectory, relativePath);
+				string directoryName = Path.GetDirectoryName(targetPath);
 				Directory.CreateDirectory(directoryName);
 				switch (decideFileTransferMethod(path))
 				{
 				case FileTransferMethod.Copy:
 					// Without overwrite an existing target is kept and only logged, so File.Copy
 					// never throws for an existing file here.
-					if (!File.Exists(text2) || overwrite)
+					if (!File.Exists(targetPath) || overwrite)
 					{
-						logFile.WriteLine("Copying \"{0}\" to \"{1}\".", path, text2);
+						logFile.WriteLine("Copying \"{0}\" to \"{1}\".", path, targetPath);
 						logFile.Flush();
-						File.Copy(path, text2, overwrite);
+						File.Copy(path, targetPath, overwrite);
 					}
 					else
 					{
-						logFile.WriteLine("Skipping copying \"{0}\" to \"{1}\", because \"{1}\" already exists and \"overwrite == false\".", path, text2);
+						logFile.WriteLine("Skipping copying \"{0}\" to \"{1}\", because \"{1}\" already exists and \"overwrite == false\".", path, targetPath);
 						logFile.Flush();
 					}
 					break;
 				case FileTransferMethod.Move:
-					logFile.WriteLine("Moving \"{0}\" to \"{1}\".", path, text2);
+					logFile.WriteLine("Moving \"{0}\" to \"{1}\".", path, targetPath);
 					logFile.Flush();
-					File.Move(path, text2);
+					File.Move(path, targetPath);
 					break;
 				case FileTransferMethod.Skip:
 					logFile.WriteLine("Skipping \"{0}\".", path);
@@ -201,33 +201,33 @@ namespace TubeInstaller
 			// UTC to the second names the backup folder, so two runs within the same second share
 			// it.
 			string timeStamp = utcNow.ToString("yyyy-MM-dd-HH-mm-ss");
-			string text = Path.Combine(installationArchiveRootDirectory, timeStamp);
-			Directory.CreateDirectory(text);
-			logFilePath = Path.Combine(text, "TubeInstaller.log");
+			string backupRootDirectory = Path.Combine(installationArchiveRootDirectory, timeStamp);
+			Directory.CreateDirectory(backupRootDirectory);
+			logFilePath = Path.Combine(backupRootDirectory, "TubeInstaller.log");
 			logFile = File.CreateText(logFilePath);
-			logFile.WriteLine("Backup root directory: \"{0}\"", text);
+			logFile.WriteLine("Backup root directory: \"{0}\"", backupRootDirectory);
 			logFile.Flush();
-			string text2 = Path.Combine(nqDirectory.pathProg, "TubeScan");
-			if (Directory.Exists(text2))
+			string programDirectory = Path.Combine(nqDirectory.pathProg, tubeScanSubfolder);
+			if (Directory.Exists(programDirectory))
 			{
-				string text3 = Path.Combine(text, "TubeScan");
+				string programBackupDirectory = Path.Combine(backupRootDirectory, tubeScanSubfolder);
 				// Files with extension .li1 or .lic are copied rather than moved, so they stay in
 				// the program folder; everything else is moved into the backup.
-				TransferDirectory(text2, text3, true, (string path) => (Path.GetExtension(path) == ".li1" || Path.GetExtension(path) == ".lic") ? FileTransferMethod.Copy : FileTransferMethod.Move, false);
-				string[] directories = Directory.GetDirectories(text2);
+				TransferDirectory(programDirectory, programBackupDirectory, true, (string path) => (Path.GetExtension(path) == ".li1" || Path.GetExtension(path) == ".lic") ? FileTransferMethod.Copy : FileTransferMethod.Move, false);
+				string[] directories = Directory.GetDirectories(programDirectory);
 				for (int i = 0; i < directories.Length; i++)
 				{
-					string path2 = directories[i];
+					string subdirectory = directories[i];
 					// Subfolders emptied by the move are deleted here, so the new program files
 					// are copied into a folder holding only the .li1 and .lic files.
-					Directory.Delete(path2, true);
+					Directory.Delete(subdirectory, true);
 				}
 			}
 			if (Directory.Exists(nqDirectory.pathRenlatixConfig))
 			{
 				// The backup mirrors the config folder's path below nqBasePath_initial, so this
 				// assumes pathRenlatixConfig starts with that base path.
-				string text4 = Path.Combine(text, nqDirectory.pathRenlatixConfig.Substring(nqDirectory.nqBasePath_initial.Length));
+				string configBackupDirectory = Path.Combine(backupRootDirectory, nqDirectory.pathRenlatixConfig.Substring(nqDirectory.nqBasePath_initial.Length));
 				char[] digits = new char[]
 				{
 					'0',
@@ -245,20 +245,20 @@ namespace TubeInstaller
 				// the camera ini prefix, "whtbal" or the white balance prefix and ends in a digit,
 				// or when it is the system settings file or the company logo; every other
 				// top-level file is moved into the backup.
-				TransferDirectory(nqDirectory.pathRenlatixConfig, text4, false, (string path) => (Path.GetFileNameWithoutExtension(path).StartsWith(nqFile.DefaultCameraIniFilenamePrefix) && Path.GetFileNameWithoutExtension(path).LastIndexOfAny(digits) == Path.GetFileNameWithoutExtension(path).Length - 1) || (Path.GetFileNameWithoutExtension(path).StartsWith("whtbal") && Path.GetFileNameWithoutExtension(path).LastIndexOfAny(digits) == Path.GetFileNameWithoutExtension(path).Length - 1) || ((Path.GetFileNameWithoutExtension(path).StartsWith(nqFile.DefaultWhiteBalanceFilenamePrefix) && Path.GetFileNameWithoutExtension(path).LastIndexOfAny(digits) == Path.GetFileNameWithoutExtension(path).Length - 1) || Path.GetFileName(path) == nqFile.SystemSettingsFileName || Path.GetFileName(path) == nqFile.CompanyLogoFileName) ? FileTransferMethod.Copy : FileTransferMethod.Move, false);
+				TransferDirectory(nqDirectory.pathRenlatixConfig, configBackupDirectory, false, (string path) => (Path.GetFileNameWithoutExtension(path).StartsWith(nqFile.DefaultCameraIniFilenamePrefix) && Path.GetFileNameWithoutExtension(path).LastIndexOfAny(digits) == Path.GetFileNameWithoutExtension(path).Length - 1) || (Path.GetFileNameWithoutExtension(path).StartsWith("whtbal") && Path.GetFileNameWithoutExtension(path).LastIndexOfAny(digits) == Path.GetFileNameWithoutExtension(path).Length - 1) || ((Path.GetFileNameWithoutExtension(path).StartsWith(nqFile.DefaultWhiteBalanceFilenamePrefix) && Path.GetFileNameWithoutExtension(path).LastIndexOfAny(digits) == Path.GetFileNameWithoutExtension(path).Length - 1) || Path.GetFileName(path) == nqFile.SystemSettingsFileName || Path.GetFileName(path) == nqFile.CompanyLogoFileName) ? FileTransferMethod.Copy : FileTransferMethod.Move, false);
 			}
 			homeDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			// Files whose names start with "TubeInstaller" stay behind, so the installer, its log
 			// and its ini file are not copied into the program folder.
-			TransferDirectory(homeDirectory, text2, true, (string path) => Path.GetFileNameWithoutExtension(path).StartsWith("TubeInstaller") ? FileTransferMethod.Skip : FileTransferMethod.Copy, false);
+			TransferDirectory(homeDirectory, programDirectory, true, (string path) => Path.GetFileNameWithoutExtension(path).StartsWith("TubeInstaller") ? FileTransferMethod.Skip : FileTransferMethod.Copy, false);
 			// The config source folders sit next to the installer folder, one level above
 			// homeDirectory.
-			string text5 = Path.Combine(Path.GetDirectoryName(homeDirectory), "RENLATIXConfig Folders");
-			string text6 = Path.Combine(text5, "RENLATIXConfig 330 Low Resolution");
+			string configFoldersRoot = Path.Combine(Path.GetDirectoryName(homeDirectory), configRootSubdirectory);
+			string defaultConfigSource = Path.Combine(configFoldersRoot, defaultConfigSubfolder);
 			// The 330 Low Resolution folder is always copied first without overwriting; for any
 			// other system the chosen folder is then copied over it with overwrite on, so files it
 			// lacks come from the 330 Low Resolution set.
-			TransferDirectory(text6, nqDirectory.pathRenlatixConfig, false, (string path) => FileTransferMethod.Copy, false);
+			TransferDirectory(defaultConfigSource, nqDirectory.pathRenlatixConfig, false, (string path) => FileTransferMethod.Copy, false);
 			// Single throws unless exactly one system box is checked; the start button is enabled
 			// only in that state.
 			int index = Array.IndexOf<nqCheckBox>(systemSelectionCheckBoxes, systemSelectionCheckBoxes.Single(delegate(nqCheckBox systemSelectionCheckBox)
@@ -268,43 +268,41 @@ namespace TubeInstaller
 			// Index 0 is the 330 Low Resolution entry, which the previous step has already copied.
 			if (index != 0)
 			{
-				string text7 = Path.Combine(text5, configSubfolders[index]);
-				TransferDirectory(text7, nqDirectory.pathRenlatixConfig, false, (string path) => FileTransferMethod.Copy, true);
+				string chosenConfigSource = Path.Combine(configFoldersRoot, configSubfolders[index]);
+				TransferDirectory(chosenConfigSource, nqDirectory.pathRenlatixConfig, false, (string path) => FileTransferMethod.Copy, true);
 			}
 			// The user settings file copied into the backup above is the source of the values to
 			// preserve.
-			string text8 = Path.Combine(text, nqDirectory.pathRenlatixConfig.Substring(nqDirectory.nqBasePath_initial.Length), nqFile.UserSettingsFileName);
+			string backedUpUserSettingsPath = Path.Combine(backupRootDirectory, nqDirectory.pathRenlatixConfig.Substring(nqDirectory.nqBasePath_initial.Length), nqFile.UserSettingsFileName);
 			// Settings are carried over only when the box is checked, the ini list was loaded and
 			// a backed-up user settings file exists.
-			if (nqCheckBox_SettingsToPreserve.Checked && settingsToPreserve != null && File.Exists(text8))
+			if (nqCheckBox_SettingsToPreserve.Checked && settingsToPreserve != null && File.Exists(backedUpUserSettingsPath))
 			{
-				string text9 = Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.UserSettingsFileName);
+				string userSettingsPath = Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.UserSettingsFileName);
 				XMLRules xMLRules = new XMLRules();
-				string[] array = settingsToPreserve;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < settingsToPreserve.Length; i++)
 				{
-					string text10 = array[i];
-					logFile.WriteLine("Preserving setting \"{0}\", if present.", text10);
+					string settingName = settingsToPreserve[i];
+					logFile.WriteLine("Preserving setting \"{0}\", if present.", settingName);
 					logFile.Flush();
-					xMLRules.AddPreserveRule("UserSettings/" + text10, null);
+					xMLRules.AddPreserveRule("UserSettings/" + settingName, null);
 				}
 				XMLProcessor xMLProcessor = new XMLProcessor(xMLRules);
-				xMLProcessor.LoadCustomerSettings(text8);
+				xMLProcessor.LoadCustomerSettings(backedUpUserSettingsPath);
 				// The new defaults are loaded, the preserve rules are applied, and the names of
 				// the preserved settings are returned for the log and the list.
-				string[] array2 = xMLProcessor.LoadDefaultSettingsAndApplyRules(text9);
+				string[] preservedSettings = xMLProcessor.LoadDefaultSettingsAndApplyRules(userSettingsPath);
 				logFile.WriteLine("Preserved settings:");
 				logFile.Flush();
-				string[] array3 = array2;
-				for (int j = 0; j < array3.Length; j++)
+				for (int j = 0; j < preservedSettings.Length; j++)
 				{
-					string value = array3[j];
-					logFile.WriteLine(value);
+					string preservedSetting = preservedSettings[j];
+					logFile.WriteLine(preservedSetting);
 					logFile.Flush();
 				}
 				nqTouchScrollListBox_SettingsToPreserve.Items.Clear();
-				nqTouchScrollListBox_SettingsToPreserve.Items.AddRange(array2);
-				xMLProcessor.Save(text9, false);
+				nqTouchScrollListBox_SettingsToPreserve.Items.AddRange(preservedSettings);
+				xMLProcessor.Save(userSettingsPath, false);
 			}
 			// The new configuration is reloaded and saved again, so the files on disk match what
 			// GD holds.

@@ -92,13 +92,8 @@ namespace XMLProcessing
                     }
                     else if ((type != null) && (assembly != null))
                     {
-                        string ass = type.Value;
-                        string typename = assembly.Value;
-
-                        // DataType ends up with the "type" attribute and Assembly with the
-                        // "assembly" attribute.
-                        r.DataType = ass;
-                        r.Assembly = typename;
+                        r.DataType = type.Value;
+                        r.Assembly = assembly.Value;
                     }
 
                     // A value attribute marks a primitive. Otherwise all children are captured as
