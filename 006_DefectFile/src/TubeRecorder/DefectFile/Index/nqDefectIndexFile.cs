@@ -47,7 +47,7 @@ namespace TubeRecorder.DefectFile.Index
 
         public readonly string indexFileName;
 
-        private Microsoft.Win32.SafeHandles.SafeFileHandle defectDataW;
+        private Microsoft.Win32.SafeHandles.SafeFileHandle indexFileHandle;
 
         private int hFile;
 
@@ -69,7 +69,7 @@ namespace TubeRecorder.DefectFile.Index
             if (!this.disposed)
             {
 
-                if (disposing && this.defectDataW != null && !this.defectDataW.IsInvalid)
+                if (disposing && this.indexFileHandle != null && !this.indexFileHandle.IsInvalid)
                 {
                     // Only a writer holds a handle here, so only a writer rewrites the header with
                     // the final counts and total size, and it does so before the handle is closed.
@@ -80,7 +80,7 @@ namespace TubeRecorder.DefectFile.Index
                     }
                     finally
                     {
-                        this.defectDataW.Dispose();
+                        this.indexFileHandle.Dispose();
                     }
                 }
 
@@ -95,10 +95,10 @@ namespace TubeRecorder.DefectFile.Index
                         this.indexFileHeader.Dispose();
                     }
                     
-                    if (this.defectDataW != null)
+                    if (this.indexFileHandle != null)
                     {
-                        this.defectDataW.Dispose();
-                        this.defectDataW = null;
+                        this.indexFileHandle.Dispose();
+                        this.indexFileHandle = null;
                     }
                 }
 
@@ -132,15 +132,15 @@ namespace TubeRecorder.DefectFile.Index
 
             // When no time is given, the current UTC time is used. The ticks and local time are
             // derived from that one value so they agree.
-            this.indexFileHeader.indexFileUtcTime = aUtcNow ?? (this.indexFileHeader.indexFileUtcTime = DateTime.UtcNow);
+            this.indexFileHeader.indexFileUtcTime = aUtcNow ?? DateTime.UtcNow;
             this.indexFileHeader.indexFileUtcTimeTicks = this.indexFileHeader.indexFileUtcTime.Ticks;
             this.indexFileHeader.indexFileLocalTime = this.indexFileHeader.indexFileUtcTime.ToLocalTime();
 
             // CreateAlways truncates any existing index. Share mode 0 keeps other opens out while
             // this writer holds the file.
-            this.defectDataW = Kernel32.CreateFile(this.indexFileName, Kernel32.EFileAccess.GenericWrite, 0, IntPtr.Zero,
+            this.indexFileHandle = Kernel32.CreateFile(this.indexFileName, Kernel32.EFileAccess.GenericWrite, 0, IntPtr.Zero,
                 Kernel32.ECreationDisposition.CreateAlways, Kernel32.EFileAttributes.Normal, IntPtr.Zero);
-            this.hFile = this.defectDataW.DangerousGetHandle().ToInt32();
+            this.hFile = this.indexFileHandle.DangerousGetHandle().ToInt32();
 
             // Writes a placeholder header with zero counts so that entries start at byte 68. Its
             // own 68 bytes are added to the total size.
@@ -219,11 +219,11 @@ namespace TubeRecorder.DefectFile.Index
             this.indexFileHeader.indexFileTotalSize += this.indexFileHeader.Write(this.hFile);
         }
 
-        protected internal void WriteReferenceEntry(ulong aCurrentProcessedLine, ulong aCurrentRepeatNumber, ulong aDefectFilmIndex)
+        protected internal void WriteReferenceEntry(ulong aCurrentProcessedLine, ulong aCurrentRepeatNumber, ulong aDefectFilmPosition)
         {
             // A reference entry links to its own index, which is what makes IsReference true when
             // the entry is read back.
-            this.CurrentEntry.SetData(nqDefectFileEntryType.dfeReference, aCurrentProcessedLine, aCurrentRepeatNumber, aDefectFilmIndex, nqDefectIndexFile.EntryData.noDefectiveLanes, indexFileEntries.CurrentEntryIndex);
+            this.CurrentEntry.SetData(nqDefectFileEntryType.dfeReference, aCurrentProcessedLine, aCurrentRepeatNumber, aDefectFilmPosition, nqDefectIndexFile.EntryData.noDefectiveLanes, indexFileEntries.CurrentEntryIndex);
 
             this.indexFileHeader.indexFileTotalSize += this.CurrentEntry.Write(this.hFile);
             // This is recorded before MoveNext, so later defect entries link to the slot this
@@ -241,11 +241,11 @@ namespace TubeRecorder.DefectFile.Index
             this.indexFileHeader.indexFileNumberOfReferenceEntries += 1;
         }
 
-        protected internal void WriteDefectEntry(ulong aCurrentProcessedLine, ulong aCurrentRepeatNumber, ulong aDefectFilmIndex, uint aDefectiveLanes)
+        protected internal void WriteDefectEntry(ulong aCurrentProcessedLine, ulong aCurrentRepeatNumber, ulong aDefectFilmPosition, uint aDefectiveLanes)
         {
             // Defects link to the latest reference. Before any reference has been written, that
             // link is 0.
-            this.CurrentEntry.SetData(nqDefectFileEntryType.dfeDefect, aCurrentProcessedLine, aCurrentRepeatNumber, aDefectFilmIndex, aDefectiveLanes, this.currentIndexOfReferenceEntry);
+            this.CurrentEntry.SetData(nqDefectFileEntryType.dfeDefect, aCurrentProcessedLine, aCurrentRepeatNumber, aDefectFilmPosition, aDefectiveLanes, this.currentIndexOfReferenceEntry);
 
             this.indexFileHeader.indexFileTotalSize += this.CurrentEntry.Write(this.hFile);
 
@@ -763,7 +763,7 @@ namespace TubeRecorder.DefectFile.Index
             public nqDefectFileEntryType Type { get { return this.currentEntryType; } }
             public UInt64 DefectFilmPosition { get { return this.defectFilmPosition; } }
 
-            unsafe protected internal void SetData(nqDefectFileEntryType aCurrentEntryType, UInt64 aCurrentProcessedLine, UInt64 aCurrentRepeatNumber, UInt64 aDefectFilmIndex, UInt32 aDefectiveLanes, UInt32 aReferenceEntryNumber)
+            unsafe protected internal void SetData(nqDefectFileEntryType aCurrentEntryType, UInt64 aCurrentProcessedLine, UInt64 aCurrentRepeatNumber, UInt64 aDefectFilmPosition, UInt32 aDefectiveLanes, UInt32 aReferenceEntryNumber)
             {
                 // The slot must lie inside the allocated buffer before anything is written to it.
                 if (!this.dataEntries.CurrentSlotInBuffer)
@@ -774,7 +774,7 @@ namespace TubeRecorder.DefectFile.Index
                 this.currentProcessedLine = aCurrentProcessedLine;
                 this.currentRepeatNumber = aCurrentRepeatNumber;
                 this.defectiveLanes = aDefectiveLanes;
-                this.defectFilmPosition = aDefectFilmIndex;
+                this.defectFilmPosition = aDefectFilmPosition;
                 this.referenceEntryNumber = aReferenceEntryNumber;
 
                 {
