@@ -20,7 +20,7 @@ namespace TubeControls
     {
         private string mGlobalBinding;
 
-        private ValueEventHandler bd;
+        private ValueEventHandler valueChangedHandler;
         protected TubeBase.SystemEvents systemEvents;
 
         private BindingSource bs;
@@ -71,9 +71,9 @@ namespace TubeControls
                 ValueEventHandler newHandler;
                 do
                 {
-                    oldHandler = bd;
+                    oldHandler = valueChangedHandler;
                     newHandler = (ValueEventHandler)System.Delegate.Combine(oldHandler, value);
-                } while (System.Threading.Interlocked.CompareExchange<ValueEventHandler>(ref bd, newHandler, oldHandler) != oldHandler);
+                } while (System.Threading.Interlocked.CompareExchange<ValueEventHandler>(ref valueChangedHandler, newHandler, oldHandler) != oldHandler);
             }
             remove
             {
@@ -81,9 +81,9 @@ namespace TubeControls
                 ValueEventHandler newHandler;
                 do
                 {
-                    oldHandler = bd;
+                    oldHandler = valueChangedHandler;
                     newHandler = (ValueEventHandler)System.Delegate.Remove(oldHandler, value);
-                } while (System.Threading.Interlocked.CompareExchange<ValueEventHandler>(ref bd, newHandler, oldHandler) != oldHandler);
+                } while (System.Threading.Interlocked.CompareExchange<ValueEventHandler>(ref valueChangedHandler, newHandler, oldHandler) != oldHandler);
             }
         }
 
@@ -190,7 +190,7 @@ namespace TubeControls
             RectangleF Rimg, Rtxt;
 
             // Text wraps in the client width minus the 40 px taken by the image.
-            sizef = graf.MeasureString(Text, Font, (int)(this.ClientRectangle.Width - 40));
+            sizef = graf.MeasureString(Text, Font, this.ClientRectangle.Width - 40);
 
             // Image is 40×40, vertically centred at Height/2−19. On a 40‑px control that puts it
             // at y=1.
@@ -269,9 +269,9 @@ namespace TubeControls
 
         protected virtual void OnValueChanged(object newValue)
         {
-            if (this.bd != null)
+            if (this.valueChangedHandler != null)
             {
-                this.bd(this, newValue);
+                this.valueChangedHandler(this, newValue);
             }
 
             nqIParentChangeNotification changeNotification;//update parent object if we find one

@@ -266,7 +266,7 @@ namespace TubeControls
             }
         }
 
-        #region MyRegion
+        #region Events
         /// <summary>
         /// Handlers are attached to the inner list box, so the sender they receive is that list
         /// box.

@@ -53,7 +53,7 @@ namespace TubeControls
             base.OnPaint(pe);
         }
 
-        private void btnClose_Click(object sender, System.EventArgs e)
+        private void btnOkClose_Click(object sender, System.EventArgs e)
         {
             // DialogResult is set before closing or hiding so ShowDialog returns it either way.
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -119,7 +119,7 @@ namespace TubeControls
             this.btnOkClose.Size = new System.Drawing.Size(71, 71);
             this.btnOkClose.TabIndex = 71;
             this.btnOkClose.UseVisualStyleBackColor = true;
-            this.btnOkClose.Click += new System.EventHandler(this.btnClose_Click);
+            this.btnOkClose.Click += new System.EventHandler(this.btnOkClose_Click);
             //
             //btnCancelClose
             //

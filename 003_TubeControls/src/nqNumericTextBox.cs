@@ -168,9 +168,9 @@ namespace TubeControls
                     // Reversed limits are swapped, so min "10" and max "5" become 5 and 10.
                     if (intMin > intMax)
                     {
-                        int mern = intMax;
+                        int swap = intMax;
                         intMax = intMin;
-                        intMin = mern;
+                        intMin = swap;
                     }
                     this.minimumValue = intMin.ToString();
                     this.maximumValue = intMax.ToString();
@@ -182,9 +182,9 @@ namespace TubeControls
                     Double.TryParse(this.maximumValue, out doubleMax);
                     if (doubleMin > doubleMax)
                     {
-                        double mern = doubleMax;
+                        double swap = doubleMax;
                         doubleMax = doubleMin;
-                        doubleMin = mern;
+                        doubleMin = swap;
                     }
                     this.minimumValue = doubleMin.ToString();
                     this.maximumValue = doubleMax.ToString();

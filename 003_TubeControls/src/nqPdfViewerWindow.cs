@@ -27,7 +27,7 @@ namespace TubeControls
         {
             InitializeComponent();
 
-            # region position the window on the primary monitor
+            # region position the window on a second monitor, if there is one
             // a negative virtual screen left means a monitor lies left of the primary one, and a
             // virtual screen wider than the primary means one on the right. Left is set before
             // maximizing so the window maximizes on that monitor. StartPosition Manual keeps Left

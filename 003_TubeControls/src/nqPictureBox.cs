@@ -71,7 +71,7 @@ namespace TubeControls
     }
 
     nqPictureBox mSmartPicture;
-    private SmartAreaChanged bg;
+    private SmartAreaChanged smartAreaChangedHandler;
 
     public event SmartAreaChanged SmartAreaChanged
     {
@@ -79,29 +79,29 @@ namespace TubeControls
       // list in between.
       add
       {
-        SmartAreaChanged orign;
+        SmartAreaChanged original;
         SmartAreaChanged copy;
         do
         {
           // The snapshot is compared by reference, so one that has changed will not be
           // overwritten.
-          orign = bg;
-          SmartAreaChanged dst = (SmartAreaChanged)System.Delegate.Combine(orign, value);
-          copy = System.Threading.Interlocked.CompareExchange<SmartAreaChanged>(ref bg, dst, orign);
+          original = smartAreaChangedHandler;
+          SmartAreaChanged dst = (SmartAreaChanged)System.Delegate.Combine(original, value);
+          copy = System.Threading.Interlocked.CompareExchange<SmartAreaChanged>(ref smartAreaChangedHandler, dst, original);
         }
-        while (copy != orign);
+        while (copy != original);
       }
       remove
       {
-        SmartAreaChanged orign;
+        SmartAreaChanged original;
         SmartAreaChanged copy;
         do
         {
-          orign = bg;
-          SmartAreaChanged dst = (SmartAreaChanged)System.Delegate.Remove(orign, value);
-          copy = System.Threading.Interlocked.CompareExchange<SmartAreaChanged>(ref bg, dst, orign);
+          original = smartAreaChangedHandler;
+          SmartAreaChanged dst = (SmartAreaChanged)System.Delegate.Remove(original, value);
+          copy = System.Threading.Interlocked.CompareExchange<SmartAreaChanged>(ref smartAreaChangedHandler, dst, original);
         }
-        while (copy != orign);
+        while (copy != original);
       }
     }
 
@@ -261,9 +261,9 @@ namespace TubeControls
     /// </summary>
     private void mSmartPicture_LocationChanged(object sender, EventArgs e)
     {
-      if (bg != null)
+      if (smartAreaChangedHandler != null)
       {
-        bg(mSmartPicture.Bounds);
+        smartAreaChangedHandler(mSmartPicture.Bounds);
       }
     }
     #endregion

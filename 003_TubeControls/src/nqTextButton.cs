@@ -33,9 +33,6 @@ namespace TubeControls
 
         //Appearance defaults
         protected string OutStr = "A";
-        /// <summary>
-        /// This default size is not applied anywhere in the shown code.
-        /// </summary>
         static Size _defaultSize = new Size(50, 50);
         static Color _backColor = Color.Silver;
         static Font _textFont = nqVisualConst.DarkKeyTextFont;

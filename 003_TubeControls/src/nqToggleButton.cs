@@ -36,8 +36,8 @@ namespace TubeControls
         protected override void OnPaint(PaintEventArgs pevent)
         {
             // The image is chosen at paint time, so changing state or either image only needs
-            // Invalidate. The value 0 is compared directly to the state, not a named member.
-            Image = mToggleState == 0 ? mImageOn : mImageOff;
+            // Invalidate.
+            Image = mToggleState == nqToggleState.On ? mImageOn : mImageOff;
             base.OnPaint(pevent);
         }
 

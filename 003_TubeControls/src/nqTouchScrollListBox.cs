@@ -39,7 +39,7 @@ namespace TubeControls
 				}
 				else
 				{
-					LoadListBBoxItems(0);
+					LoadListBoxItems(0);
 					listBoxItemOffset = 0;
 				}
 				listBox.Top = 0;
@@ -67,7 +67,7 @@ namespace TubeControls
 					int newListBoxItemOffset = Math.Max(0, value - maxNumberOfItemsInListBox / 2);
 					if (newListBoxItemOffset != listBoxItemOffset)
 					{
-						LoadListBBoxItems(newListBoxItemOffset);
+						LoadListBoxItems(newListBoxItemOffset);
 						listBoxItemOffset = newListBoxItemOffset;
 					}
 					listBox.SelectedIndex = value - listBoxItemOffset;
@@ -144,7 +144,7 @@ namespace TubeControls
 			listBox.Top = AuxiliaryFunctions.Math.LimitValue(top, MinTopPositionOfListBox, 0);
 		}
 
-		private void LoadListBBoxItems(int newListBoxItemOffset)
+		private void LoadListBoxItems(int newListBoxItemOffset)
 		{
 			listBox.Items.Clear();
 			// Near the end of the array the slice holds fewer than 100 items.
@@ -198,7 +198,7 @@ namespace TubeControls
 				{
 					int previousSelectedIndex = SelectedIndex;
 					reloadingItems = true;
-					LoadListBBoxItems(newListBoxItemOffset);
+					LoadListBoxItems(newListBoxItemOffset);
 					// Shifts the list by the offset change, e.g. 5 * 46 = 230 pixels, so the same
 					// rows stay on screen.
 					listBox.Top += (newListBoxItemOffset - listBoxItemOffset) * listBox.ItemHeight;
