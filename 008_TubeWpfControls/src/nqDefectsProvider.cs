@@ -66,8 +66,8 @@ namespace TubeWpfControls
         {
             // Maximum and Position are truncated to whole numbers before the step is added, so 3.7
             // becomes 4, not 4.7.
-            Maximum = (long)Maximum + Add;
-            Position = (long)Position + Add;
+            Maximum = (long)Maximum + positionStep;
+            Position = (long)Position + positionStep;
             if (invalidateVisual)
                 NotifyAllPresentersToUpdate(NotifyAction.UpdateMaximum);
         }
@@ -209,7 +209,7 @@ namespace TubeWpfControls
         /// <summary>
         /// Step size for the one-argument IncrementCurrentPositionAndMaximum.
         /// </summary>
-        private long Add = 1;
+        private long positionStep = 1;
         public int _lastLaneNumber;
         public double _lastDefectPosition;
         public int _lastStorageIndex;

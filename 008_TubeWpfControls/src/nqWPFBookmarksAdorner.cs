@@ -129,7 +129,7 @@ namespace TubeWpfControls
             offonDrawingPen = new Pen( offonDrawingBrush, 12.0 );
             offonDrawingPen.Freeze();
 
-            this.SizeChanged += new SizeChangedEventHandler( nqWPFTrackCanvas_SizeChanged );
+            this.SizeChanged += new SizeChangedEventHandler( nqWPFBookmarksAdorner_SizeChanged );
 
             if (notifyByManager)
             {
@@ -170,7 +170,7 @@ namespace TubeWpfControls
         /// height. For a height of 30, defect bars are 24 thick (3 px spare above and below) and
         /// off-on bars are 10 thick (5 px above and below).
         /// </summary>
-        private void nqWPFTrackCanvas_SizeChanged(object sender, SizeChangedEventArgs e)
+        private void nqWPFBookmarksAdorner_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             defectDrawingPen = new Pen( defectDrawingBrush, e.NewSize.Height - 6.0 );
             defectDrawingPen.Freeze();
@@ -304,9 +304,9 @@ namespace TubeWpfControls
                     if (cEnding != double.MinValue)
                     {
                         ctx.LineTo(new Point(cEnding, aVCenter), true, false);
-                        // A run that ends at aStartX plus 0.5 was a pile-up of clamped marks at
-                        // the left edge; its count is kept for the left end tile.
-                        if (cEnding == aStartX + 0.5)
+                        // A run that ends half a bookmark strength past aStartX was a pile-up of
+                        // clamped marks at the left edge; its count is kept for the left end tile.
+                        if (cEnding == aStartX + defectDrawingStrengthHalf)
                             cDefectsInRowBeggining = cDefectsInRow;
                     }
 

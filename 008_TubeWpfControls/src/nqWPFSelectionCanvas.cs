@@ -215,7 +215,7 @@ namespace TubeWpfControls
                 // The drag starts only past DragThreshold, 5 units from the press point; for
                 // example a move from (10,10) to (13,14) has length 5 and is still treated as a
                 // click.
-                double dragDistance = Math.Abs(dragVector.Length);
+                double dragDistance = dragVector.Length;
                 if (dragDistance > DragThreshold && isDraggingZoomEnabled)
                 {
                     // When the mouse has been dragged more then the threshold value
