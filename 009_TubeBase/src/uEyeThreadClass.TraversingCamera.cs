@@ -81,7 +81,7 @@ namespace TubeBase
             else if (syncLedsCalibrationStep == 1)
             {
                 syncLedsOffStripe = Marshal.AllocHGlobal(width * lines * 4);
-                CopyMemory(stripe, syncLedsOffStripe, width * lines * 4);
+                CopyBytes(stripe, syncLedsOffStripe, width * lines * 4);
                 GD.TCProduction.TraversingCameraSyncLedsOnInTestMode = true;
                 GD.TCProduction.TraversingCameraSendSpecialModes();
                 syncLedsCalibrationStep = 2;

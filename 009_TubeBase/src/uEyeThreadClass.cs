@@ -374,7 +374,7 @@ namespace TubeBase
                     if (synthetic)
                         DrawSyntheticImage(image, frame);
                     else
-                        CopyMemory(memory, image.MemoryPtr, width * height * 4);
+                        CopyBytes(memory, image.MemoryPtr, width * height * 4);
                     image.Unlock();
                     GD.Memory.TraversingCameraImageReaderWriterLockSlims[index].ExitWriteLock();
                     GD.TCProduction.NumberOfImagesSinceLastReference++;
@@ -406,14 +406,14 @@ namespace TubeBase
         private static void TakeTraversingCameraReferenceImage(ExclusiveNativeBuffer image)
         {
             lock (GD.Memory.TraversingCameraReferenceImageLock)
-                CopyMemory(image.MemoryPtr, GD.Memory.TraversingCameraReferenceImage.MemoryPtr, image.Width * image.Height * 4);
+                CopyBytes(image.MemoryPtr, GD.Memory.TraversingCameraReferenceImage.MemoryPtr, image.Width * image.Height * 4);
             GD.TCProduction.TakeTraversingCameraReferenceImage = false;
             GD.TCProduction.NumberOfImagesSinceLastReference = 0;
             GD.TCProduction.TraversingCameraNumberOfReferenceImagesTakenSinceLastProgramReset++;
             GD.TCProduction.TraversingCameraImageStabilizationEnabled = true;
         }
 
-        private static unsafe void CopyMemory(IntPtr source, IntPtr target, int bytes) => Buffer.MemoryCopy((void*)source, (void*)target, bytes, bytes);
+        private static unsafe void CopyBytes(IntPtr source, IntPtr target, int bytes) => Buffer.MemoryCopy((void*)source, (void*)target, bytes, bytes);
 
         /// <summary>
         /// Diagonal grey stripes that move 8 lines a frame. Each stripe gets lighter on a curve, not

@@ -65,8 +65,8 @@ namespace TubeInterop
         {
             byte[] data = new byte[nNumberOfBytesToWrite];
             Marshal.Copy(lpBuffer, data, 0, data.Length);
-            Open(hFile).Write(data, 0, data.Length);
-            Open(hFile).Flush();
+            StreamOf(hFile).Write(data, 0, data.Length);
+            StreamOf(hFile).Flush();
             lpNumberOfBytesWritten = nNumberOfBytesToWrite;
             return true;
         }
@@ -75,7 +75,7 @@ namespace TubeInterop
         {
             byte[] data = new byte[nNumberOfBytesToRead];
             int read = 0, n;
-            while (read < data.Length && (n = Open(hFile).Read(data, read, data.Length - read)) > 0)
+            while (read < data.Length && (n = StreamOf(hFile).Read(data, read, data.Length - read)) > 0)
                 read += n;
             Marshal.Copy(data, 0, lpBuffer, read);
             lpNumberOfBytesRead = (uint)read;
@@ -84,7 +84,7 @@ namespace TubeInterop
 
         public static bool SetFilePointerEx(int hFile, long liDistanceToMove, out long lpNewFilePointer, MoveMethod dwMoveMethod)
         {
-            lpNewFilePointer = Open(hFile).Seek(liDistanceToMove, (SeekOrigin)dwMoveMethod);
+            lpNewFilePointer = StreamOf(hFile).Seek(liDistanceToMove, (SeekOrigin)dwMoveMethod);
             return true;
         }
 
@@ -95,7 +95,7 @@ namespace TubeInterop
                 : FileAccess.Write;
         }
 
-        private static FileStream Open(int hFile)
+        private static FileStream StreamOf(int hFile)
         {
             lock (streams)
                 return streams[hFile];

@@ -53,8 +53,8 @@ namespace TubeAlgorithms
                 Fit(ref referenceChannels, w, h);
                 Split(reference, 0, w, h, false, referenceChannels);
                 Widen(referenceChannels, min, max);
-                Repeat(min, GD.Settings.HRDefectInspectionSetting.ReferenceImageErosion, true);
-                Repeat(max, GD.Settings.HRDefectInspectionSetting.ReferenceImageDilation, false);
+                ErodeOrDilate(min, GD.Settings.HRDefectInspectionSetting.ReferenceImageErosion, true);
+                ErodeOrDilate(max, GD.Settings.HRDefectInspectionSetting.ReferenceImageDilation, false);
                 // The print is the foreground: darker than the middle grey.
                 feature.RowsInUse = h;
                 feature.ColumnsInUse = w;
@@ -133,9 +133,9 @@ namespace TubeAlgorithms
                 Fit(ref liveMax, w, h);
                 Widen(liveChannels, liveMin, liveMax);
                 mm.TicksMinMax += Lap(ref t);
-                Repeat(liveMin, GD.Settings.HRDefectInspectionSetting.LiveImageErosion, true);
+                ErodeOrDilate(liveMin, GD.Settings.HRDefectInspectionSetting.LiveImageErosion, true);
                 mm.TicksErode += Lap(ref t);
-                Repeat(liveMax, GD.Settings.HRDefectInspectionSetting.LiveImageDilation, false);
+                ErodeOrDilate(liveMax, GD.Settings.HRDefectInspectionSetting.LiveImageDilation, false);
                 mm.TicksDilate += Lap(ref t);
             }
             mm.TicksSum += t - start;
@@ -260,7 +260,7 @@ namespace TubeAlgorithms
         /// <summary>
         /// Erodes or dilates the tuple loops times in place.
         /// </summary>
-        private void Repeat(ExclusiveNativeBufferGrRGBTuple tuple, int loops, bool erode)
+        private void ErodeOrDilate(ExclusiveNativeBufferGrRGBTuple tuple, int loops, bool erode)
         {
             for (int i = 0; i < loops; i++)
             {

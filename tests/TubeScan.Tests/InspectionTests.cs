@@ -85,8 +85,8 @@ namespace TubeScan.Tests
             int[,] results = Coarse(new Rectangle(80, 40, 24, 24), 100, defect);
             Assert.True(results[1, 2] > 0);
             Assert.Equal(results[1, 2], results.Cast<int>().Sum());
-            Assert.Equal(255, Marshal(defect, 90, 50));
-            Assert.Equal(0, Marshal(defect, 90, 30));
+            Assert.Equal(255, ByteAt(defect, 90, 50));
+            Assert.Equal(0, ByteAt(defect, 90, 30));
 
             Assert.Equal(0, Coarse(new Rectangle(80, 40, 8, 8), 100, defect).Cast<int>().Sum());     // one cell: below DefectsInRadius
             Assert.Equal(0, Coarse(new Rectangle(80, 40, 24, 24), 20, defect).Cast<int>().Sum());    // within the light tolerance
@@ -94,7 +94,7 @@ namespace TubeScan.Tests
 
         private static byte[] Bytes(ExclusiveNativeBuffer b) => (byte[])typeof(ExclusiveNativeBuffer).GetField("data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(b);
 
-        private static unsafe byte Marshal(ExclusiveNativeBuffer b, int x, int y) => ((byte*)b.RowPtr(y))[x * b.BytesPerPixel];
+        private static unsafe byte ByteAt(ExclusiveNativeBuffer b, int x, int y) => ((byte*)b.RowPtr(y))[x * b.BytesPerPixel];
 
         private static int[,] Fine(Rectangle spot, List<nqShape> exclusions)
         {
@@ -196,10 +196,10 @@ namespace TubeScan.Tests
                 var image = new ExclusiveNativeBuffer(W, H, 4); var mask = new ExclusiveNativeBuffer(W, H, 1); var reference = new ExclusiveNativeBuffer(W, H, 4);
                 Assert.True(file.ReadDefectImages(1, image, mask, reference, out int regX, out _, out double quality));
                 Assert.Equal((2, 0.97), (regX, quality));
-                Assert.Equal(255, Marshal(mask, 22, 32));
-                Assert.Equal(0, Marshal(mask, 40, 32));
-                Assert.Equal(200, Marshal(reference, 22, 32));
-                Assert.Equal(100, Marshal(image, 20, 32));   // the live pixel two to the right
+                Assert.Equal(255, ByteAt(mask, 22, 32));
+                Assert.Equal(0, ByteAt(mask, 40, 32));
+                Assert.Equal(200, ByteAt(reference, 22, 32));
+                Assert.Equal(100, ByteAt(image, 20, 32));   // the live pixel two to the right
                 Assert.False(file.ReadDefectImages(0, image, mask, reference, out _, out _, out _));
             }
         }
@@ -224,7 +224,7 @@ namespace TubeScan.Tests
                 processing.SelectDefectStorage(1);
                 Assert.True(nqTask.ConcurrentTasks.TryTake(out nqTask task, 5000));
                 Assert.Equal((nqTaskType.FreezeTask, 0.97, 2), (task.TaskType, task.RegQuality, task.RegX));
-                Assert.Equal(255, Marshal(GD.Memory.mRollMapDefectMaskBuffer, 22, 32));
+                Assert.Equal(255, ByteAt(GD.Memory.mRollMapDefectMaskBuffer, 22, 32));
             }
         }
     }

@@ -44,9 +44,7 @@ namespace AuxiliaryFunctions {
                 sum += elements[index];
             }
 
-            double average = sum / count;
-
-            return average;
+            return sum / count;
         }
     }
 }

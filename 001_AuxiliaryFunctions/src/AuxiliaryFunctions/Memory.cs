@@ -5,8 +5,8 @@ namespace AuxiliaryFunctions {
         /// <summary>
         /// Clearing touches every element so the memory is committed now rather than on first use.
         /// </summary>
-        public static Array CreateArrayAndForceMemoryAllocation(Type T, params int[] lengths) {
-            Array array = Array.CreateInstance(T, lengths);
+        public static Array CreateArrayAndForceMemoryAllocation(Type elementType, params int[] lengths) {
+            Array array = Array.CreateInstance(elementType, lengths);
 
             Array.Clear(array, 0, array.Length);
             return array;

@@ -12,7 +12,7 @@ namespace uEye
         public static int GetNumberOfCameras(out int count)
         {
             count = Camera.Connected.Count;
-            return 0;
+            return Camera.IS_SUCCESS;
         }
     }
 }
