@@ -118,8 +118,8 @@ namespace TubeControls
 				Skew[1] = new Point(Width - 1, 0);
 				Skew[2] = new Point((Width - 1) - (int)((float)Height * (float)(-GD.Settings.rightSkewPercentage) / 100.0), Height - 1);
 			}
-			SolidBrush yellowBrush = new SolidBrush(Color.FromArgb(172, 177, 181));
-			e.Graphics.FillPolygon(yellowBrush, Skew);
+			SolidBrush skewBrush = new SolidBrush(Color.FromArgb(172, 177, 181));
+			e.Graphics.FillPolygon(skewBrush, Skew);
 			e.Graphics.DrawPolygon(Pens.Black, Skew);
 		}
 		#endregion

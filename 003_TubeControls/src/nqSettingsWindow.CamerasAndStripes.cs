@@ -644,10 +644,10 @@ namespace TubeControls
          // The exclusion regions are cleared before the keyboard opens, so they are cleared even
          // if the operator cancels the entry.
          GD.Settings.ExclusionRegions = null;
-         double? bResolution = nqNumKeyboard.GetDoubleFromNumericalKeyboard();
-         if (bResolution != null)
+         double? resolution_mm = nqNumKeyboard.GetDoubleFromNumericalKeyboard();
+         if (resolution_mm != null)
          {
-            GD.Settings.CameraResolution_mm = bResolution.Value;
+            GD.Settings.CameraResolution_mm = resolution_mm.Value;
             // A new resolution changes the stripe geometry, so the areas of interest are rebuilt
             // before the derived values are displayed.
             uEyeInitStripeAOI();
@@ -662,10 +662,10 @@ namespace TubeControls
       private void tbxStripeOffset_Click(object sender, EventArgs e)
       {
          bool ResumeAfterEyeConfiguration = PauseSystem();
-         int? bStripeOffset = nqNumKeyboard.GetIntFromNumericalKeyboard();
-         if (bStripeOffset != null)
+         int? stripeOffset = nqNumKeyboard.GetIntFromNumericalKeyboard();
+         if (stripeOffset != null)
          {
-            GD.Settings.StripeOffsets[selectedCameraIDMinus1] = bStripeOffset.Value;
+            GD.Settings.StripeOffsets[selectedCameraIDMinus1] = stripeOffset.Value;
             uEyeInitStripeAOI();
             UpdateCameraIDDependedValues();
          }
@@ -676,10 +676,10 @@ namespace TubeControls
       private void tbxGlobalStripeOffset_Click(object sender, EventArgs e)
       {
          bool ResumeAfterEyeConfiguration = PauseSystem();
-         int? bStripeOffset = nqNumKeyboard.GetIntFromNumericalKeyboard();
-         if (bStripeOffset != null)
+         int? stripeOffset = nqNumKeyboard.GetIntFromNumericalKeyboard();
+         if (stripeOffset != null)
          {
-            GD.Settings.ScanModeInspectionSetting.GlobalStripeOffset = bStripeOffset.Value;
+            GD.Settings.ScanModeInspectionSetting.GlobalStripeOffset = stripeOffset.Value;
             uEyeInitStripeAOI();
             tbxGlobalStripeOffset.Text = GD.Settings.ScanModeInspectionSetting.GlobalStripeOffset.ToString();
          }
@@ -715,17 +715,17 @@ namespace TubeControls
 
       private void comboBox_CameraSerialNo_SelectedIndexChanged(object sender, EventArgs e)
       {
-         int Index2 = comboBox_CameraSerialNo.SelectedIndex;
-         int Index1 = selectedCameraIDMinus1;
+         int selectedSerialNumberIndex = comboBox_CameraSerialNo.SelectedIndex;
+         int cameraIDMinus1 = selectedCameraIDMinus1;
          // Picking a serial number swaps it with the serial currently assigned to the selected
          // camera ID, so each serial stays assigned to exactly one ID.
-         if (Index1 != Index2)
+         if (cameraIDMinus1 != selectedSerialNumberIndex)
          {
             bool ResumeAfterEyeConfiguration = PauseSystem();
-            GD.Settings.CameraSerialNumberOfCameraIDMinus1.SwapElements(Index2, Index1);
+            GD.Settings.CameraSerialNumberOfCameraIDMinus1.SwapElements(selectedSerialNumberIndex, cameraIDMinus1);
             // The swap event is raised while paused, so listeners can reorder per-camera data
             // before acquisition resumes.
-            GD.Settings.RaiseCameraIDsSwappedEvent(Index2, Index1);
+            GD.Settings.RaiseCameraIDsSwappedEvent(selectedSerialNumberIndex, cameraIDMinus1);
             ResumeSystem(ResumeAfterEyeConfiguration);
 
             Refresh_comboBox_CameraSerialNo_Items();
@@ -763,7 +763,7 @@ namespace TubeControls
       /// Changing the padding invalidates both the reference image and the exclusion regions,
       /// because the used part of the stripe moves.
       /// </summary>
-      private void UpdatePaddingValues(int cameraIDMinus1, int newLeftPadding, int newStripeWidthNumberOfUsedPixelsArray)
+      private void UpdatePaddingValues(int cameraIDMinus1, int newLeftPadding, int newStripeWidthNumberOfUsedPixels)
       {
          GD.SystemProvider.RaiseDiscardReferenceImageEvent();
          GD.Settings.ExclusionRegions = null;
@@ -771,7 +771,7 @@ namespace TubeControls
          GD.Settings.LeftPaddings[cameraIDMinus1] = newLeftPadding;
          GD.Settings.RaiseLeftPaddingsChangedEvent();
 
-         GD.Settings.StripeWidthNumberOfUsedPixelsArray[cameraIDMinus1] = newStripeWidthNumberOfUsedPixelsArray;
+         GD.Settings.StripeWidthNumberOfUsedPixelsArray[cameraIDMinus1] = newStripeWidthNumberOfUsedPixels;
          GD.Settings.RaiseStripeWidthNumberOfUsedPixelsArrayChangedEvent();
 
          UpdateCameraIDDependedValues();
@@ -781,8 +781,8 @@ namespace TubeControls
       {
          // The used width is what remains of the stripe after both paddings, for example 1000 - 50
          // - 30 = 920 pixels. Nothing here stops it from becoming negative.
-         int newStripeWidthNumberOfUsedPixelsArray = GD.Production.StripeWidthPerCamera - newLeftPadding - newRightPadding;
-         UpdatePaddingValues(cameraIDMinus1, newLeftPadding, newStripeWidthNumberOfUsedPixelsArray);
+         int newStripeWidthNumberOfUsedPixels = GD.Production.StripeWidthPerCamera - newLeftPadding - newRightPadding;
+         UpdatePaddingValues(cameraIDMinus1, newLeftPadding, newStripeWidthNumberOfUsedPixels);
       }
    }
 }

@@ -96,8 +96,8 @@ namespace TubeScan
                 // Creating a Ghostscript processor and a PDF document once loads those libraries
                 // at start-up, so the first real PDF job does not pay the load cost or fail late.
                 _processor = new GhostscriptProcessor();
-                Assembly comAsm = _processor.GetType().Assembly;
-                Assembly.Load(comAsm.GetName());
+                Assembly ghostscriptAssembly = _processor.GetType().Assembly;
+                Assembly.Load(ghostscriptAssembly.GetName());
                 _processor.Dispose();
 
                 using (MemoryStream m = new MemoryStream())

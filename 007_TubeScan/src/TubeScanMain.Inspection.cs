@@ -308,7 +308,7 @@ namespace TubeScan
             var activeRollDefectHistory = GD.Production.ActiveRollDefectHistory;
             // Every image and lane is written to the roll history on each call, even without a
             // defect, so the history marks good, ignored and defect cells alike.
-            for (int comportNr = 0; comportNr < Settings.ImagesPerLane; comportNr++)
+            for (int imageNr = 0; imageNr < Settings.ImagesPerLane; imageNr++)
             {
                 bool _isDefect = false;
 
@@ -319,17 +319,17 @@ namespace TubeScan
                     var mask = laneNr + 1;
 
                     // set defect result
-                    if (mInspectionResults[comportNr, mask] > 0)
+                    if (mInspectionResults[imageNr, mask] > 0)
                     {
                         // Lane defect counts go up on every defect, even when the accumulation
                         // threshold keeps the stop signals back.
                         Settings.Lanes[laneNr].defect_count += 1;
-                        activeRollDefectHistory.Set(comportNr, laneNr, PdfRollDefectHistory.RollDefectTypes.Defect);
+                        activeRollDefectHistory.Set(imageNr, laneNr, PdfRollDefectHistory.RollDefectTypes.Defect);
                         _isDefect = true;
                         rollDefectDataChanged = true;
                     }
-                    else if (Settings.Lanes[laneNr].enabled) activeRollDefectHistory.Set(comportNr, laneNr, PdfRollDefectHistory.RollDefectTypes.Good);
-                    else activeRollDefectHistory.Set(comportNr, laneNr, PdfRollDefectHistory.RollDefectTypes.Ignored);
+                    else if (Settings.Lanes[laneNr].enabled) activeRollDefectHistory.Set(imageNr, laneNr, PdfRollDefectHistory.RollDefectTypes.Good);
+                    else activeRollDefectHistory.Set(imageNr, laneNr, PdfRollDefectHistory.RollDefectTypes.Ignored);
                 }
 
                 if (_isDefect)
@@ -338,8 +338,8 @@ namespace TubeScan
                     {
                         // With the live image rotated 180 degrees, image order along the web is
                         // reversed, so index 0 maps to the last image position. Example:
-                        // ImagesPerLane 4, comportNr 0 gives 3.
-                        int correctedComportNr = Settings.bRotateLiveImage ? Settings.ImagesPerLane - 1 - comportNr : comportNr;
+                        // ImagesPerLane 4, imageNr 0 gives 3.
+                        int correctedImageNr = Settings.bRotateLiveImage ? Settings.ImagesPerLane - 1 - imageNr : imageNr;
 
                         if (Settings.UseDefectSignalControl)
                         {
@@ -347,7 +347,7 @@ namespace TubeScan
                             // plus this image's share of the buffer height. Example: ImagesPerLane
                             // 4, corrected index 1, buffer height 2000 gives an extra 1/4 * 2000 =
                             // 500 lines.
-                            long position = aPosIndex + Settings.CameraToDefect_lines + (long)((float)correctedComportNr / Settings.ImagesPerLane * aBufferHeight);
+                            long position = aPosIndex + Settings.CameraToDefect_lines + (long)((float)correctedImageNr / Settings.ImagesPerLane * aBufferHeight);
                             InsertDefectInQueue(Statistic.AcquiredLines, position, aDataLine, aRegX, aRegY, aRegQuality);
                         }
 
@@ -358,14 +358,14 @@ namespace TubeScan
                             // Slow-down point lies the dynamic stop distance before the final stop
                             // point, so the machine can brake before the defect reaches the
                             // target.
-                            long position1 = aPosIndex + Settings.CameraToTarget_lines - dynStopDistance_lines + (long)((float)correctedComportNr / Settings.ImagesPerLane * aBufferHeight);
+                            long position1 = aPosIndex + Settings.CameraToTarget_lines - dynStopDistance_lines + (long)((float)correctedImageNr / Settings.ImagesPerLane * aBufferHeight);
                             InsertSlowDownInQueue(position1);
-                            long position2 = aPosIndex + Settings.CameraToTarget_lines + (long)((float)correctedComportNr / Settings.ImagesPerLane * aBufferHeight);
+                            long position2 = aPosIndex + Settings.CameraToTarget_lines + (long)((float)correctedImageNr / Settings.ImagesPerLane * aBufferHeight);
                             InsertFinalStopInQueue(aCurrentCameraPosition, position2, aDataLine, aRegX, aRegY, aRegQuality);
                         }
                     }
                 }
-            } // end portloop
+            } // end image loop
 
             // Subscribers are told only when at least one lane had a defect in this call.
             if (rollDefectDataChanged) NotifyDefectSubscribers(Statistic.AcquiredLines, aPosIndex, aDataLine, aRegX, aRegY, aRegQuality);
