@@ -406,14 +406,8 @@ namespace TubeControls
                         // Each file is copied over the live copy one at a time. If one copy
                         // throws, the files copied before it are already replaced while the rest
                         // are unchanged, and settings are not reinitialised.
-                        File.Copy(Path.Combine(archiveDir, nqFile.UserSettingsFileName), Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.UserSettingsFileName), true);
-                        File.Copy(Path.Combine(archiveDir, nqFile.DefinitionLRDefectInspectionFileName), Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.DefinitionLRDefectInspectionFileName), true);
-                        File.Copy(Path.Combine(archiveDir, nqFile.DefinitionHRDefectInspectionFileName), Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.DefinitionHRDefectInspectionFileName), true);
-                        File.Copy(Path.Combine(archiveDir, nqFile.DefinitionLRColorInspectionFileName), Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.DefinitionLRColorInspectionFileName), true);
-                        File.Copy(Path.Combine(archiveDir, nqFile.DefinitionHRColorInspectionFileName), Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.DefinitionHRColorInspectionFileName), true);
-                        File.Copy(Path.Combine(archiveDir, nqFile.DefinitionLRLightInspectionFileName), Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.DefinitionLRLightInspectionFileName), true);
-                        File.Copy(Path.Combine(archiveDir, nqFile.DefinitionHRLightInspectionFileName), Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.DefinitionHRLightInspectionFileName), true);
-                        File.Copy(Path.Combine(archiveDir, nqFile.DefinitionScanModeInspectionFileName), Path.Combine(nqDirectory.pathRenlatixConfig, nqFile.DefinitionScanModeInspectionFileName), true);
+                        foreach (string fileName in ArchivedConfigFileNames())
+                            File.Copy(Path.Combine(archiveDir, fileName), Path.Combine(nqDirectory.pathRenlatixConfig, fileName), true);
                     }
                     catch (Exception ex)
                     {

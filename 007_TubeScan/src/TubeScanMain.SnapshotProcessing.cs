@@ -213,9 +213,8 @@ namespace TubeScan {
                     } else {
                         parameterizedThreadStart = new System.Threading.ParameterizedThreadStart(Thread_FineMainGenerateMinMaxImagesAndInspectionZones);
                     }
-                    System.Threading.Thread thread_CoarseMainGenerateMinMaxImagesAndInspectionZones = new System.Threading.Thread(parameterizedThreadStart);
-                    minMaxGeneratorThread = thread_CoarseMainGenerateMinMaxImagesAndInspectionZones;
-                    thread_CoarseMainGenerateMinMaxImagesAndInspectionZones.Start(s);
+                    minMaxGeneratorThread = new System.Threading.Thread(parameterizedThreadStart);
+                    minMaxGeneratorThread.Start(s);
                 }
             }
 
