@@ -151,8 +151,8 @@ namespace TubeControls
         protected double doubleMax;
 
         /// <summary>
-        /// Parses the limit strings into the numeric limits for the current type, swaps them if
-        /// reversed and writes the normalised text back.
+        /// Parses the limit strings into the numeric limits for the current type, writes the
+        /// normalised text back and swaps the numeric limits if reversed.
         /// </summary>
         protected virtual void CheckMinMax()
         {
@@ -165,29 +165,30 @@ namespace TubeControls
                     Int32.TryParse(this.minimumValue, out intMin);
                     intMax = Int32.MaxValue;
                     Int32.TryParse(this.maximumValue, out intMax);
-                    // Reversed limits are swapped, so min "10" and max "5" become 5 and 10.
+                    this.minimumValue = intMin.ToString();
+                    this.maximumValue = intMax.ToString();
+                    // Reversed limits are swapped, so min "10" and max "5" check against 5 and
+                    // 10; the texts keep the order they were given in.
                     if (intMin > intMax)
                     {
                         int swap = intMax;
                         intMax = intMin;
                         intMin = swap;
                     }
-                    this.minimumValue = intMin.ToString();
-                    this.maximumValue = intMax.ToString();
                     break;
                 case nqValueType.FloatPoint:
                     doubleMin = Double.MinValue;
                     Double.TryParse(this.minimumValue, out doubleMin);
                     doubleMax = Double.MaxValue;
                     Double.TryParse(this.maximumValue, out doubleMax);
+                    this.minimumValue = doubleMin.ToString();
+                    this.maximumValue = doubleMax.ToString();
                     if (doubleMin > doubleMax)
                     {
                         double swap = doubleMax;
                         doubleMax = doubleMin;
                         doubleMin = swap;
                     }
-                    this.minimumValue = doubleMin.ToString();
-                    this.maximumValue = doubleMax.ToString();
                     break;
 
             }

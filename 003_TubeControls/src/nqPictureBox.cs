@@ -49,13 +49,14 @@ namespace TubeControls
           }
           else if (raster)
           {
-            // Grid lines are drawn into the displayed bitmap itself, so they stay in it after the
-            // copy and on every later paint.
-            using (Graphics gr = Graphics.FromImage(this.Image))
+            // Grid lines are drawn into a copy of the displayed bitmap, so the shown image stays
+            // without them.
+            Bitmap rasterImage = new Bitmap(this.Image);
+            using (Graphics gr = Graphics.FromImage(rasterImage))
             {
               DrawRaster(gr);
             }
-            Clipboard.SetDataObject(this.Image);
+            Clipboard.SetDataObject(rasterImage);
           }
           else
           {

@@ -641,12 +641,11 @@ namespace TubeControls
       private void tbxCameraResolution_Click(object sender, EventArgs e)
       {
          bool ResumeAfterEyeConfiguration = PauseSystem();
-         // The exclusion regions are cleared before the keyboard opens, so they are cleared even
-         // if the operator cancels the entry.
-         GD.Settings.ExclusionRegions = null;
          double? resolution_mm = nqNumKeyboard.GetDoubleFromNumericalKeyboard();
          if (resolution_mm != null)
          {
+            // The exclusion regions are cleared only when a new resolution is entered.
+            GD.Settings.ExclusionRegions = null;
             GD.Settings.CameraResolution_mm = resolution_mm.Value;
             // A new resolution changes the stripe geometry, so the areas of interest are rebuilt
             // before the derived values are displayed.

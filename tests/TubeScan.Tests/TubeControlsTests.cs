@@ -96,6 +96,12 @@ namespace TubeScan.Tests
                     Answer<nqNumKeyboard>(k => { k.txbTextDisplay.Text = "9"; k.DialogResult = DialogResult.OK; });
                     Click(minWidth);
                     Assert.Equal(9, GD.Settings.HRDefectInspectionSetting.MinWidth);
+
+                    // Cancelling the resolution entry changes nothing, the exclusion regions stay.
+                    GD.Settings.ExclusionRegions = new List<nqShape> { new nqShape() };
+                    Answer<nqNumKeyboard>(k => k.DialogResult = DialogResult.Cancel);
+                    Click(Field<TextBox>(window, "tbxCameraResolution"));
+                    Assert.NotNull(GD.Settings.ExclusionRegions);
                     Field<Button>(window, "butRetMain").PerformClick();
                     window.Close();   // unsubscribes from GD's events, which the camera threads raise
                 }
@@ -220,6 +226,31 @@ namespace TubeScan.Tests
             });
         }
 
+        private class MenuPictureBox : nqPictureBox
+        {
+            public void Choose(string text)
+            {
+                ToolStripItem item = mCTM.Items.Cast<ToolStripItem>().First(i => i.Text == text);
+                typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mCTM, new object[] { new ToolStripItemClickedEventArgs(item) });
+            }
+        }
+
+        [Fact]
+        public void PictureBoxCopiesWithRasterAndKeepsTheShownImageWithoutIt()
+        {
+            RunWithGD(() =>
+            {
+                var image = new Bitmap(10, 10);
+                using (Graphics g = Graphics.FromImage(image)) g.Clear(Color.White);
+                var box = new MenuPictureBox { Size = new Size(40, 40), StartImage = image };
+                box.Choose("400%");
+                box.Choose("To clipboard with raster");
+                var shown = (Bitmap)box.Image;
+                Assert.Equal(40, shown.Width);
+                Assert.Equal(Color.White.ToArgb(), shown.GetPixel(8, 20).ToArgb());
+            });
+        }
+
         [Fact]
         public void NumericTextBoxClampsAValueOutOfRange()
         {
@@ -238,6 +269,13 @@ namespace TubeScan.Tests
                 Answer<nqNumKeyboard>(k => { k.txbTextDisplay.Text = "150"; k.DialogResult = DialogResult.OK; });
                 Click(distance);
                 Assert.Equal(100.0, double.Parse(distance.Text));
+
+                // A minimum set while the maximum is still 0 holds once the maximum is set.
+                var fps = new nqNumericTextBox { MinimumValue = "10", Text = "20" };
+                fps.MaximumValue = "100";
+                Answer<nqNumKeyboard>(k => { k.txbTextDisplay.Text = "5"; k.DialogResult = DialogResult.OK; });
+                Click(fps);
+                Assert.Equal("10", fps.Text);
             });
         }
     }
