@@ -156,10 +156,7 @@ namespace TubeScan
                                     {
                                         // Blob filter settings.
                                         int minWidth = GD.Settings.HRDefectInspectionSetting.MinWidth;                                          // 最小像素点的宽度
-                                        // The height limit is read from MinWidth, not a height
-                                        // setting, so both blob and area height limits always
-                                        // equal the configured width.
-                                        int minHeight = GD.Settings.HRDefectInspectionSetting.MinWidth;                                         // 最小像素的高度
+                                        int minHeight = GD.Settings.HRDefectInspectionSetting.MinHeight;                                        // 最小像素的高度
                                         blobFilter.MinBlobWidth = minWidth;
                                         blobFilter.MinBlobHeight = minHeight;
                                         blobFilter.CoupledSizeFiltering = GD.Settings.HRDefectInspectionSetting.CoupledFiltering;               // 如果连接大小过滤，将是宽度和高度完全匹配。

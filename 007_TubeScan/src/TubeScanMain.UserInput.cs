@@ -224,13 +224,12 @@ namespace TubeScan
         private void butSetRepeatLength_Click(object sender, EventArgs e)
         {
             this.DiscardReferenceImage();
-            // Exclusion regions are cleared even if the following input is cancelled, because they
-            // depend on the repeat length.
-            GD.Settings.ExclusionRegions = null;   // Exclusion Regions have to be re-edited
 
             double? val = nqNumKeyboard.GetDoubleFromNumericalKeyboard();
             if (val != null)
             {
+                // Exclusion regions depend on the repeat length, so a new one clears them.
+                GD.Settings.ExclusionRegions = null;   // Exclusion Regions have to be re-edited
                 // The repeat length is always stored in millimetres. Inch input is converted
                 // first.
                 GD.Settings.PhysicalRepeatHeight_mm = GD.Settings.bMetric
